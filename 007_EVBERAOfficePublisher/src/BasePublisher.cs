@@ -1,0 +1,99 @@
+using System;
+using System.Diagnostics;
+using System.Reflection;
+
+namespace EVBERA.OfficePublisher
+{
+    /// <summary>
+    /// Common base for the Office publishers: holds the COM application instance and wraps
+    /// reflection-based late binding.
+    /// </summary>
+    internal abstract class BasePublisher : Interfaces.IOfficePublisher
+    {
+        public BasePublisher(bool visibleApplication = false)
+        {
+            ResultMessage = string.Empty;
+            VisibleApplication = visibleApplication;
+        }
+
+        #region VariableApplication
+        /// <summary>
+        /// Инстанция созданного внешнего приложения
+        /// </summary>
+        internal object OfficeApplication { get; set; }
+
+        /// <summary>
+        /// Имя приложения для Word
+        /// </summary>
+        internal string WordApplicationProgId
+        {
+            get { return "Word.Application"; }
+        }
+
+        /// <summary>
+        /// Имя приложения для Excel
+        /// </summary>
+        internal string ExcelApplicationProgId
+        {
+            get { return "Excel.Application"; }
+        }
+        #endregion
+
+        #region IOfficePublisher
+        public string ResultMessage { get; set; }
+
+        public abstract void Publishing(PdfOptions pdfOption);
+        #endregion
+
+        /// <summary>
+        /// Calls go through IDispatch via InvokeMember, so a wrong member name only fails at run
+        /// time.
+        /// </summary>
+        internal void SetProperty(object obj, string sProperty, object oValue)
+        {
+            object[] setPropertyParameters = new object[1];
+            setPropertyParameters[0] = oValue;
+            obj.GetType().InvokeMember(sProperty, BindingFlags.SetProperty, null, obj, setPropertyParameters);
+        }
+
+        /// <summary>
+        /// A null obj throws a NullReferenceException here before any COM call is made.
+        /// </summary>
+        internal object GetProperty(object obj, string sProperty)
+        {
+            return obj.GetType().InvokeMember(sProperty, BindingFlags.GetProperty, null, obj, null);
+        }
+
+        internal object InvokeMethod(object obj, string sProperty, object[] oParam)
+        {
+            return obj.GetType().InvokeMember(sProperty, BindingFlags.InvokeMethod, null, obj, oParam);
+        }
+
+        /// <summary>
+        /// Kills every process with the given name and waits for each to exit; any error is
+        /// swallowed so cleanup never throws.
+        /// </summary>
+        internal void KillProcesses(string applicationName)
+        {
+            try
+            {
+                var prs = Process.GetProcessesByName(applicationName);
+                if (prs != null)
+                {
+                    foreach (Process pr in prs)
+                    {
+                        pr.Kill();
+                        pr.WaitForExit();
+                    }
+                }
+            }
+            catch (Exception ex) { }
+        }
+
+        /// <summary>
+        /// Read once by GetApplication when the application is created.
+        /// </summary>
+        internal bool VisibleApplication { get; private set; }
+
+    }
+}
