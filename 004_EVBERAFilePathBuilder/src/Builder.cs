@@ -78,7 +78,7 @@ namespace EVBERA.FilePathBuilder
 
 			// The root is cut off so its own backslash is not split and trimmed along with the
 			// other segments.
-			invalidFreePath = invalidFreePath.Replace(pathDriveLetter, "");
+			invalidFreePath = invalidFreePath.StartsWith(pathDriveLetter) ? invalidFreePath.Substring(pathDriveLetter.Length) : invalidFreePath;
 			if (String.IsNullOrWhiteSpace(invalidFreePath))
 			{
 				// A path that is only a root, such as "C:\", is returned unchanged.
@@ -235,9 +235,9 @@ namespace EVBERA.FilePathBuilder
 			{
 				pathListString.Add(fileNameWithoutExtension.Substring(5, 2));
 			}
-			if (fileNameWithoutExtension.Length > 8)
+			if (fileNameWithoutExtension.Length > 9)
 			{
-				pathListString.Add(fileNameWithoutExtension.Substring(7, 2));
+				pathListString.Add(fileNameWithoutExtension.Substring(8, 2));
 			}
 
 			resultPath = Path.Combine(pathListString.ToArray());
