@@ -6,7 +6,7 @@ namespace EVBERA.VaultPublisherConfiguration
     /// Turns settings enums into localized display text and back; each To... parser must match its
     /// GetDescription exactly, so renaming a resource string breaks values already shown.
     /// </summary>
-    public static class Extensions
+    public static partial class Extensions
     {
         /// <summary>
         /// PublishToVaultTargetPathTypes get line description

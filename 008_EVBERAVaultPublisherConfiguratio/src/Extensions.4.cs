@@ -69,14 +69,14 @@ namespace EVBERA.VaultPublisherConfiguration
                 pmc.DisplayName = c.DisplayName;
                 // -> PublishingOut
                 if(c.PublishOutSetting != null &&
-                    c.PublishingTargetType == PublishingTargetTypes.PublishingOut)
+                    c.PublishingTargetType == PublishingTargetTypes.PublishingOutFromVault)
                 {
                     pmc.PublishOutSetting = c.PublishOutSetting.ToPublishingOutSetting();
                 }
 
                 // -> PublishingIntoVault
                 if (c.PublishToVaultSetting != null &&
-                    c.PublishingTargetType == PublishingTargetTypes.PublishingInToVault)
+                    c.PublishingTargetType == PublishingTargetTypes.PublishingIntoVault)
                 {
                     pmc.PublishIntoVaultSetting = c.PublishToVaultSetting.ToPublishingIntoVaultSetting(vpcCore);
                 } 
@@ -483,25 +483,25 @@ namespace EVBERA.VaultPublisherConfiguration
                 }
 
                 // -> SynchronizeCategoryBySourceEntity
-                if (c.SynchronizeCategoryBySourceEntity != SynchronizeCategoryBySourceEntityParameters.None)
+                if (c.SynchronizeCategoryBySourceEntity != EntityClassIds.NA)
                 {
                     retval.SynchronizePublishedFiles.SynchronizeCategoryBySourceEntity = new EntityParameter(c.SynchronizeCategoryBySourceEntity);
                 }
 
                 // -> SynchronizeLifecycleBySourceEntity
-                if (c.SynchronizeLifecycleBySourceEntity != SynchronizeLifecycleBySourceEntityParameters.None)
+                if (c.SynchronizeLifecycleBySourceEntity != EntityClassIds.NA)
                 {
                     retval.SynchronizePublishedFiles.SynchronizeLifecycleBySourceEntity = new EntityParameter(c.SynchronizeLifecycleBySourceEntity);
                 }
 
                 // -> SynchronizeLifecycleStateBySourceEntity
-                if (c.SynchronizeLifecycleStateBySourceEntity != SynchronizeLifecycleStateBySourceEntityParameters.None)
+                if (c.SynchronizeLifecycleStateBySourceEntity != EntityClassIds.NA)
                 {
                     retval.SynchronizePublishedFiles.SynchronizeLifecycleStateBySourceEntity = new EntityParameter(c.SynchronizeLifecycleStateBySourceEntity);
                 }
 
                 // -> SynchronizeRevisionIndexBySourceEntity
-                if (c.SynchronizeRevisionIndexBySourceEntity != SynchronizeRevisionIndexBySourceEntityParameters.None)
+                if (c.SynchronizeRevisionIndexBySourceEntity != EntityClassIds.NA)
                 {
                     retval.SynchronizePublishedFiles.SynchronizeRevisionIndexBySourceEntity = new EntityParameter(c.SynchronizeRevisionIndexBySourceEntity);
                 }

@@ -289,7 +289,7 @@ namespace EVBERA.VaultPublisherConfiguration
                     retval = Resources.FlatList;
                     break;
 
-                case TargetStructure.VaultFolderHierarchy:
+                case TargetStructure.FolderHirearchy:
                     retval = Resources.VaultFolderHierarchy;
                     break;
 
@@ -300,15 +300,15 @@ namespace EVBERA.VaultPublisherConfiguration
                     retval = $"{Resources.FolderStructure} XX\\XX\\XXXXXXXX";
                     break;
 
-                case TargetStructure.XX_XX_XX_XXXXXXXX:
+                case TargetStructure.XX_XX_XX_XXXXXXXXX:
                     retval = $"{Resources.FolderStructure} XX\\XX\\XX\\XXXXXXXX";
                     break;
 
-                case TargetStructure.X_XX_XX_XXXXXXXX:
+                case TargetStructure.X_XX_XX_XX:
                     retval = $"{Resources.FolderStructure} X\\XX\\XX\\XXXXXXXX";
                     break;
 
-                case TargetStructure.XXX_XX_XXXXXXXX:
+                case TargetStructure.XXX_XX:
                     retval = $"{Resources.FolderStructure} XXX\\XX\\XXXXXXXX";
                     break;
 
@@ -338,15 +338,15 @@ namespace EVBERA.VaultPublisherConfiguration
             if (targetStructureName.Equals(Resources.FlatList, StringComparison.OrdinalIgnoreCase))
                 retval = TargetStructure.FlatList;
             else if (targetStructureName.Equals(Resources.VaultFolderHierarchy, StringComparison.OrdinalIgnoreCase))
-                retval = TargetStructure.VaultFolderHierarchy;
+                retval = TargetStructure.FolderHirearchy;
             else if (targetStructureName.Equals($"{Resources.FolderStructure} XX\\XX\\XXXXXXXX", StringComparison.OrdinalIgnoreCase))
                 retval = TargetStructure.XX_XX_XXXXXXXX;
             else if (targetStructureName.Equals($"{Resources.FolderStructure} XX\\XX\\XX\\XXXXXXXX", StringComparison.OrdinalIgnoreCase))
-                retval = TargetStructure.XX_XX_XX_XXXXXXXX;
+                retval = TargetStructure.XX_XX_XX_XXXXXXXXX;
             else if (targetStructureName.Equals($"{Resources.FolderStructure} XXX\\XX\\XXXXXXXX", StringComparison.OrdinalIgnoreCase))
-                retval = TargetStructure.XXX_XX_XXXXXXXX;
+                retval = TargetStructure.XXX_XX;
             else if (targetStructureName.Equals($"{Resources.FolderStructure} X\\XX\\XX\\XXXXXXXX", StringComparison.OrdinalIgnoreCase))
-                retval = TargetStructure.X_XX_XX_XXXXXXXX;
+                retval = TargetStructure.X_XX_XX_XX;
             else if (targetStructureName.Equals(Resources.EcoNumber, StringComparison.OrdinalIgnoreCase))
                 retval = TargetStructure.EcoNumber;
             else if (targetStructureName.Equals($"{Resources.FolderStructure} XX\\XXXXXXXX", StringComparison.OrdinalIgnoreCase))

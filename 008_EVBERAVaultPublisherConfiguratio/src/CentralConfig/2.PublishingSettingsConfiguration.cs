@@ -156,7 +156,7 @@ namespace EVBERA.VaultPublisherConfiguration.CentralConfig
         public SerializablePublishOutSettingConfiguration()
         {
             RootPath = string.Empty;
-            FolderStructure = TargetStructure.None;
+            FolderStructure = TargetStructure.FlatList;
         }
 
         [XmlElement("EnablePublishing")]

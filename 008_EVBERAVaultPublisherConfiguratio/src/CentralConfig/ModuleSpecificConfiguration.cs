@@ -180,7 +180,7 @@ namespace EVBERA.VaultPublisherConfiguration.CentralConfig
 			// The default root is the system drive root, so output goes there until a folder is
 			// configured.
 			RootPath = @"C:\";
-			FolderStructure = FilePathBuilder.TargetStructure.AsInVault;
+			FolderStructure = FilePathBuilder.TargetStructure.FolderHirearchy;
 			UseParameterTargetFileName = false;
 		}
 

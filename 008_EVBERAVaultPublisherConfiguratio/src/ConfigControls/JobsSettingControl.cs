@@ -107,7 +107,7 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
                     {
                         // The cell holds a bool set in AddRow, so ToString gives text that
                         // Boolean.Parse accepts. A null value throws and is wrapped below.
-                        var enable = Boolean.Parse(dgv.Rows[i].Cells[dgvJobRunningColumn.Index].Value.ToString());
+                        var enable = bool.Parse(dgv.Rows[i].Cells[dgvJobRunningColumn.Index].Value.ToString());
                         var jobType = dgv.Rows[i].Cells[dgvJobNameColumn.Index].Value.ToString();
 
                         // A row whose priority cell is null is left out of the returned list

@@ -96,7 +96,7 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
             this.cbPathModeEnum.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cbPathModeEnum.FormattingEnabled = true;
             this.cbPathModeEnum.Name = "cbPathModeEnum";
-            this.cbPathModeEnum.SelectedEnumValue = EVBERA.FilePathBuilder.TargetStructure.FlatStructure;
+            this.cbPathModeEnum.SelectedEnumValue = EVBERA.FilePathBuilder.TargetStructure.FlatList;
             this.cbPathModeEnum.SelectedIndexChanged += new System.EventHandler(this.CbPathModeEnum_SelectedIndexChanged);
             // 
             // btnNameSettings

@@ -114,14 +114,14 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
 
                 cbPathModeEnum.SetItemsWithDisplayNames(new Dictionary<TargetStructure, string>
                 {
-                    { TargetStructure.FlatStructure, Properties.Resources.FlatList },
-                    { TargetStructure.VaultStructure, Properties.Resources.VaultFolderHierarchy },
-                    { TargetStructure.IdBasedNumeric, string.Format("{0} XX\\XX\\XXXXXXXX", Properties.Resources.FolderStructure) },
-                    { TargetStructure.MaYield, string.Format("{0} XX\\XX\\XX\\XXXXXXXX", Properties.Resources.FolderStructure) },
-                    { TargetStructure.IdBasedNumericSingleRoot, string.Format("{0} X\\XX\\XX\\XXXXXXXX", Properties.Resources.FolderStructure) },
-                    { TargetStructure.R8, string.Format("{0} XXX\\XX\\XXXXXXXX", Properties.Resources.FolderStructure) },
-                    { TargetStructure.NumberYearMonth, Properties.Resources.EcoNumber },
-                    { TargetStructure.NumberBasedNumeric, string.Format("{0} XX\\XXXXXXXX", Properties.Resources.FolderStructure) }
+                    { TargetStructure.FlatList, Properties.Resources.FlatList },
+                    { TargetStructure.FolderHirearchy, Properties.Resources.VaultFolderHierarchy },
+                    { TargetStructure.XX_XX_XXXXXXXX, string.Format("{0} XX\\XX\\XXXXXXXX", Properties.Resources.FolderStructure) },
+                    { TargetStructure.XX_XX_XX_XXXXXXXXX, string.Format("{0} XX\\XX\\XX\\XXXXXXXX", Properties.Resources.FolderStructure) },
+                    { TargetStructure.X_XX_XX_XX, string.Format("{0} X\\XX\\XX\\XXXXXXXX", Properties.Resources.FolderStructure) },
+                    { TargetStructure.XXX_XX, string.Format("{0} XXX\\XX\\XXXXXXXX", Properties.Resources.FolderStructure) },
+                    { TargetStructure.EcoNumber, Properties.Resources.EcoNumber },
+                    { TargetStructure.XX_XXXXXXXX, string.Format("{0} XX\\XXXXXXXX", Properties.Resources.FolderStructure) }
                 });
             }
             catch (Exception ex)
@@ -381,7 +381,7 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
                 if (string.IsNullOrWhiteSpace(DisplayName))
                 {
                     // A name of only white space counts as empty.
-                    ResultItems.Add(new ResultItem(Properties.Resources.PackAndGoRules, Properties.Resources.DisplayNameMustNotBeEmpty, Results.Error));
+                    ResultItems.Add(new ResultItem(Properties.Resources.PackAndGoRules, Properties.Resources.DisplayNameMustNotBeEmpty, Enums.Results.Error));
                 }
 
                 // The rule is valid only when no result has a Result value above zero.

@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using EVBERA.VaultPublisherConfiguration.Logger;
+using static EVBERA.VaultPublisherConfiguration.Logger;
 using System.Reflection;
 using EVBERA.VaultPublisherConfiguration.Enums;
 using System.Collections.Generic;
@@ -69,7 +69,7 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
                     // This selection fires SelectedIndexChanged and sets the copy's
                     // FolderStructure to SingleFolder. The saved structure is restored later by
                     // UpdateValuesBySaveConfig.
-                    cbPathModeSetting.SelectedItem = TargetStructure.SingleFolder.ToTargetStructureName();
+                    cbPathModeSetting.SelectedItem = TargetStructure.FlatList.ToTargetStructureName();
                 }
             }
             catch (Exception ex)
@@ -254,7 +254,7 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
                 if (string.IsNullOrWhiteSpace(TempConfig.RootPath))
                 {
                     ResultItems.Add(new ResultItem(string.Format(Resources.ConfigurationLabel, DisplayName),
-                        Resources.PublicationPathIsNotDefined, Results.Error, null));
+                        Resources.PublicationPathIsNotDefined, Enums.Results.Error, null));
                 }
 
                 // Any item whose result is numerically above zero fails validation, including the

@@ -259,12 +259,12 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
                 // with '$' or '/'.
                 if (TempConfig.PublishToVaultTargetPathType == PublishToVaultTargetPathTypes.FolderSelection)
                     if (string.IsNullOrWhiteSpace(TempConfig.PathInVault))
-                        ResultItems.Add(new ResultItem(string.Format(Properties.Resources.ConfigurationLabel, DisplayName), Properties.Resources.PublicationPathIsNotDefined, Results.Error));
+                        ResultItems.Add(new ResultItem(string.Format(Properties.Resources.ConfigurationLabel, DisplayName), Properties.Resources.PublicationPathIsNotDefined, Enums.Results.Error));
                     else if (!TempConfig.PathInVault.StartsWith("/") && !TempConfig.PathInVault.StartsWith("$"))
-                        ResultItems.Add(new ResultItem(string.Format(Properties.Resources.ConfigurationLabel, DisplayName), "Path have to start with '$' or '/'!", Results.Error));
+                        ResultItems.Add(new ResultItem(string.Format(Properties.Resources.ConfigurationLabel, DisplayName), "Path have to start with '$' or '/'!", Enums.Results.Error));
                 
                 // Any item whose result ranks above the enum's default value counts as a failure.
-                return !ResultItems.Exists(ri => ri.Result > default(Results));
+                return !ResultItems.Exists(ri => ri.Result > default(Enums.Results));
             }
             catch (Exception ex)
             {

@@ -354,7 +354,7 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
                 }
 
                 // Any result ranked above Success in ResultTypes makes validation fail.
-                return !this.ResultItems.Exists(ri => ri.Result > ResultTypes.Success);
+                return !this.ResultItems.Exists(ri => ri.Result > Enums.Results.Success);
             }
             catch (Exception ex)
             {

@@ -102,8 +102,8 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
             this.ConfigurationControls.Add(this.PublishingTargetsControl);
             
             this.PublishingFileNameControl = new NamingControl(
-                VPCCore: this.VPCCore, 
-                namingSettings: this.Config.PublishingFileNameSettings, 
+                vpcCore: this.VPCCore, 
+                configName: this.Config.PublishingFileNameSettings, 
                 entityClassId: this.EntityClassId,
                 this.Config.PublishModuleType) { Dock = DockStyle.Fill };
             this.tpPublishingFileName.Controls.Add(this.PublishingFileNameControl);
@@ -282,9 +282,9 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
                     if (this.Config.CustomProcessesSettings.ApplicationProcess.CustomApplications.Exists(ca => ca.Enable) && !this.IsPublishingByInventorApplication)
                     {
                         this.ResultItems.Add(new ResultItem(
-                            applicationSection: "Configuration Warning",
-                            description: "If you want to run the application process, you need to set up the publication by Inventor Application",
-                            result: Results.Error));
+                            entityName: "Configuration Warning",
+                            message: "If you want to run the application process, you need to set up the publication by Inventor Application",
+                            result: Enums.Results.Error));
                     }
                 }
 
@@ -293,9 +293,9 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
                 if (this.IsExistTheSameConfigName)
                 {
                     this.ResultItems.Add(new ResultItem(
-                        applicationSection: "Configuration Warning",
-                        description: $"Configuration name '{this.DisplayName}' already exists. The configuration name must be unique.",
-                        result: Results.Error));
+                        entityName: "Configuration Warning",
+                        message: $"Configuration name '{this.DisplayName}' already exists. The configuration name must be unique.",
+                        result: Enums.Results.Error));
                 }
 
                 if (this.VPCCore.PublishingEntityServices.IsInventorModule(this.Config.PublishModuleType))
@@ -305,15 +305,15 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
                      && this.Config.BaseSpecificConfig.OnlyCurrentSheet)
                     {
                         this.ResultItems.Add(new ResultItem(
-                            applicationSection: "Configuration Warning",
-                            description: "To use the Inventor Raster publishing, remove the \"Inventor Drawing sheet properties\" from the \"Publishing file name\" configuration, or set up the publication by \"Inventor Application\".",
-                            result: Results.Error));
+                            entityName: "Configuration Warning",
+                            message: "To use the Inventor Raster publishing, remove the \"Inventor Drawing sheet properties\" from the \"Publishing file name\" configuration, or set up the publication by \"Inventor Application\".",
+                            result: Enums.Results.Error));
                     }
                 }
 
                 // The result is false if any collected item is worse than Success. This relies on
                 // the Results enum being ordered by severity.
-                return !this.ResultItems.Exists(ri => ri.Result > Results.Success);
+                return !this.ResultItems.Exists(ri => ri.Result > Enums.Results.Success);
             }
             catch (Exception ex)
             {

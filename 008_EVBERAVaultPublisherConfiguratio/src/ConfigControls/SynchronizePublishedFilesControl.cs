@@ -363,7 +363,7 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
             {
                 ResultItems.Clear();
 
-                return !ResultItems.Exists(ri => ri.Result > ResultStatus.Ok);
+                return !ResultItems.Exists(ri => ri.Result > Enums.Results.Success);
             }
             catch (Exception ex)
             {

@@ -8,7 +8,7 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
     using System.Drawing;
     using System.Reflection;
     using System.Windows.Forms;
-    using static VPCCore.Utils;
+    using static EVBERA.VaultPublisherConfiguration.ConfigurationUtils;
 
     public class TrainJobControl : BaseConfigControl
     {

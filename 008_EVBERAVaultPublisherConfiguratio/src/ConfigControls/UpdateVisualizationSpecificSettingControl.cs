@@ -222,7 +222,7 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
                             {
                                 ResultItems.Add(new ResultItem(String.Format(Resources.ConfigurationLabel, DisplayName),
                                     String.Format(Resources.PriorityOfTheVisualizationJobIsNotANumber, jobName),
-                                    Results.Error));
+                                    Enums.Results.Error));
                             }
                         }
                     }
@@ -316,12 +316,12 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
                     if (ji.Priority < 0)
                     {
                         ResultItems.Add(new ResultItem(String.Format(Resources.ConfigurationLabel, DisplayName),
-                            string.Format(Resources.PriorityOfTheJobMustBePositive, ji.JobType), Results.Error));
+                            string.Format(Resources.PriorityOfTheJobMustBePositive, ji.JobType), Enums.Results.Error));
                     }
                 });
 
                 // Any result ordered above Results.OK fails validation.
-                return !ResultItems.Exists(ri => ri.Result > Results.OK);
+                return !ResultItems.Exists(ri => ri.Result > Enums.Results.Success);
             }
             catch (Exception e)
             {

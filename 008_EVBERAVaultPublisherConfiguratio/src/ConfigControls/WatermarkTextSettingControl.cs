@@ -758,7 +758,7 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
 
 				if (!double.TryParse(this.cbFontSize.Text, NumberStyles.Any, CultureInfo.InvariantCulture, out fontSize))
 				{
-					this.ResultItems.Add(new ResultItem(string.Format(Resources.ConfigurationLabel, this.DisplayName), string.Format("The value '{0}' in the 'Font size' field is not a number", this.cbFontSize.Text), Results.Error, null));
+					this.ResultItems.Add(new ResultItem(string.Format(Resources.ConfigurationLabel, this.DisplayName), string.Format("The value '{0}' in the 'Font size' field is not a number", this.cbFontSize.Text), Enums.Results.Error, null));
 				}
 
 				// Any result item whose Result is above zero makes validation fail.

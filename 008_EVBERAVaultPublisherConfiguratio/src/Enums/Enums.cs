@@ -1329,6 +1329,7 @@ namespace EVBERA.VaultPublisherConfiguration.Enums
         PostProcessApplication = 4,
         PreProcessJob = 8,
         PostProcessJob = 16,
+        UpdateSequenceNumber = 32,
     }
 
     //**********************************************************************************************
@@ -1407,6 +1408,31 @@ namespace EVBERA.VaultPublisherConfiguration.Enums
         Item = 4,
         ChangeOrder = 8,
         CustomEntity = 16,
+        ChangeRequest = 32,
+        Customer = 64,
+        Project = 128,
+        TaskClass = 256,
+        Category = 512,
+        Job = 1024,
+        Keywords = 2048,
+        Unsecure = 4096,
+        ProjectFolder = 8192,
+        EngineeringModel = 16384,
+        SavedSearch = 32768,
+        Command = 65536,
+        Document = 131072,
+        DesignData = 262144,
+        FileAssociation = 524288,
+        User = 1048576,
+        Server = 2097152,
+        Link = 4194304,
+        Exported = 8388608,
+        ExportedSheet = 16777216,
+        Romp = 33554432,
+        Attachment = 67108864,
+        ItemBomStructure = 134217728,
+        ItemBomRel = 268435456,
+        Custom = 536870912,
     }
 
     //**********************************************************************************************

@@ -759,6 +759,15 @@ namespace EVBERA.VaultPublisherConfiguration.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Select whether the sheet name or the sheet number is added to the name.
+        /// </summary>
+        internal static string InvDrawingSheetNamingControls_ToolTip_SheetProperty {
+            get {
+                return ResourceManager.GetString("InvDrawingSheetNamingControls_ToolTip_SheetProperty", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Inventor GEO.
         /// </summary>
         internal static string InvGeoSpecificSettingControl_DisplayName {

@@ -902,6 +902,15 @@ namespace EVBERA.VaultPublisherConfiguration.Properties {
             }
         }
         
+        /// <summary>
+        ///   Looks up a localized string similar to Select the raster value that is added to the name.
+        /// </summary>
+        internal static string RasterDataSource {
+            get {
+                return ResourceManager.GetString("RasterDataSource", resourceCulture);
+            }
+        }
+        
         internal static string RasterProperty {
             get {
                 return ResourceManager.GetString("RasterProperty", resourceCulture);

@@ -80,9 +80,9 @@ namespace EVBERA.VaultPublisherConfiguration.Services
 		bool GetIsVaultPro()
 		{
 			bool isVaultPro = false;
-			// Stays at None if neither edition name is found, so the service is queried again on
+			// Stays at NA if neither edition name is found, so the service is queried again on
 			// every call.
-			if (lvVaultProductType == VaultProductTypes.None)
+			if (lvVaultProductType == VaultProductTypes.NA)
 			{
 				//fill ProductType
 				var prod = VPCCore.Connection.WebServiceManager.InformationService.GetSupportedProducts();

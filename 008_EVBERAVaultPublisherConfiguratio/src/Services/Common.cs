@@ -18,7 +18,7 @@ namespace EVBERA.VaultPublisherConfiguration.Services
     /// Static helpers for naming entities, reading form control values and converting delimited
     /// lists.
     /// </summary>
-    public class Common
+    public static class Common
     {
         /// <summary>
         /// With a display name, this builds "Name (classId)", e.g. "Report (CUSTENT)". With a null
@@ -89,7 +89,7 @@ namespace EVBERA.VaultPublisherConfiguration.Services
                 throw;
             }
         }
-        public static List<string> SeparateStringToList(string stringValue)
+        public static List<string> SeparateStringToList(this string stringValue)
         {
             // Initialize
             List<String> values = new List<string>();
@@ -117,7 +117,7 @@ namespace EVBERA.VaultPublisherConfiguration.Services
         /// Joins the trimmed values with the separator, e.g. ["a ", "b"] gives "a|b". A null or
         /// empty list gives an empty string.
         /// </summary>
-        public static string ListToSeparatedString(List<string> values, string separator = "|")
+        public static string ListToSeparatedString(this List<string> values, string separator = "|")
         {
             string result = string.Empty;
 

@@ -2,7 +2,7 @@ using Autodesk.Connectivity.WebServices;
 using Autodesk.Connectivity.WebServicesTools;
 using Autodesk.DataManagement.Client.Framework.Library;
 using Autodesk.DataManagement.Client.Framework.Vault.Currency.Entities;
-using Ixsato.EVVETIA.Common4VLT.VaultPublisher;
+using EVBERA.VaultCommon.VaultPublisher;
 using EVBERA.VaultPublisherConfiguration.CentralConfig;
 using EVBERA.VaultPublisherConfiguration.Enums;
 using EVBERA.VaultPublisherConfiguration.Properties;
@@ -292,11 +292,11 @@ namespace EVBERA.VaultPublisherConfiguration.Services
                     });
                 });
                 var strVals = Common.ListToSeparatedString(writeIconWhenThumbnailNotAvailableValues, "|");
-                return new JobParam { Name = Ixsato.EVVETIA.Common4VLT.VaultPublisher.PublishersKeyWords.UseIconWhenThumbVoid, Val = strVals };
+                return new JobParam { Name = EVBERA.VaultCommon.VaultPublisher.PublishersKeyWords.UseIconWhenThumbVoid, Val = strVals };
             }
             catch (Exception ex)
             {
-                throw new Exception(string.Format(Resources.ErrorObtainJobParameter, GetType().Name, MethodInfo.GetCurrentMethod().Name, Ixsato.EVVETIA.Common4VLT.VaultPublisher.PublishersKeyWords.UseIconWhenThumbVoid, ex.Message));
+                throw new Exception(string.Format(Resources.ErrorObtainJobParameter, GetType().Name, MethodInfo.GetCurrentMethod().Name, EVBERA.VaultCommon.VaultPublisher.PublishersKeyWords.UseIconWhenThumbVoid, ex.Message));
             }
         }
         public void UpdateJobParameter(ref PublishingEntity publishingEntity, JobParam jobParam)

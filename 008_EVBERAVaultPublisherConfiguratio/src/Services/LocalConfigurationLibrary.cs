@@ -15,7 +15,7 @@ namespace EVBERA.VaultPublisherConfiguration.Services
             try
             {
                 string loginHistoryPath = GetLoginHistoryPath();
-                _ = FolderLibrary.LocalFolderAvailable(loginHistoryPath, true);
+                FolderLibrary.LocalFolderAvailable(loginHistoryPath, true);
                 if (!FileLibrary.IsExistingFileInLocalDirectory(loginHistoryPath, false))
                 {
                     return result;
@@ -50,7 +50,7 @@ namespace EVBERA.VaultPublisherConfiguration.Services
                 string localConfigPathByModule = GetLocalConfigPathByModule(appName, serverName, vault);
                 // Called before the existence check so the folder tree for this server and vault
                 // exists on later saves.
-                _ = FolderLibrary.LocalFolderAvailable(localConfigPathByModule, true);
+                FolderLibrary.LocalFolderAvailable(localConfigPathByModule, true);
                 if (!FileLibrary.IsExistingFileInLocalDirectory(localConfigPathByModule, false))
                 {
                     return result;
@@ -74,7 +74,7 @@ namespace EVBERA.VaultPublisherConfiguration.Services
             try
             {
                 string loginHistoryPath = GetLoginHistoryPath();
-                _ = FolderLibrary.LocalFolderAvailable(loginHistoryPath, true);
+                FolderLibrary.LocalFolderAvailable(loginHistoryPath, true);
                 // The old file is deleted before writing; if writing then fails, the previous
                 // settings are gone.
                 if (File.Exists(loginHistoryPath))
@@ -103,7 +103,7 @@ namespace EVBERA.VaultPublisherConfiguration.Services
                     return;
                 }
                 string localConfigPathByModule = GetLocalConfigPathByModule(appName, serverName, vault);
-                _ = FolderLibrary.LocalFolderAvailable(localConfigPathByModule, true);
+                FolderLibrary.LocalFolderAvailable(localConfigPathByModule, true);
                 if (File.Exists(localConfigPathByModule))
                 {
                     File.Delete(localConfigPathByModule);

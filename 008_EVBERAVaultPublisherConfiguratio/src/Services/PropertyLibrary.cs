@@ -463,10 +463,10 @@ namespace EVBERA.VaultPublisherConfiguration.Services
         {
             var retval = new List<DateFormatItem>();
 
-            // Every format except Default is offered, in enum declaration order.
+            // Every format except NA is offered, in enum declaration order.
             foreach (DateFormats dbf in Enum.GetValues(typeof(DateFormats)))
             {
-                if (dbf != DateFormats.Default)
+                if (dbf != DateFormats.NA)
                 {
                     var dfi = new DateFormatItem();
                     dfi.ConversionDateFormat = dbf;

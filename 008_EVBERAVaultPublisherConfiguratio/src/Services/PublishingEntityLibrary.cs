@@ -275,7 +275,7 @@ namespace EVBERA.VaultPublisherConfiguration.Services
         /// <param name="associationsLevels">The association levels.</param>
         /// <param name = "publisherConfigNames" > List of configuration names used for the job. Configurations must be enabled in Vault Publisher settings.</param>
         /// <returns>Returns a list of publishable entities</returns>
-        public List<PublishingEntity> GetPublishingIdsByVdfEntityAndAssociationsLevelConfig(EntityItem sourceEntity, EntityAssociationsLevelsConfig associationsLevels, List<string> publisherConfigNames)
+        public List<PublishingEntity> GetPublishingIdsByVdfEntityAndAssociationsLevelConfig(EntityItem sourceEntity, EntityAssociationsLevelsConfig associationsLevels, List<string> publisherConfigNames = null)
         {
             Results.ClearResultItems();
             List<PublishingEntity> retEntities = null;
@@ -461,7 +461,7 @@ namespace EVBERA.VaultPublisherConfiguration.Services
         /// <param name="sourceEntity">The source entity.</param>
         /// <param name = "publisherConfigNames" > List of configuration names used for the job. Configurations must be enabled in Vault Publisher settings.</param>
         /// <returns></returns>
-        public List<PublishingEntity> GetPublishingEntitiesByVdfEntity(EntityItem publishingEntity, EntityItem sourceEntity, List<string> publisherConfigNames)
+        public List<PublishingEntity> GetPublishingEntitiesByVdfEntity(EntityItem publishingEntity, EntityItem sourceEntity = null, List<string> publisherConfigNames = null)
         {
             Results.ClearResultItems();
             List<PublishingEntity> retEntities = null;
