@@ -1,6 +1,8 @@
 using System;
 using System.Diagnostics;
+using System.Linq;
 using System.Reflection;
+using System.Runtime.InteropServices;
 
 namespace EVBERA.OfficePublisher
 {
@@ -36,6 +38,26 @@ namespace EVBERA.OfficePublisher
         internal string ExcelApplicationProgId
         {
             get { return "Excel.Application"; }
+        }
+
+        /// <summary>
+        /// The type registered for the ProgID; where COM activation is unavailable (Mono), the
+        /// class of the loaded assemblies whose [ProgId] matches.
+        /// </summary>
+        internal Type GetTypeFromProgID(string progId)
+        {
+            try
+            {
+                return Type.GetTypeFromProgID(progId);
+            }
+            catch (NotImplementedException)
+            {
+                return AppDomain.CurrentDomain.GetAssemblies().Where(a => !a.IsDynamic).SelectMany(a =>
+                {
+                    try { return a.GetTypes(); }
+                    catch (ReflectionTypeLoadException ex) { return ex.Types.Where(t => t != null).ToArray(); }
+                }).FirstOrDefault(t => t.GetCustomAttribute<ProgIdAttribute>()?.Value == progId);
+            }
         }
         #endregion
 

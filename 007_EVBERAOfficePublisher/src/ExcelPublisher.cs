@@ -75,7 +75,7 @@ namespace EVBERA.OfficePublisher
             try
             {
                 //Создаем приложение
-                var excelType = Type.GetTypeFromProgID(ExcelApplicationProgId);
+                var excelType = GetTypeFromProgID(ExcelApplicationProgId);
                 OfficeApplication = Activator.CreateInstance(excelType);
 
                 // Visibility is set only after creation, so the application starts with its own
@@ -166,7 +166,7 @@ namespace EVBERA.OfficePublisher
                     }
                     catch (Exception ex)
                     {
-                        throw new Exception(string.Format(Resources.ErrorExportingPdfBySource, tffn, ex.Message));
+                        throw new Exception(string.Format(Resources.ErrorExportingPdfBySource, GetType().Name, nameof(ExportToPdf), tffn, ex.Message));
                     }
                 });
             }

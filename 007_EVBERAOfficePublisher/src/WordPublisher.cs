@@ -56,7 +56,7 @@ namespace EVBERA.OfficePublisher
             try
             {
                 //Создаем приложение
-                var wordType = Type.GetTypeFromProgID(WordApplicationProgId);
+                var wordType = GetTypeFromProgID(WordApplicationProgId);
                 OfficeApplication = Activator.CreateInstance(wordType);
 
                 SetProperty(OfficeApplication, "visible", VisibleApplication);
@@ -120,7 +120,7 @@ namespace EVBERA.OfficePublisher
                     }
                     catch (Exception ex)
                     {
-                        throw new Exception(string.Format(Resources.ErrorExportingPdfBySource, tffn, ex.Message));
+                        throw new Exception(string.Format(Resources.ErrorExportingPdfBySource, GetType().Name, nameof(ExportToPdf), tffn, ex.Message));
                     }
                 });
             }
