@@ -15,7 +15,7 @@ namespace Publisher4VLT.Tests
 	/// <summary>
 	/// 007: the publisher is chosen by the source's extension; Word and Excel (the stand-ins, found by ProgID) write the PDFs.
 	/// </summary>
-	public class OfficePublisherTests
+	public class OfficePublisherTests : IDisposable
 	{
 		readonly string folder = Path.Combine(Path.GetTempPath(), "OfficePublisherTests", Guid.NewGuid().ToString("N"));
 
@@ -24,6 +24,11 @@ namespace Publisher4VLT.Tests
 			// the host loads the Word and Excel stand-ins, so that their ProgIDs are found
 			_ = typeof(WordApplication).Assembly;
 			Directory.CreateDirectory(folder);
+		}
+
+		public void Dispose()
+		{
+			Directory.Delete(folder, true);
 		}
 
 		[Fact]
