@@ -17,7 +17,7 @@ namespace Ixsato.LicenseLT
         /// Held for the whole login-dialog run in ShowLoginDialog, so callers on different threads
         /// show the dialog one at a time.
         /// </summary>
-        protected object _lock;
+        protected object _lock = new object();
         public StringBuilder logger;
         private readonly LicensePaths ServicePath;
         private LicenseInfo licenseInfo;

@@ -295,7 +295,7 @@ namespace Ixsato.Licence.ClientServices.REST.Common
     /// Root type for every REST client here. GetVersion&lt;T&gt; accepts only subtypes of it, so a
     /// client that does not derive from this class cannot be looked up that way.
     /// </summary>
-    public abstract class ClientBase
+    public abstract partial class ClientBase
     {
     }
 }

@@ -258,6 +258,8 @@ namespace Ixsato.Licence.ClientServices.REST.Common
             {
                 // get http response
                 var response = await client.GetResponseAsync(request);
+                if (!response.IsSuccessStatusCode)
+                    throw CreateServerException(response);
 
                 // convert the JSON response to the type T and return it
                 return await ReadResponseAsync<T>(response);

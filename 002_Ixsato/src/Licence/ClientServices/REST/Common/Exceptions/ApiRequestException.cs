@@ -18,6 +18,16 @@ namespace Ixsato.Licence.ClientServices.REST.Common.Exceptions
         ///<summary>Represents the status of a WebExceptionStatus.</summary>
         public WebExceptionStatus Status { get { return _Status; } }
 
+        /// <summary>HTTP status of the failed request.</summary>
+        public HttpStatusCode StatusCode { get; }
+
+        public ApiRequestException(HttpStatusCode statusCode, WebExceptionStatus status)
+            : base(GetStatusMessage(status))
+        {
+            StatusCode = statusCode;
+            _Status = status;
+        }
+
         /// <summary>
         /// Maps each WebExceptionStatus to a readable English message. Any value not listed here
         /// gives null, so callers must allow for a missing message.
