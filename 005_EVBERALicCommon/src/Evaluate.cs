@@ -143,7 +143,7 @@ namespace EVBERA.LicCommon
         {
             get
             {
-                List<string> fp = new List<string>() { Environment.GetEnvironmentVariable("PUBLIC"), 
+                List<string> fp = new List<string>() { Environment.GetEnvironmentVariable("PUBLIC") ?? string.Empty, 
                                                        "Documents", 
                                                        "IxsatoSystems", 
                                                        EvaFn };

@@ -79,7 +79,7 @@ namespace EVBERA.LicCommon
 
         private void FileFolderAvailable(string fullFileName)
         {
-            var folder = Path.GetDirectoryName(fullFileName) + "\\";
+            var folder = Path.GetDirectoryName(fullFileName) + Path.DirectorySeparatorChar;
             if (!Directory.Exists(folder))
             {
                 Directory.CreateDirectory(folder);
