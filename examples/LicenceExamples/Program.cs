@@ -30,7 +30,8 @@ namespace Examples.Licence
 			switch (args.FirstOrDefault())
 			{
 				case "registry":
-					Registry.SetUserSetting("Example", "LastRun", DateTime.Now.ToString("s")); Console.WriteLine("Registry LastRun = " + Registry.GetUserSetting("Example", "LastRun", "(none)"));
+					Registry.SetUserSetting("Example", "LastRun", DateTime.Now.ToString("s"));
+					Console.WriteLine("Registry LastRun = " + Registry.GetUserSetting("Example", "LastRun", "(none)"));
 					return 0;
 				case "licence":
 					ValidateAndCallClients().Wait();
@@ -57,6 +58,7 @@ namespace Examples.Licence
 			public override string GetHardwareId() => Environment.MachineName;
 			public override DateTime GetLicenseExpirationDate() => DateTime.MinValue;
 			public override DateTime GetLicenseOfflineExpirationDate() => DateTime.MinValue;
+			// No licence file format is known here, so no file is taken as valid.
 			public override bool ValidateLicenseFile() => false;
 		}
 
