@@ -237,6 +237,11 @@ namespace StandIns.Vault
 			{
 				d.PropValues.Where(v => v.EntityId == previous.Id).ToList()
 					.ForEach(v => d.PropValues.Add(new PropInst { EntityId = file.Id, PropDefId = v.PropDefId, Val = v.Val }));
+				foreach (PropInst pending in d.PendingPropValues.Where(v => v.EntityId == file.MasterId).ToList())
+				{
+					d.SetProperty(file.Id, d.PropDefs.First(p => p.Id == pending.PropDefId), pending.Val);
+				}
+				d.PendingPropValues.RemoveAll(v => v.EntityId == file.MasterId);
 				d.Files.Where(f => f.MasterId == file.MasterId).ToList().ForEach(f => { f.CheckedOut = false; f.CkOutUserId = 0; f.CkOutSpec = null; });
 			}
 			else

@@ -97,6 +97,9 @@ namespace StandIns.Vault
 		public List<FileAssocLite> FileAssocs { get; set; } = new List<FileAssocLite>();
 		public List<StorePropDef> PropDefs { get; set; } = new List<StorePropDef>();
 		public List<PropInst> PropValues { get; set; } = new List<PropInst>();
+
+		/// <summary>Values set on checked-out files (EntityId is the file's master id), kept until the check-in.</summary>
+		public List<PropInst> PendingPropValues { get; set; } = new List<PropInst>();
 		public List<StoreAttribute> Attributes { get; set; } = new List<StoreAttribute>();
 		public List<StoreCategory> Categories { get; set; } = new List<StoreCategory>();
 		public List<LfCycDef> LifeCycles { get; set; } = new List<LfCycDef>();

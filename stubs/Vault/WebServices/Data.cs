@@ -147,6 +147,17 @@ namespace Autodesk.Connectivity.WebServices
 		public object Val { get; set; }
 	}
 
+	public class PropInstParam
+	{
+		public long PropDefId { get; set; }
+		public object Val { get; set; }
+	}
+
+	public class PropInstParamArray
+	{
+		public PropInstParam[] Items { get; set; }
+	}
+
 	public enum PropertySearchType { SingleProperty }
 
 	public enum SearchRuleType { May, Must, MustNot }

@@ -149,6 +149,35 @@ namespace Autodesk.Connectivity.WebServices
 			return VaultStore.Read(d => d.InventorProjectFile);
 		}
 
+		/// <summary>
+		/// Sets property values of files checked out by this user (one array of values per file); the values go into
+		/// the version that the check-in makes.
+		/// </summary>
+		public void UpdateFileProperties(long[] fileMasterIds, PropInstParamArray[] propertyValues)
+		{
+			VaultStore.Write(d =>
+			{
+				for (int i = 0; i < fileMasterIds.Length; i++)
+				{
+					File latest = d.LatestFile(fileMasterIds[i]);
+					if (!latest.CheckedOut || latest.CkOutUserId != UserId)
+					{
+						throw VaultQuery.Error(VaultQuery.CheckedOutByOther, latest.Name + " is not checked out by " + UserName);
+					}
+					foreach (PropInstParam value in propertyValues[i].Items ?? new PropInstParam[0])
+					{
+						if (!d.PropDefsOf("FILE").Any(p => p.Id == value.PropDefId))
+						{
+							throw VaultQuery.Error(VaultQuery.NotFound, "No file property definition " + value.PropDefId);
+						}
+						d.PendingPropValues.RemoveAll(v => v.EntityId == latest.MasterId && v.PropDefId == value.PropDefId);
+						d.PendingPropValues.Add(new PropInst { EntityId = latest.MasterId, PropDefId = value.PropDefId, Val = value.Val });
+					}
+				}
+				return true;
+			});
+		}
+
 		/// <summary>Releases a check-out; the contents of the file version are handed back.</summary>
 		public void UndoCheckoutFile(long fileMasterId, out ByteArray downloadTicket)
 		{
@@ -160,6 +189,7 @@ namespace Autodesk.Connectivity.WebServices
 					throw VaultQuery.Error(VaultQuery.CheckedOutByOther, latest.Name + " is checked out by another user");
 				}
 				d.Files.Where(f => f.MasterId == fileMasterId).ToList().ForEach(f => { f.CheckedOut = false; f.CkOutUserId = 0; f.CkOutSpec = null; });
+				d.PendingPropValues.RemoveAll(v => v.EntityId == fileMasterId);
 				return new ByteArray { Bytes = System.IO.File.ReadAllBytes(VaultStore.ContentPath(latest.Id)) };
 			});
 		}
