@@ -487,6 +487,11 @@ namespace Autodesk.Connectivity.WebServices
 
 	#endregion
 
+	/// <summary>The arguments of a web-service command event (the project's files name it in one obsolete signature only).</summary>
+	public class WebServiceCommandEventArgs : EventArgs
+	{
+	}
+
 	/// <summary>A failure reported by the vault; the code says what went wrong (see the services for the codes used).</summary>
 	public class VaultServiceErrorException : Exception
 	{
