@@ -134,7 +134,7 @@ namespace Autodesk.DataManagement.Client.Framework.Vault.Services
 			}).ToList()));
 		}
 
-		/// <summary>Adds a new file (its first version) to a folder.</summary>
+		/// <summary>Adds a new file (its first version) to a folder (the stand-in keeps no dates and no BOM).</summary>
 		public FileIteration AddFile(Folder parent, string fileName, string comment, DateTime lastWrite, FileAssocParam[] associations,
 			object bom, FileClassification fileClassification, bool hidden, Stream contents)
 		{
@@ -150,7 +150,10 @@ namespace Autodesk.DataManagement.Client.Framework.Vault.Services
 			});
 		}
 
-		/// <summary>Checks in a file checked out by this user; a null stream keeps the contents, null associations keep the associations.</summary>
+		/// <summary>
+		/// Checks in a file checked out by this user as a new version; a null stream keeps the contents, null associations
+		/// keep the associations, a null name keeps the name (the stand-in keeps no dates and no BOM).
+		/// </summary>
 		public FileIteration CheckinFile(FileIteration file, string comment, bool keepCheckedOut, DateTime lastWrite, FileAssocParam[] associations,
 			object bom, bool copyBom, string newFileName, FileClassification classification, bool hidden, Stream contents)
 		{
@@ -187,8 +190,7 @@ namespace Autodesk.DataManagement.Client.Framework.Vault.Services
 			FileAssociationTypeEnum types = settings.IncludeAttachments ? FileAssociationTypeEnum.All : FileAssociationTypeEnum.Dependency;
 			return VaultStore.Read(d => fileIterationIds.SelectMany(id => DocumentService.Associations(d, id,
 					settings.IncludeParents ? types : FileAssociationTypeEnum.None, settings.RecurseParents,
-					settings.IncludeChildren ? types : FileAssociationTypeEnum.None, settings.RecurseChildren, settings.IncludeHiddenEntities))
-				.Where(a => settings.IncludeLibraryContents || !d.FolderById(d.FileById(a.CldFileId).FolderId).IsLib)
+					settings.IncludeChildren ? types : FileAssociationTypeEnum.None, settings.RecurseChildren, settings.IncludeHiddenEntities, settings.IncludeLibraryContents))
 				.GroupBy(a => a.Id).Select(g => g.First()).ToList());
 		}
 

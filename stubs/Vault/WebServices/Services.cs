@@ -198,17 +198,18 @@ namespace Autodesk.Connectivity.WebServices
 
 		#region Associations
 
+		/// <summary>For each file version, the files associated with it (see Associations); there are no related-documentation links here.</summary>
 		public FileAssocArray[] GetFileAssociationsByIds(long[] fileIds, FileAssociationTypeEnum parentAssociationType, bool parentRecurse,
 			FileAssociationTypeEnum childAssociationType, bool childRecurse, bool includeRelatedDocuments, bool includeHidden)
 		{
 			return VaultStore.Read(d => fileIds.Select(id => new FileAssocArray
 			{
-				FileAssocs = Associations(d, id, parentAssociationType, parentRecurse, childAssociationType, childRecurse, includeHidden)
+				FileAssocs = Associations(d, id, parentAssociationType, parentRecurse, childAssociationType, childRecurse, includeHidden, true)
 					.Select(a => new FileAssoc { CldFile = d.FileById(a.CldFileId) }).ToArray()
 			}).ToArray());
 		}
 
-		/// <summary>As GetFileAssociationsByIds, for the latest version of each file.</summary>
+		/// <summary>As GetFileAssociationsByIds, for the latest version of each file (all versions count as released here).</summary>
 		public FileAssocArray[] GetLatestFileAssociationsByMasterIds(long[] fileMasterIds, FileAssociationTypeEnum parentAssociationType, bool parentRecurse,
 			FileAssociationTypeEnum childAssociationType, bool childRecurse, bool includeRelatedDocuments, bool includeHidden, bool releasedBiased)
 		{
@@ -216,37 +217,42 @@ namespace Autodesk.Connectivity.WebServices
 				parentAssociationType, parentRecurse, childAssociationType, childRecurse, includeRelatedDocuments, includeHidden));
 		}
 
+		/// <summary>The associations of file versions as stored (Actual: to the versions they were made with).</summary>
 		public FileAssocLite[] GetFileAssociationLitesByIds(long[] fileIds, FileAssocAlg algorithm, FileAssociationTypeEnum parentAssociationType, bool parentRecurse,
 			FileAssociationTypeEnum childAssociationType, bool childRecurse, bool includeLibraryContents, bool includeRelatedDocuments, bool includeHidden)
 		{
-			return VaultStore.Read(d => fileIds.SelectMany(id => Associations(d, id, parentAssociationType, parentRecurse, childAssociationType, childRecurse, includeHidden))
+			return VaultStore.Read(d => fileIds.SelectMany(id => Associations(d, id, parentAssociationType, parentRecurse, childAssociationType, childRecurse, includeHidden, includeLibraryContents))
 				.GroupBy(a => a.Id).Select(g => g.First()).ToArray());
 		}
 
-		/// <summary>The associations of a file version: to its parents and to its children, of the given types, followed on when recursing.</summary>
+		/// <summary>
+		/// The associations of a file version: to its parents and to its children, of the given types, followed on when
+		/// recursing; hidden files and files in library folders only when asked.
+		/// </summary>
 		internal static List<FileAssocLite> Associations(VaultData d, long fileId, FileAssociationTypeEnum parentTypes, bool parentRecurse,
-			FileAssociationTypeEnum childTypes, bool childRecurse, bool includeHidden)
+			FileAssociationTypeEnum childTypes, bool childRecurse, bool includeHidden, bool includeLibraryContents)
 		{
 			List<FileAssocLite> result = new List<FileAssocLite>();
-			Follow(d, fileId, a => a.CldFileId, a => a.ParFileId, parentTypes, parentRecurse, includeHidden, result);
-			Follow(d, fileId, a => a.ParFileId, a => a.CldFileId, childTypes, childRecurse, includeHidden, result);
+			Func<File, bool> shown = f => (includeHidden || !f.Hidden) && (includeLibraryContents || !d.FolderById(f.FolderId).IsLib);
+			Follow(d, fileId, a => a.CldFileId, a => a.ParFileId, parentTypes, parentRecurse, shown, result);
+			Follow(d, fileId, a => a.ParFileId, a => a.CldFileId, childTypes, childRecurse, shown, result);
 			return result;
 		}
 
 		private static void Follow(VaultData d, long fileId, Func<FileAssocLite, long> from, Func<FileAssocLite, long> to,
-			FileAssociationTypeEnum types, bool recurse, bool includeHidden, List<FileAssocLite> result)
+			FileAssociationTypeEnum types, bool recurse, Func<File, bool> shown, List<FileAssocLite> result)
 		{
 			foreach (FileAssocLite a in d.FileAssocs.Where(a => from(a) == fileId && Allowed(a.Typ, types)).ToList())
 			{
 				File other = d.Files.FirstOrDefault(f => f.Id == to(a));
-				if (other == null || (other.Hidden && !includeHidden) || result.Contains(a))
+				if (other == null || !shown(other) || result.Contains(a))
 				{
 					continue;
 				}
 				result.Add(a);
 				if (recurse)
 				{
-					Follow(d, other.Id, from, to, types, true, includeHidden, result);
+					Follow(d, other.Id, from, to, types, true, shown, result);
 				}
 			}
 		}
@@ -446,7 +452,7 @@ namespace Autodesk.Connectivity.WebServices
 			return VaultStore.Read(d => d.CommittedItems().Where(i => i.MasterId == itemMasterId).OrderBy(i => i.VerNum).ToArray());
 		}
 
-		/// <summary>The bill of materials of an item: one level, or with EditAllLevels every level below it.</summary>
+		/// <summary>The bill of materials of an item: one level, or with EditAllLevels every level below it (the stand-in keeps no BOM history, so the date does not matter).</summary>
 		public ItemBOM GetItemBOMByItemIdAndDate(long itemId, DateTime date, BOMTyp bomType, BOMViewEditOptions options)
 		{
 			return VaultStore.Read(d => new ItemBOM { ItemAssocArray = BomRows(d, new[] { d.ItemById(itemId).Id }, options == BOMViewEditOptions.EditAllLevels) });
