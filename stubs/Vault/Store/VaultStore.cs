@@ -30,8 +30,13 @@ namespace StandIns.Vault
 		public string SysName { get; set; }
 		public string DispName { get; set; }
 		public DataType Typ { get; set; }
+
+		/// <summary>A built-in definition; those that users add have false.</summary>
 		public bool IsSys { get; set; }
+
 		public string[] EntClassIds { get; set; }
+
+		/// <summary>The values offered in a list, if any.</summary>
 		public string[] ListValues { get; set; }
 	}
 
@@ -46,6 +51,7 @@ namespace StandIns.Vault
 		public Bhv[] RevisionSchemes { get; set; }
 	}
 
+	/// <summary>A numbering scheme of an entity class; Next is the next value of its generated field.</summary>
 	public class StoreNumSchm
 	{
 		public string EntClassId { get; set; }
@@ -81,16 +87,30 @@ namespace StandIns.Vault
 		public long SysAclId { get; set; }
 	}
 
-	/// <summary>Everything the vault holds.</summary>
+	/// <summary>
+	/// Everything the vault holds. Ids come from one counter (NewId). Files and items are kept version by version:
+	/// versions of one file share its MasterId; versions of one item share MasterId and, within a revision, RevId.
+	/// Property values (PropValues) belong to entity ids (file and item versions, folders, change orders).
+	/// </summary>
 	[XmlRoot("Vault")]
 	public class VaultData
 	{
 		public long NextId { get; set; } = 1;
+
+		/// <summary>"Workgroup" or "Professional".</summary>
 		public string Edition { get; set; } = "Workgroup";
+
+		/// <summary>The local root of the working folders; empty means the store's folder "work".</summary>
 		public string WorkingFolder { get; set; }
+
+		/// <summary>Whether a file name may stand in one folder only.</summary>
 		public bool UniqueFileNames { get; set; }
+
 		public bool JobQueueDisabled { get; set; }
+
+		/// <summary>The vault path of the Inventor project file, if one is set.</summary>
 		public string InventorProjectFile { get; set; }
+
 		public List<StoreUser> Users { get; set; } = new List<StoreUser>();
 		public List<Folder> Folders { get; set; } = new List<Folder>();
 		public List<File> Files { get; set; } = new List<File>();

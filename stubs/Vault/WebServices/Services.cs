@@ -23,7 +23,7 @@ namespace Autodesk.Connectivity.WebServices
 
 	public class DocumentService : ServiceBase
 	{
-		public DocumentService(long userId, string userName) : base(userId, userName) { }
+		internal DocumentService(long userId, string userName) : base(userId, userName) { }
 
 		#region Folders
 
@@ -332,7 +332,7 @@ namespace Autodesk.Connectivity.WebServices
 	/// <summary>Changes of a file's behaviours (category, lifecycle, revision); each makes a new version.</summary>
 	public class DocumentServiceExtensions : ServiceBase
 	{
-		public DocumentServiceExtensions(long userId, string userName) : base(userId, userName) { }
+		internal DocumentServiceExtensions(long userId, string userName) : base(userId, userName) { }
 
 		public File[] UpdateFileCategories(long[] fileMasterIds, long[] categoryIds, string comment)
 		{
@@ -390,7 +390,7 @@ namespace Autodesk.Connectivity.WebServices
 
 	public class PropertyService : ServiceBase
 	{
-		public PropertyService(long userId, string userName) : base(userId, userName) { }
+		internal PropertyService(long userId, string userName) : base(userId, userName) { }
 
 		/// <summary>The property definitions of an entity class ("FILE", "FLDR", "ITEM", "CO").</summary>
 		public PropDef[] GetPropertyDefinitionsByEntityClassId(string entityClassId)
@@ -427,7 +427,7 @@ namespace Autodesk.Connectivity.WebServices
 
 	public class ItemService : ServiceBase
 	{
-		public ItemService(long userId, string userName) : base(userId, userName) { }
+		internal ItemService(long userId, string userName) : base(userId, userName) { }
 
 		public Item[] GetItemsByIds(long[] itemIds)
 		{
@@ -612,7 +612,7 @@ namespace Autodesk.Connectivity.WebServices
 
 	public class ChangeOrderService : ServiceBase
 	{
-		public ChangeOrderService(long userId, string userName) : base(userId, userName) { }
+		internal ChangeOrderService(long userId, string userName) : base(userId, userName) { }
 
 		public ChangeOrder[] GetChangeOrdersByIds(long[] changeOrderIds)
 		{
@@ -641,7 +641,7 @@ namespace Autodesk.Connectivity.WebServices
 
 	public class NumberingService : ServiceBase
 	{
-		public NumberingService(long userId, string userName) : base(userId, userName) { }
+		internal NumberingService(long userId, string userName) : base(userId, userName) { }
 
 		/// <summary>The active numbering schemes of an entity class.</summary>
 		public NumSchm[] GetNumberingSchemes(string entityClassId, NumSchmType numberingSchemeType)
@@ -688,7 +688,7 @@ namespace Autodesk.Connectivity.WebServices
 
 	public class JobService : ServiceBase
 	{
-		public JobService(long userId, string userName) : base(userId, userName) { }
+		internal JobService(long userId, string userName) : base(userId, userName) { }
 
 		/// <summary>Queues a job; the same type with the same parameters while one waits or runs raises error 237, a disabled queue 240.</summary>
 		public Job AddJob(string jobType, string description, JobParam[] parameters, int priority)
@@ -759,7 +759,7 @@ namespace Autodesk.Connectivity.WebServices
 
 	public class AdminService : ServiceBase
 	{
-		public AdminService(long userId, string userName) : base(userId, userName) { }
+		internal AdminService(long userId, string userName) : base(userId, userName) { }
 
 		/// <summary>Permission ids that only an administrator holds (vault and site administration).</summary>
 		internal static readonly long[] AdministratorOnly = { 46, 47, 48, 49, 54, 76, 107, 108, 109, 110, 111, 207, 209, 210, 211 };
@@ -778,7 +778,7 @@ namespace Autodesk.Connectivity.WebServices
 
 	public class InformationService : ServiceBase
 	{
-		public InformationService(long userId, string userName) : base(userId, userName) { }
+		internal InformationService(long userId, string userName) : base(userId, userName) { }
 
 		/// <summary>The product the vault runs: "Autodesk Vault Workgroup" or "Autodesk Vault Professional", after the store's edition.</summary>
 		public Product[] GetSupportedProducts()
@@ -789,7 +789,7 @@ namespace Autodesk.Connectivity.WebServices
 
 	public class KnowledgeVaultService : ServiceBase
 	{
-		public KnowledgeVaultService(long userId, string userName) : base(userId, userName) { }
+		internal KnowledgeVaultService(long userId, string userName) : base(userId, userName) { }
 
 		/// <summary>A vault option's value, null when it is not set.</summary>
 		public string GetVaultOption(string name)
@@ -814,7 +814,7 @@ namespace Autodesk.Connectivity.WebServices
 
 	public class LifeCycleService : ServiceBase
 	{
-		public LifeCycleService(long userId, string userName) : base(userId, userName) { }
+		internal LifeCycleService(long userId, string userName) : base(userId, userName) { }
 
 		public LfCycDef[] GetAllLifeCycleDefinitions()
 		{
@@ -830,7 +830,7 @@ namespace Autodesk.Connectivity.WebServices
 
 	public class RevisionService : ServiceBase
 	{
-		public RevisionService(long userId, string userName) : base(userId, userName) { }
+		internal RevisionService(long userId, string userName) : base(userId, userName) { }
 
 		public RevDefInfo GetAllRevisionDefinitionInfo()
 		{
@@ -846,7 +846,7 @@ namespace Autodesk.Connectivity.WebServices
 
 	public class CategoryService : ServiceBase
 	{
-		public CategoryService(long userId, string userName) : base(userId, userName) { }
+		internal CategoryService(long userId, string userName) : base(userId, userName) { }
 
 		/// <summary>A category's behaviours, one entry per asked name in the order asked: "LifeCycle", "RevisionScheme" (others have none here).</summary>
 		public CatCfg GetCategoryConfigurationById(long categoryId, string[] behaviorNames)
@@ -867,7 +867,7 @@ namespace Autodesk.Connectivity.WebServices
 
 	public class SecurityService : ServiceBase
 	{
-		public SecurityService(long userId, string userName) : base(userId, userName) { }
+		internal SecurityService(long userId, string userName) : base(userId, userName) { }
 
 		public EntsAndACLs GetEntACLsByEntityIds(long[] entityIds)
 		{
@@ -901,7 +901,7 @@ namespace Autodesk.Connectivity.WebServices
 
 	public class CustomEntityService : ServiceBase
 	{
-		public CustomEntityService(long userId, string userName) : base(userId, userName) { }
+		internal CustomEntityService(long userId, string userName) : base(userId, userName) { }
 
 		/// <summary>The stand-in vault keeps no custom entities, so no search finds one.</summary>
 		public CustEnt[] FindCustomEntitiesBySearchConditions(SrchCond[] conditions, SrchSort[] sortConditions, ref string bookmark, out SrchStatus searchStatus)
