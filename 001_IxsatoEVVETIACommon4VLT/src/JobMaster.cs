@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using System.Linq;
+using Autodesk.Connectivity.WebServices;
 
 namespace Ixsato.EVVETIA.Common4VLT
 {
@@ -65,6 +67,15 @@ namespace Ixsato.EVVETIA.Common4VLT
         public static string GetJobTypeStringByJobTypeEnum(JobTypes jobType)
         {
             return JobTypePrefix + JobTypeNames[jobType];
+        }
+
+        /// <summary>
+        /// Puts the job in the Vault job queue.
+        /// </summary>
+        public static Autodesk.Connectivity.WebServices.Job CreateJob(JobService jobService, Job job)
+        {
+            JobParam[] parameters = job.Parameters.Select(p => new JobParam { Name = p.Key, Val = p.Value }).ToArray();
+            return jobService.AddJob(job.JobType, job.Description, parameters, job.Priority);
         }
     }
 }

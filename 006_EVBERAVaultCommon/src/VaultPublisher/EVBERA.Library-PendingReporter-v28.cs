@@ -13,8 +13,9 @@ using Autodesk.DataManagement.Client.Framework.Vault.Currency.Properties;
 using Autodesk.Connectivity.JobProcessor.Extensibility;
 using Autodesk.Connectivity.WebServices;
 
-using EVBERA.VaultCommon.Serializables;
-using EVBERA.VaultCommon.Utilities;
+using Ixsato.EVVETIA.Common4VLT;
+using Job = Ixsato.EVVETIA.Common4VLT.Job;
+using Ixsato.EVVETIA.Common4VLT.Utilities;
 
 
 

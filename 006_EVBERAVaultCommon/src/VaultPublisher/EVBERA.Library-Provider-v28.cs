@@ -8,6 +8,8 @@ using Autodesk.Connectivity.JobProcessor.Extensibility;
 using Autodesk.DataManagement.Client.Framework.Vault.Currency.Connections;
 using Autodesk.DataManagement.Client.Framework.Vault.Currency.Entities;
 
+using Ixsato.EVVETIA.Common4VLT;
+
 
 
 namespace EVBERA.VaultCommon.VaultPublisher

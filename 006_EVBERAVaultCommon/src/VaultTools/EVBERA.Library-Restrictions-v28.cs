@@ -6,6 +6,8 @@ using System.Reflection;
 using Autodesk.DataManagement.Client.Framework.Vault.Currency.Connections;
 using Autodesk.DataManagement.Client.Framework.Vault.Currency.Entities;
 
+using Ixsato.EVVETIA.Common4VLT;
+
 using EVBERA.VaultCommon.Forms;
 
 

@@ -9,7 +9,7 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
     using EVBERA.VaultPublisherConfiguration.Enums;
     using EVBERA.VaultPublisherConfiguration.Forms;
 
-    using Ixsato.EVVETIA.Common4VLT.CSConfig.Manager;
+    using static Ixsato.EVVETIA.Common4VLT.CSConfig.Manager;
 
     using Properties = EVBERA.VaultPublisherConfiguration.Properties;
 
