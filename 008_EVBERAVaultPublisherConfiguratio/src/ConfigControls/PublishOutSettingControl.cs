@@ -67,7 +67,7 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
                 if (cbPathModeSetting.Items.Count > 0)
                 {
                     // This selection fires SelectedIndexChanged and sets the copy's
-                    // FolderStructure to SingleFolder. The saved structure is restored later by
+                    // FolderStructure to FlatList. The saved structure is restored later by
                     // UpdateValuesBySaveConfig.
                     cbPathModeSetting.SelectedItem = TargetStructure.FlatList.ToTargetStructureName();
                 }
@@ -123,7 +123,7 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
                         // working copy.
                         tbRoot.Text = publishingConfig.RootPath;
 
-                        // A saved structure whose name is not listed keeps the SingleFolder
+                        // A saved structure whose name is not listed keeps the FlatList
                         // default.
                         if (cbPathModeSetting != null && cbPathModeSetting.Items.Count > 0 &&
                             cbPathModeSetting.Items.Contains(publishingConfig.FolderStructure.ToTargetStructureName()))
