@@ -65,7 +65,9 @@ namespace EVBERA.VaultPublisherConfiguration.Services
 
         /// <summary>
         /// The target of a published file that Pack and Go copies: named by the given name parts,
-        /// keeping the published file's extension, in the given folder layout under the root.
+        /// keeping the published file's extension, in the given folder layout under the root. It
+        /// keeps the direction and the vault file of the published file, so a file in the vault is
+        /// downloaded to its target.
         /// </summary>
         public IEnumerable<PublishFile> GetPublishingFullFileNameByCustomNamingConfig(PublishFile pf, EntityItem sourceEntity, EntityItem publishingFile, EntityItem publishingEntity, EntityItem folder, string rootPath, TargetStructure folderStructure, Namings namings, List<PropInst> fileProps, List<PropInst> itemProps)
         {
@@ -79,10 +81,11 @@ namespace EVBERA.VaultPublisherConfiguration.Services
                 string targetFolder = GetTargetFolder(ei, folder, rootPath, folderStructure, name);
                 return new List<PublishFile>
                 {
-                    new PublishFile(Path.Combine(targetFolder, fileName), PublishingTargetTypes.PublishingOutFromVault, pf.PublishModuleType)
+                    new PublishFile(Path.Combine(targetFolder, fileName), pf.TargetType, pf.PublishModuleType)
                     {
                         SourceEntity = pf.SourceEntity,
                         PublishingSettingConfig = pf.PublishingSettingConfig,
+                        PublishedFile = pf.PublishedFile,
                     }
                 };
             }
