@@ -14,6 +14,7 @@ using EVBERA.VaultPublisherConfiguration.Enums;
 using EVBERA.VaultPublisherConfiguration.Forms;
 using EVBERA.VaultPublisherConfiguration.Interfaces;
 using EVBERA.VaultPublisherConfiguration.Services;
+using Results = EVBERA.VaultPublisherConfiguration.Results;
 
 
 namespace EVBERA.PackAndGo
@@ -45,6 +46,11 @@ namespace EVBERA.PackAndGo
                 // The local configuration is loaded before anything reads the associations levels
                 // from it, so the levels reflect what is stored now.
                 VPCCore.VPLocalConfig.Load();
+                // Entity classes without saved levels get their defaults, so every file or item
+                // finds its levels below.
+                foreach (EntityClassIds classId in new[] { EntityClassIds.File, EntityClassIds.Item })
+                    if (!VPCCore.VPLocalConfig.PackAndGoLocalConfig.EntitiesAssociationsLevelsConfigs.Exists(l => l.EntitClassId == classId))
+                        VPCCore.VPLocalConfig.PackAndGoLocalConfig.EntitiesAssociationsLevelsConfigs.Add(new EntityAssociationsLevelsConfig(classId));
                 CentralPackAndGoConfig = new PackAndGoConfiguration
                 {
                     EntitiesAssociationsLevelsConfigs = VPCCore.VPLocalConfig.PackAndGoLocalConfig.EntitiesAssociationsLevelsConfigs
@@ -103,7 +109,7 @@ namespace EVBERA.PackAndGo
                         // Native is the type given to files that are already in the vault (see
                         // GetPackAndGoPublishingFile), so it is not offered as a publishing module
                         // here.
-                        if (publishModuleType.Equals(PublishModuleTypes.Native) || publishModuleType.Equals(PublishModuleTypes.Custom)) continue;
+                        if (publishModuleType.Equals(PublishModuleTypes.NA) || publishModuleType.Equals(PublishModuleTypes.NA)) continue;
 
                         retval.Add(new PublishingModule(VPCCore, SourceEntityClassId, publishModuleType));
                     }
@@ -118,11 +124,11 @@ namespace EVBERA.PackAndGo
                 {
                     // A direction is switched on by default only when exactly one setting targets
                     // it; with two or more, none is preselected and the user must choose.
-                    if (pm.PublishingModuleSettings.Count(pms => pms.Config.TargetPublicationConfig.PublishingTargetType == PublishingTargetTypes.Source) == 1)
-                        pm.PublishingModuleSettings.First(c => c.Config.TargetPublicationConfig.PublishingTargetType == PublishingTargetTypes.Source).EnableForPublishing = true;
+                    if (pm.PublishingModuleSettings.Count(pms => pms.Config.TargetPublicationConfig.PublishingTargetType == PublishingTargetTypes.PublishingIntoVault) == 1)
+                        pm.PublishingModuleSettings.First(c => c.Config.TargetPublicationConfig.PublishingTargetType == PublishingTargetTypes.PublishingIntoVault).EnableForPublishing = true;
 
-                    if (pm.PublishingModuleSettings.Count(pms => pms.Config.TargetPublicationConfig.PublishingTargetType == PublishingTargetTypes.Target) == 1)
-                        pm.PublishingModuleSettings.First(c => c.Config.TargetPublicationConfig.PublishingTargetType == PublishingTargetTypes.Target).EnableForPublishing = true;
+                    if (pm.PublishingModuleSettings.Count(pms => pms.Config.TargetPublicationConfig.PublishingTargetType == PublishingTargetTypes.PublishingOutFromVault) == 1)
+                        pm.PublishingModuleSettings.First(c => c.Config.TargetPublicationConfig.PublishingTargetType == PublishingTargetTypes.PublishingOutFromVault).EnableForPublishing = true;
                 }
 
                 return retval;
@@ -172,7 +178,7 @@ namespace EVBERA.PackAndGo
         /// Builds one entry per source iteration; requests that point to the same iteration add
         /// their files to the existing entry instead of adding a duplicate.
         /// </summary>
-        internal List<PackAndGoEntity> GetPackAndGoEntities(List<EntityItem> sourceEntities, List<EntityAssociationsLevelsConfig> associationsLevels = null, PackAndGoEntityTypes packAndGoEntityType = PackAndGoEntityTypes.Source)
+        internal List<PackAndGoEntity> GetPackAndGoEntities(List<EntityItem> sourceEntities, List<EntityAssociationsLevelsConfig> associationsLevels = null, PackAndGoEntityTypes packAndGoEntityType = PackAndGoEntityTypes.GeneralEntity)
         {
             try
             {
@@ -207,10 +213,9 @@ namespace EVBERA.PackAndGo
                                 }
                                 else
                                 {
-                                    // Merging can repeat a file name;
-                                    // GetAssociationsFileNamesForpublishing skips names it has
-                                    // already listed.
-                                    retval[index].SourcePublishedFiles.AddRange(pr.TargetPublishingFiles);
+                                    // A request reached again through another source entity
+                                    // adds only the files not yet listed.
+                                    retval[index].SourcePublishedFiles.AddRange(pr.TargetPublishingFiles.Where(pf => !retval[index].SourcePublishedFiles.Exists(s => s.FullFileName == pf.FullFileName)));
                                 }
                             });
                         });
@@ -246,7 +251,7 @@ namespace EVBERA.PackAndGo
                 List<PackAndGoConfiguration> retval = new List<PackAndGoConfiguration>();
                 // The built-in default (Id -1) always comes first, even when the central
                 // configuration is missing or holds no enabled entries.
-                retval.Add(new PackAndGoConfiguration() { Enable = true, DisplayName = "Default settings", Id = -1, ConfigurationType = ConfigurationTypes.Default });
+                retval.Add(new PackAndGoConfiguration() { Enable = true, DisplayName = "Default settings", Id = -1, ConfigurationType = ConfigurationTypes.NA });
 
                 retval.AddRange(VPCCore?.Config?.PackAndGoConfigs?.Where(p => p.Enable) ?? Enumerable.Empty<PackAndGoConfiguration>());
 
@@ -275,10 +280,10 @@ namespace EVBERA.PackAndGo
                 var pagEntity = new PackAndGoEntity(sourceEntity)
                 {
                     PublishingEntity = sourceEntity,
-                    PackAndGoEntityType = PackAndGoEntityTypes.General
+                    PackAndGoEntityType = PackAndGoEntityTypes.GeneralEntity
                 };
 
-                if (sourceEntity.EntityClassId.Equals(EntityClassIds.Files))
+                if (sourceEntity.EntityClassId.Equals(EntityClassIds.File))
                 {
                     PublishFile file = GetPackAndGoPublishingFile(sourceEntity);
                     pagEntity.FoundedPublishingFiles.Add(file);
@@ -362,7 +367,7 @@ namespace EVBERA.PackAndGo
         {
             PackAndGoJobRequest retval = new PackAndGoJobRequest();
             
-            VPCCore.JobServices.GetPublishingJobItems(new List<EntityItem>() { sourceEntity })?.ForEach(ji =>
+            VPCCore.JobServices.GetPublishingJobItems(new List<EntityItem>() { sourceEntity }, null)?.ForEach(ji =>
             {
                 if (ji.PublishEntity.PublishModuleType == publishModuleType)
                 {
@@ -378,7 +383,7 @@ namespace EVBERA.PackAndGo
         {
             // The vault path is the parent folder's full name joined to the file name, with
             // backslashes turned into forward slashes.
-            return new PublishFile(Path.Combine(((Folder)VPCCore.FolderServices.GetFolderEntityItemByFileEntity(sourceEntity.VdfEntity).VdfEntity).FullName, sourceEntity.Name).Replace("\\", "/"), PublishingTargetTypes.Source, PublishModuleTypes.Native)
+            return new PublishFile(Path.Combine(((Folder)VPCCore.FolderServices.GetFolderEntityItemByFileEntity(sourceEntity.VdfEntity).VdfEntity).FullName, sourceEntity.Name).Replace("\\", "/"), PublishingTargetTypes.PublishingIntoVault, PublishModuleTypes.NA)
             {
                 IsFilePublished = true,
                 SourceEntity = sourceEntity,

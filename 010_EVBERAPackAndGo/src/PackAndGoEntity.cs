@@ -19,7 +19,7 @@ namespace EVBERA.PackAndGo
             PublishingEntity = null;
             // Intersect is only the starting type; GetPackAndGoEntities always sets Source or
             // General after construction.
-            PackAndGoEntityType = PackAndGoEntityTypes.Intersect;
+            PackAndGoEntityType = PackAndGoEntityTypes.NA;
             SourcePublishedFiles = new List<PublishFile>();
             FoundedPublishingFiles = new List<PublishFile>();
             // All lists start empty, so callers can add to them without checking for null.

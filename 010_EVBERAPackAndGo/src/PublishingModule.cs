@@ -84,14 +84,14 @@ namespace EVBERA.PackAndGo
 
                 // Target is added before Source, so the list order is fixed and does not depend on
                 // the order of the settings.
-                if (PublishingModuleSettings.Exists(p => p.Config.Enable && p.Config.TargetPublicationConfig.PublishingTargetType == PublishingTargetTypes.Target))
+                if (PublishingModuleSettings.Exists(p => p.Config.Enable && p.Config.TargetPublicationConfig.PublishingTargetType == PublishingTargetTypes.PublishingOutFromVault))
                 {
-                    retval.Add(PublishingTargetTypes.Target);
+                    retval.Add(PublishingTargetTypes.PublishingOutFromVault);
                 }
 
-                if (PublishingModuleSettings.Exists(p => p.Config.Enable && p.Config.TargetPublicationConfig.PublishingTargetType == PublishingTargetTypes.Source))
+                if (PublishingModuleSettings.Exists(p => p.Config.Enable && p.Config.TargetPublicationConfig.PublishingTargetType == PublishingTargetTypes.PublishingIntoVault))
                 {
-                    retval.Add(PublishingTargetTypes.Source);
+                    retval.Add(PublishingTargetTypes.PublishingIntoVault);
                 }
 
                 return retval;

@@ -27,11 +27,11 @@ namespace EVBERA.PackAndGo
                 // Returns true only when the requested direction matches both a non-null config
                 // for that direction and the configured target type; a module set up for the other
                 // direction yields false.
-                if (publishingDirectionType == PublishingTargetTypes.PublishingOutConfig && Config?.PublishingOutConfig != null && Config.TargetPublicationConfig.PublishingTargetType == PublishingTargetTypes.PublishingOutConfig)
+                if (publishingDirectionType == PublishingTargetTypes.PublishingOutFromVault && Config?.PublishingOutConfig != null && Config.TargetPublicationConfig.PublishingTargetType == PublishingTargetTypes.PublishingOutFromVault)
                 {
                     return true;
                 }
-                if (publishingDirectionType == PublishingTargetTypes.PublishingIntoVaultConfig && Config?.PublishingIntoVaultConfig != null && Config.TargetPublicationConfig.PublishingTargetType == PublishingTargetTypes.PublishingIntoVaultConfig)
+                if (publishingDirectionType == PublishingTargetTypes.PublishingIntoVault && Config?.PublishingIntoVaultConfig != null && Config.TargetPublicationConfig.PublishingTargetType == PublishingTargetTypes.PublishingIntoVault)
                 {
                     return true;
                 }

@@ -16,6 +16,7 @@ namespace EVBERA.PackAndGo.ConfigControls
     using EVBERA.VaultPublisherConfiguration.Forms;
     using EVBERA.VaultPublisherConfiguration.LocalConfig;
     using EVBERA.VaultPublisherConfiguration.Services;
+    using Results = EVBERA.VaultPublisherConfiguration.Enums.Results;
 
     /// <summary>
     /// Provides a control for the pack and go module to interact with a user.
@@ -74,7 +75,7 @@ namespace EVBERA.PackAndGo.ConfigControls
                 this.dgv.RowsDefaultCellStyle.WrapMode = DataGridViewTriState.True;
                 // The associations column is shown only when the source entity is a drawing
                 // document.
-                this.dgvAssociationsColumn.Visible = this.PAGCore.SourceEntityClassId == EntityClassIds.AutodeskInventorDrawingDocument;
+                this.dgvAssociationsColumn.Visible = this.PAGCore.SourceEntityClassId == EntityClassIds.Document;
                 // The result column stays hidden.
                 this.dgvResultColumn.Visible = false;
                 this.InitializePublishingModuleControls();
@@ -225,7 +226,7 @@ namespace EVBERA.PackAndGo.ConfigControls
                 // text back with bool.Parse.
                 dvRow.Cells[this.dgvCheckColumn.Index].Value = pe.Checked;
                 dvRow.Cells[this.dgvCheckColumn.Index].ToolTipText = string.Format(Properties.Resources.TheEntityWillBeProcessed, pe.SourceEntity, pe.Checked ? " " : Properties.Resources.Not);
-                dvRow.Cells[this.dgvIconColumn.Index].Value = pe.EntityIcon;
+                dvRow.Cells[this.dgvIconColumn.Index].Value = pe.EntityIcon?.ToBitmap();
                 dvRow.Cells[this.dgvIconColumn.Index].ToolTipText = this.PAGCore.VPCCore.PublishingEntityServices.GetToolTipExtension(pe.SourceEntity);
                 dvRow.Cells[this.dgvEntityNameColumn.Index].Value = pe.SourceEntity.ToString();
                 dvRow.Cells[this.dgvSourceCategoryNameColumn.Index].Value = pe.SourceEntity.CategoryName;
@@ -633,8 +634,8 @@ namespace EVBERA.PackAndGo.ConfigControls
                 // Both the file class and the drawing-document class get a config, so parents are
                 // added whichever class a selected row has. Only the parent level is set; children
                 // are not added.
-                var fileAssConfig = new EntityAssociationsLevelsConfig { EntitClassId = EntityClassIds.File, ChildAssociationLevel = AssociationLevels.None, PerentAssociationLevel = AssociationLevels.OnlyOneLevel };
-                var docAssConfig = new EntityAssociationsLevelsConfig { EntitClassId = EntityClassIds.AutodeskInventorDrawingDocument, ChildAssociationLevel = AssociationLevels.None, PerentAssociationLevel = AssociationLevels.OnlyOneLevel };
+                var fileAssConfig = new EntityAssociationsLevelsConfig { EntitClassId = EntityClassIds.File, ChildAssociationLevel = AssociationLevels.NoAssociations, PerentAssociationLevel = AssociationLevels.OneLevel };
+                var docAssConfig = new EntityAssociationsLevelsConfig { EntitClassId = EntityClassIds.Document, ChildAssociationLevel = AssociationLevels.NoAssociations, PerentAssociationLevel = AssociationLevels.OneLevel };
                 var entityAsstList = new List<EntityAssociationsLevelsConfig> { fileAssConfig, docAssConfig };
 
                 this.AddEntitiesByAssociationsLevelsConfig(entityAsstList);
@@ -654,8 +655,8 @@ namespace EVBERA.PackAndGo.ConfigControls
             {
                 // Same pair of class configs as the one-level action, but walking parents through
                 // all levels.
-                var fileAssConfig = new EntityAssociationsLevelsConfig { EntitClassId = EntityClassIds.File, ChildAssociationLevel = AssociationLevels.None, PerentAssociationLevel = AssociationLevels.AllLevels };
-                var docAssConfig = new EntityAssociationsLevelsConfig { EntitClassId = EntityClassIds.AutodeskInventorDrawingDocument, ChildAssociationLevel = AssociationLevels.None, PerentAssociationLevel = AssociationLevels.AllLevels };
+                var fileAssConfig = new EntityAssociationsLevelsConfig { EntitClassId = EntityClassIds.File, ChildAssociationLevel = AssociationLevels.NoAssociations, PerentAssociationLevel = AssociationLevels.AllLevels };
+                var docAssConfig = new EntityAssociationsLevelsConfig { EntitClassId = EntityClassIds.Document, ChildAssociationLevel = AssociationLevels.NoAssociations, PerentAssociationLevel = AssociationLevels.AllLevels };
                 var entityAsstList = new List<EntityAssociationsLevelsConfig> { fileAssConfig, docAssConfig };
 
                 this.AddEntitiesByAssociationsLevelsConfig(entityAsstList);
@@ -674,8 +675,8 @@ namespace EVBERA.PackAndGo.ConfigControls
             try
             {
                 // Children one level down for both classes; parents are not added.
-                var fileAssConfig = new EntityAssociationsLevelsConfig { EntitClassId = EntityClassIds.File, ChildAssociationLevel = AssociationLevels.OnlyOneLevel, PerentAssociationLevel = AssociationLevels.None };
-                var docAssConfig = new EntityAssociationsLevelsConfig { EntitClassId = EntityClassIds.AutodeskInventorDrawingDocument, ChildAssociationLevel = AssociationLevels.OnlyOneLevel, PerentAssociationLevel = AssociationLevels.None };
+                var fileAssConfig = new EntityAssociationsLevelsConfig { EntitClassId = EntityClassIds.File, ChildAssociationLevel = AssociationLevels.OneLevel, PerentAssociationLevel = AssociationLevels.NoAssociations };
+                var docAssConfig = new EntityAssociationsLevelsConfig { EntitClassId = EntityClassIds.Document, ChildAssociationLevel = AssociationLevels.OneLevel, PerentAssociationLevel = AssociationLevels.NoAssociations };
                 var entityAsstList = new List<EntityAssociationsLevelsConfig> { fileAssConfig, docAssConfig };
 
                 this.AddEntitiesByAssociationsLevelsConfig(entityAsstList);
@@ -694,8 +695,8 @@ namespace EVBERA.PackAndGo.ConfigControls
             try
             {
                 // Children through all levels for both classes; parents are not added.
-                var fileAssConfig = new EntityAssociationsLevelsConfig { EntitClassId = EntityClassIds.File, ChildAssociationLevel = AssociationLevels.AllLevels, PerentAssociationLevel = AssociationLevels.None };
-                var docAssConfig = new EntityAssociationsLevelsConfig { EntitClassId = EntityClassIds.AutodeskInventorDrawingDocument, ChildAssociationLevel = AssociationLevels.AllLevels, PerentAssociationLevel = AssociationLevels.None };
+                var fileAssConfig = new EntityAssociationsLevelsConfig { EntitClassId = EntityClassIds.File, ChildAssociationLevel = AssociationLevels.AllLevels, PerentAssociationLevel = AssociationLevels.NoAssociations };
+                var docAssConfig = new EntityAssociationsLevelsConfig { EntitClassId = EntityClassIds.Document, ChildAssociationLevel = AssociationLevels.AllLevels, PerentAssociationLevel = AssociationLevels.NoAssociations };
                 var entityAsstList = new List<EntityAssociationsLevelsConfig> { fileAssConfig, docAssConfig };
 
                 this.AddEntitiesByAssociationsLevelsConfig(entityAsstList);
@@ -745,7 +746,7 @@ namespace EVBERA.PackAndGo.ConfigControls
             try
             {
                 List<EntityItem> sourceEnetities = this.GetEntitiesFromSelectedRows();
-                var ctrl = new AddEntitiesControl(this.PAGCore, sourceEnetities, AddingEntitiesTypes.GeneralEntities);
+                var ctrl = new AddEntitiesControl(this.PAGCore, sourceEnetities, AddingEntitiesTypes.AddEntities);
                 StandardForm form = new StandardForm(this.PAGCore.VPCCore, ctrl, false)
                 {
                     FormTitle = string.IsNullOrWhiteSpace(ctrl.DisplayName) ? this.PAGCore.ModuleName : ctrl.DisplayName,
@@ -762,7 +763,7 @@ namespace EVBERA.PackAndGo.ConfigControls
                         // passed on to GetPackAndGoEntities.
                         var entities = ctrl.GetValues() as List<EntityItem>;
 
-                        this.PAGCore.GetPackAndGoEntities(entities, null, PackAndGoEntityTypes.General)?.ForEach(pagEntity =>
+                        this.PAGCore.GetPackAndGoEntities(entities, null, PackAndGoEntityTypes.GeneralEntity)?.ForEach(pagEntity =>
                         {
                             // Duplicates are found by entity iteration id. The same iteration is
                             // never listed twice, but two different iterations of one item both
@@ -805,7 +806,7 @@ namespace EVBERA.PackAndGo.ConfigControls
                 // and nothing is added.
                 List<EntityItem> sourceEnetities = this.GetEntitiesFromSelectedRows();
 
-                this.PAGCore.GetPackAndGoEntities(sourceEnetities, associationLevels, PackAndGoEntityTypes.General)?.ForEach(pagEntity =>
+                this.PAGCore.GetPackAndGoEntities(sourceEnetities, associationLevels, PackAndGoEntityTypes.GeneralEntity)?.ForEach(pagEntity =>
                 {
                     if (!this.PAGCore.PackAndGoEntities.Exists(p => p.SourceEntity.VdfEntity.EntityIterationId.Equals(pagEntity.SourceEntity.VdfEntity.EntityIterationId)))
                     {
@@ -867,7 +868,7 @@ namespace EVBERA.PackAndGo.ConfigControls
                     // attachmentsEntities keeps items from earlier class groups, so they are
                     // processed again here. The iteration id check stops them being added a second
                     // time.
-                    this.PAGCore.GetPackAndGoEntities(attachmentsEntities, null, PackAndGoEntityTypes.Attachments)?.ForEach(pagEntity =>
+                    this.PAGCore.GetPackAndGoEntities(attachmentsEntities, null, PackAndGoEntityTypes.Attachmnet)?.ForEach(pagEntity =>
                     {
                         if (!this.PAGCore.PackAndGoEntities.Exists(p => p.SourceEntity.VdfEntity.EntityIterationId.Equals(pagEntity.SourceEntity.VdfEntity.EntityIterationId)))
                         {
@@ -929,11 +930,13 @@ namespace EVBERA.PackAndGo.ConfigControls
                 this.ClearPublishedFilesValues();
 
                 // When the check fails, the core result list is replaced with this control's
-                // result items and the search ends. The finally block still restores the cursor.
+                // result items and shown, and the search ends. The finally block still restores
+                // the cursor.
                 if (!this.CheckPublishingSettings())
                 {
                     this.PAGCore.Result.ClearResultItems();
                     this.PAGCore.Result.AddItems(this.ResultItems);
+                    this.PAGCore.Result.ShowResults();
                     return;
                 }
 
@@ -941,7 +944,7 @@ namespace EVBERA.PackAndGo.ConfigControls
                 {
                     switch (pagEntity.PackAndGoEntityType)
                     {
-                        case PackAndGoEntityTypes.General:
+                        case PackAndGoEntityTypes.GeneralEntity:
                             // Only enabled module controls are searched, and within them only
                             // settings enabled for publishing whose direction comes from the
                             // vault.
@@ -979,8 +982,8 @@ namespace EVBERA.PackAndGo.ConfigControls
                         // Active-entity drawings and attachments skip the module settings. Each
                         // gets exactly one pack-and-go file, which is shown whether or not the
                         // entity is checked.
-                        case PackAndGoEntityTypes.ActiveEntityDrawing:
-                        case PackAndGoEntityTypes.Attachments:
+                        case PackAndGoEntityTypes.PublishingFile:
+                        case PackAndGoEntityTypes.Attachmnet:
                             PublishFile packAndGoFile = this.PAGCore.GetPackAndGoPublishingFile(pagEntity.SourceEntity);
                             pagEntity.FoundedPublishingFiles.Add(packAndGoFile);
                             this.AddPublishedFileToDataGrid(pagEntity.SourceEntity, packAndGoFile);
@@ -1168,7 +1171,7 @@ namespace EVBERA.PackAndGo.ConfigControls
                 // archive is built from.
                 this.PAGCore.PackAndGoEntities.ForEach(this.CopyFileToTargetPath);
 
-                if (this.PAGCore.CentralPackAndGoConfig.PackAndGoPackageType == PackAndGoPackageTypes.Zip)
+                if (this.PAGCore.CentralPackAndGoConfig.PackAndGoPackageType == PackAndGoPackageTypes.ZipPackage)
                 {
                     var zipFileName = Path.Combine(this.PAGCore.CentralPackAndGoConfig.PublishingOutSetting.RootPath, this.PAGCore.CentralPackAndGoConfig.ZipFileName);
 
@@ -1213,12 +1216,12 @@ namespace EVBERA.PackAndGo.ConfigControls
                         // For a zip package, the file is first copied into the temporary
                         // pack-and-go folder, mirroring its folder below RootPath. For a plain
                         // folder package it goes straight to its target path.
-                        var copyToPath = this.PAGCore.CentralPackAndGoConfig.PackAndGoPackageType == PackAndGoPackageTypes.Zip ? this.GetZipPackAndGoPath(pagEntity.TargetPublishingFiles[i].FullFileName) : pagEntity.TargetPublishingFiles[i].FullFileName;
+                        var copyToPath = this.PAGCore.CentralPackAndGoConfig.PackAndGoPackageType == PackAndGoPackageTypes.ZipPackage ? this.GetZipPackAndGoPath(pagEntity.TargetPublishingFiles[i].FullFileName) : pagEntity.TargetPublishingFiles[i].FullFileName;
 
                         // Engineering data targets are not copied from a local file. They are
                         // downloaded from the vault into the root temp folder under the target's
                         // file name, and the path the download returns is used from then on.
-                        if (pagEntity.TargetPublishingFiles[i].TargetType == PublishingTargetTypes.EngineeringData)
+                        if (pagEntity.TargetPublishingFiles[i].TargetType == PublishingTargetTypes.PublishingIntoVault)
                         {
                             var tempPathForDownloadedFileEntity = Path.Combine(EVBERA.VaultPublisherConfiguration.Services.FolderLibrary.GetRootTempFolder, Path.GetFileName(copyToPath));
                             tempPathForDownloadedFileEntity = this.PAGCore.VPCCore.FileServices.DownloadFileEntity(pagEntity.TargetPublishingFiles[i].PublishedFile, tempPathForDownloadedFileEntity);
@@ -1259,7 +1262,7 @@ namespace EVBERA.PackAndGo.ConfigControls
                 // C:\Out\PDF\A.pdf give subFolder "PDF", so the result is <temp>\PDF\A.pdf. A file
                 // directly in C:\Out gives an empty subFolder and lands at <temp>\A.pdf. The match
                 // against RootPath is case-sensitive.
-                var subFolder = directoryName?.Replace(this.PAGCore.CentralPackAndGoConfig.PublishingOutSetting.RootPath, "").TrimEnd('\\').TrimStart('\\');
+                var subFolder = directoryName?.Replace(this.PAGCore.CentralPackAndGoConfig.PublishingOutSetting.RootPath, "").TrimEnd('\\', '/').TrimStart('\\', '/');
                 res = string.IsNullOrWhiteSpace(subFolder)
                       ? Path.Combine(EVBERA.VaultPublisherConfiguration.Services.FolderLibrary.GetPackAndGoTemporaryFolder, fileName)
                       : Path.Combine(EVBERA.VaultPublisherConfiguration.Services.FolderLibrary.GetPackAndGoTemporaryFolder, subFolder, fileName);

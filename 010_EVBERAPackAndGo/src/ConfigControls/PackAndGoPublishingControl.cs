@@ -13,6 +13,8 @@ using System.Reflection;
 using System.Windows.Forms;
 using EVBERA.FilePathBuilder;
 using CentralConfig = EVBERA.VaultPublisherConfiguration.CentralConfig;
+using Results = EVBERA.VaultPublisherConfiguration.Enums.Results;
+using Services = EVBERA.VaultPublisherConfiguration.Services;
 
 namespace EVBERA.PackAndGo.ConfigControls
 {
@@ -202,8 +204,8 @@ namespace EVBERA.PackAndGo.ConfigControls
             {
                 List<PackAndGoPackageTypes> packageTypes = new List<PackAndGoPackageTypes>()
                 {
-                    PackAndGoPackageTypes.LocalFolder,
-                    PackAndGoPackageTypes.ZIP,
+                    PackAndGoPackageTypes.UncompressedPackage,
+                    PackAndGoPackageTypes.ZipPackage,
                 };
 
                 packageTypes.ForEach(p => cbTypeOfPackage.Items.Add(p.GetDescription()));
@@ -287,27 +289,27 @@ namespace EVBERA.PackAndGo.ConfigControls
                 case TargetStructure.FlatList:
                     subFolderStructure = Resources.FlatList;
                     break;
-                case TargetStructure.VaultFolderHierarchy:
+                case TargetStructure.FolderHirearchy:
                     subFolderStructure = Resources.VaultFolderHierarchy;
                     break;
-                case TargetStructure.X2:
+                case TargetStructure.XX_XX_XXXXXXXX:
                     // These display strings also serve as lookup keys. GetTargetStructureByName
                     // must build exactly the same strings, compared case-insensitively.
                     subFolderStructure = string.Format("{0} XX\\XX\\XXXXXXXX", Resources.FolderStructure);
                     break;
-                case TargetStructure.X3:
+                case TargetStructure.XX_XX_XX_XXXXXXXXX:
                     subFolderStructure = string.Format("{0} XX\\XX\\XX\\XXXXXXXX", Resources.FolderStructure);
                     break;
-                case TargetStructure.X1:
+                case TargetStructure.X_XX_XX_XX:
                     subFolderStructure = string.Format("{0} X\\XX\\XX\\XXXXXXXX", Resources.FolderStructure);
                     break;
-                case TargetStructure.X1X2:
+                case TargetStructure.XXX_XX:
                     subFolderStructure = string.Format("{0} XXX\\XX\\XXXXXXXX", Resources.FolderStructure);
                     break;
                 case TargetStructure.EcoNumber:
                     subFolderStructure = Resources.EcoNumber;
                     break;
-                case TargetStructure.X2X1:
+                case TargetStructure.XX_XXXXXXXX:
                     subFolderStructure = string.Format("{0} XX\\XXXXXXXX", Resources.FolderStructure);
                     break;
                 default:
@@ -330,19 +332,19 @@ namespace EVBERA.PackAndGo.ConfigControls
             if (targetStructureName.Equals(Resources.FlatList, StringComparison.OrdinalIgnoreCase))
             { targetStructure = TargetStructure.FlatList; }
             else if (targetStructureName.Equals(Resources.VaultFolderHierarchy, StringComparison.OrdinalIgnoreCase))
-            { targetStructure = TargetStructure.VaultFolderHierarchy; }
+            { targetStructure = TargetStructure.FolderHirearchy; }
             else if (targetStructureName.Equals(string.Format("{0} XX\\XX\\XXXXXXXX", Resources.FolderStructure), StringComparison.OrdinalIgnoreCase))
-            { targetStructure = TargetStructure.X2; }
+            { targetStructure = TargetStructure.XX_XX_XXXXXXXX; }
             else if (targetStructureName.Equals(string.Format("{0} XX\\XX\\XX\\XXXXXXXX", Resources.FolderStructure), StringComparison.OrdinalIgnoreCase))
-            { targetStructure = TargetStructure.X3; }
+            { targetStructure = TargetStructure.XX_XX_XX_XXXXXXXXX; }
             else if (targetStructureName.Equals(string.Format("{0} XXX\\XX\\XXXXXXXX", Resources.FolderStructure), StringComparison.OrdinalIgnoreCase))
-            { targetStructure = TargetStructure.X1X2; }
+            { targetStructure = TargetStructure.XXX_XX; }
             else if (targetStructureName.Equals(string.Format("{0} X\\XX\\XX\\XXXXXXXX", Resources.FolderStructure), StringComparison.OrdinalIgnoreCase))
-            { targetStructure = TargetStructure.X1; }
+            { targetStructure = TargetStructure.X_XX_XX_XX; }
             else if (targetStructureName.Equals(Resources.EcoNumber, StringComparison.OrdinalIgnoreCase))
             { targetStructure = TargetStructure.EcoNumber; }
             else if (targetStructureName.Equals(string.Format("{0} XX\\XXXXXXXX", Resources.FolderStructure), StringComparison.OrdinalIgnoreCase))
-            { targetStructure = TargetStructure.X2X1; }
+            { targetStructure = TargetStructure.XX_XXXXXXXX; }
             else
             { throw new Exception(string.Format(Resources.NotImplementedValue, targetStructureName)); }
 
@@ -438,7 +440,7 @@ namespace EVBERA.PackAndGo.ConfigControls
                         new DataGridViewTextBoxCell() }
                 };
 
-                row.Cells[dgvIconColumn.Index].Value = pe.EntityIcon;
+                row.Cells[dgvIconColumn.Index].Value = pe.EntityIcon?.ToBitmap();
                 row.Cells[dgvIconColumn.Index].ToolTipText = PAGCore.VPCCore.PublishingEntityServices.GetToolTipExtension(pe.SourceEntity);
                 row.Cells[dgvEntityNameColumn.Index].Value = pe.SourceEntity.ToString();
                 row.Cells[dgvSourceCategoryNameColumn.Index].Value = pe.SourceEntity.CategoryName;
@@ -543,7 +545,7 @@ namespace EVBERA.PackAndGo.ConfigControls
                     // entity is a file. Such a rule is refused and the previous selection
                     // restored.
                     if (PAGCore.SourceEntityClassId == EntityClassIds.File &&
-                        config.PublishingFileNameSettings.Name.Exists(n => n.PropertyProjectName?.EntityClassId == EntityClassIds.Items))
+                        config.PublishingFileNameSettings.Name.Exists(n => n.PropertyProjectName?.EntityClassId == EntityClassIds.Item))
                     {
                         Messages.ShowWarningMessageBox(Resources.UnableToBuildThePublishedFileNameAPropertyForItemWasUsedInTheNameDefinitionButTheSourceEntityIsFile,
                             DisplayName, MessageBoxButtons.OK);
@@ -784,7 +786,7 @@ namespace EVBERA.PackAndGo.ConfigControls
             try
             {
                 Cursor = WaitCursor;
-                var publishingControl = new NamingControl(PAGCore.VPCCore, PackAndGoConfig.PublishingFileNameSettings, PAGCore.SourceEntityClassId, PublishModuleTypes.Default, null);
+                var publishingControl = new NamingControl(PAGCore.VPCCore, PackAndGoConfig.PublishingFileNameSettings, PAGCore.SourceEntityClassId, PublishModuleTypes.NA, null);
                 using (var standardForm = new StandardForm(PAGCore.VPCCore, publishingControl, false)
                 {
                     FormTitle = string.IsNullOrWhiteSpace(publishingControl.DisplayName) ? PAGCore.ModuleName : publishingControl.DisplayName,
@@ -1002,7 +1004,7 @@ namespace EVBERA.PackAndGo.ConfigControls
             if (naming.ItemProperties.Any())
             {
                 var propInsts = VPCCore.Connection.WebServiceManager.PropertyService
-                    .GetProperties(EntityClassIds.Items.ToVaultEntityClassId(), SourceEntityIterationIds.ToArray(), naming.ItemPropertyIds.ToArray());
+                    .GetProperties(EntityClassIds.Item.ToVaultEntityClassId(), SourceEntityIterationIds.ToArray(), naming.ItemPropertyIds.ToArray());
 
                 if (propInsts != null && propInsts.Any())
                 {
@@ -1093,10 +1095,10 @@ namespace EVBERA.PackAndGo.ConfigControls
                 {
                     ResultItems.Add(new ResultItem(DisplayName,
                         string.Format("Local folder '{0}' is not available.\r\n{1}", PackAndGoConfig.PublishingOutSetting.RootPath, ex.Message),
-                        Results.Critical, null));
+                        Results.Error, null));
                 }
 
-                if (PackAndGoConfig.PackAndGoPackageType == PackAndGoPackageTypes.ZIP)
+                if (PackAndGoConfig.PackAndGoPackageType == PackAndGoPackageTypes.ZipPackage)
                 {
                     // The archive name is derived only for ZIP packages, from the root path and
                     // ZipFileName.
@@ -1111,7 +1113,7 @@ namespace EVBERA.PackAndGo.ConfigControls
                     {
                         ResultItems.Add(new ResultItem(DisplayName,
                             string.Format("Error during check file name '{0}'.\r\n{1}", fileNameForZip, ex.Message),
-                            Results.Critical, null));
+                            Results.Error, null));
                     }
                 }
 

@@ -122,7 +122,7 @@ namespace EVBERA.PackAndGo.ConfigControls
 				// format string gives both the plain and the negated sentence.
 				newRow.Cells[dgvCheckColumn.Index].ToolTipText = string.Format(Properties.Resources.ForEntityWillBeCreateJob, pagJobRequest.PublisherJob.PublishEntity.SourceEntity, pagJobRequest.Checked ? " " : Properties.Resources.Not);
 
-				newRow.Cells[dgvIconColumn.Index].Value = IconManager.GetEntityIcon(pagJobRequest.PublisherJob.PublishEntity.SourceEntity);  // Set appropriate icon
+				newRow.Cells[dgvIconColumn.Index].Value = IconManager.GetEntityIcon(pagJobRequest.PublisherJob.PublishEntity.SourceEntity)?.ToBitmap();  // Set appropriate icon
 				newRow.Cells[dgvIconColumn.Index].ToolTipText = PAGCore.VPCCore.PublishingEntityServices.GetToolTipExtension(pagJobRequest.PublisherJob.PublishEntity.SourceEntity);
 
 				newRow.Cells[dgvEntityNameColumn.Index].Value = pagJobRequest.PublisherJob.PublishEntity.SourceEntity.ToString();
