@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using EVBERA.VaultPublisherConfiguration.Logger;
+using static EVBERA.VaultPublisherConfiguration.Logger;
 using System.Reflection;
 using EVBERA.VaultPublisherConfiguration.Enums;
 using System.Collections.Generic;
@@ -67,9 +67,9 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
                 if (cbPathModeSetting.Items.Count > 0)
                 {
                     // This selection fires SelectedIndexChanged and sets the copy's
-                    // FolderStructure to SingleFolder. The saved structure is restored later by
+                    // FolderStructure to FlatList. The saved structure is restored later by
                     // UpdateValuesBySaveConfig.
-                    cbPathModeSetting.SelectedItem = TargetStructure.SingleFolder.ToTargetStructureName();
+                    cbPathModeSetting.SelectedItem = TargetStructure.FlatList.ToTargetStructureName();
                 }
             }
             catch (Exception ex)
@@ -123,7 +123,7 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
                         // working copy.
                         tbRoot.Text = publishingConfig.RootPath;
 
-                        // A saved structure whose name is not listed keeps the SingleFolder
+                        // A saved structure whose name is not listed keeps the FlatList
                         // default.
                         if (cbPathModeSetting != null && cbPathModeSetting.Items.Count > 0 &&
                             cbPathModeSetting.Items.Contains(publishingConfig.FolderStructure.ToTargetStructureName()))
@@ -254,7 +254,7 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
                 if (string.IsNullOrWhiteSpace(TempConfig.RootPath))
                 {
                     ResultItems.Add(new ResultItem(string.Format(Resources.ConfigurationLabel, DisplayName),
-                        Resources.PublicationPathIsNotDefined, Results.Error, null));
+                        Resources.PublicationPathIsNotDefined, Enums.Results.Error, null));
                 }
 
                 // Any item whose result is numerically above zero fails validation, including the
