@@ -154,7 +154,7 @@ namespace EVBERA.VaultPublisherConfiguration.ViewPublishedFile
                 row.Cells.Add(new DataGridViewTextBoxCell());
                 row.Cells.Add(new DataGridViewTextBoxCell());
 
-                row.Cells[dgvIconColumn.Index].Value = IconManager.GetFileIconByFileName(Path.GetFileName(pf.FullFileName), false);
+                row.Cells[dgvIconColumn.Index].Value = IconManager.GetFileIconByFileName(Path.GetFileName(pf.FullFileName), false).ToBitmap();
                 row.Cells[dgvIconColumn.Index].ToolTipText = Path.GetExtension(pf.FullFileName);
 
                 row.Cells[dgvPublishingModuleColumn.Index].Value = pf.PublishModuleType.GetDescription();
