@@ -425,7 +425,7 @@ namespace EVBERA.VaultPublisherConfiguration
         /// Gets or sets the result items.
         /// </summary>
         /// <value>The result items.</value>
-        private List<ResultItem> ResultItems { get; set; }
+        public List<ResultItem> ResultItems { get; private set; }
 
         /// <summary>
         /// Gets or sets the info text.

@@ -1003,11 +1003,12 @@ namespace EVBERA.VaultPublisherConfiguration.Services
                         pr.TargetPublishingFiles.AddRange(retPublishedFiles.ToArray());
 
                         pr.TempPublishingFullFileNames.AddRange(GetTemporaryFileNames(pr, ei));
-
-                        retPublishingRequests.Add(pr);
                     }
 
                     #endregion Preparing publishing data
+
+                    // Requests that fail the publishing conditions are returned too: the callers report why.
+                    retPublishingRequests.Add(pr);
                 }
 
                 return retPublishingRequests;
@@ -1792,7 +1793,7 @@ namespace EVBERA.VaultPublisherConfiguration.Services
             }
         }
 
-        internal Results Results { get; set; }
+        public Results Results { get; set; }
 
         private Autodesk.Connectivity.WebServices.ItemFileLnkTypOpt GetBaseItemFileTypOpts
             => ItemFileLnkTypOpt.Primary | ItemFileLnkTypOpt.PrimarySub | ItemFileLnkTypOpt.Secondary | ItemFileLnkTypOpt.SecondarySub;
