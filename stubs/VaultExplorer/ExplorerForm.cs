@@ -113,7 +113,7 @@ namespace StandIns.VaultExplorer
 			Load += (s, e) =>
 			{
 				main.SplitterDistance = 260;
-				right.SplitterDistance = 280;
+				right.SplitterDistance = 250;
 			};
 			Shown += (s, e) => RunScript();
 		}
