@@ -1,0 +1,201 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using Autodesk.Connectivity.JobProcessor.Extensibility;
+using EVBERA.VaultPublisherConfiguration;
+using EVBERA.VaultPublisherConfiguration.CentralConfig;
+using EVBERA.VaultPublisherConfiguration.Enums;
+using EVBERA.VaultPublisherConfiguration.Services;
+
+namespace Publisher4VLT
+{
+    /// <summary>
+    /// The Job Processor handler: publishes the entity of a publishing job with the module of its
+    /// job type, delivers the outputs as the central configuration says and queues the follow-on
+    /// jobs that the configuration names.
+    /// </summary>
+    public class JobHandler : IJobHandler
+    {
+        #region IJobHandler
+
+        /// <summary>
+        /// The publishing job types (PublisherJobNames).
+        /// </summary>
+        public bool CanProcess(string jobType)
+        {
+            return jobType != null && jobType.ToJobTypeEnum() != PublishingJobTypes.NA;
+        }
+
+        /// <summary>
+        /// Runs the job; a failure is thrown with its reason, which the Job Processor records.
+        /// </summary>
+        public JobOutcome Execute(IJobProcessorServices context, IJob job)
+        {
+            try
+            {
+                PublisherConfigurationCore vpcCore = new PublisherConfigurationCore(context.Connection, InitializationApplications.JobProcessor);
+                vpcCore.Config = new CentralConfigurationMigrationService(vpcCore).Migrate(vpcCore.Config);
+                FolderLibrary.ClearTemp();
+                List<PublishingEntity> pes = GetPublishingEntities(vpcCore, job);
+                if (!pes.Any())
+                {
+                    Console.WriteLine($"Nothing to publish: the configuration gives no '{job.JobType}' publication for this entity.");
+                }
+                foreach (PublishingEntity pe in pes)
+                {
+                    pe.Job = job;
+                    foreach (PublishingRequest pr in pe.PublishingRequests)
+                    {
+                        Deliver(vpcCore, pe, pr, Publish(vpcCore, context, pe, pr));
+                    }
+                    vpcCore.JobServices.ResultMessage = string.Empty;
+                    vpcCore.JobServices.CreateCustomJobs(pe);
+                    Console.Write(vpcCore.JobServices.ResultMessage);
+                }
+                return JobOutcome.Success;
+            }
+            catch (Exception ex)
+            {
+                throw new Exception($"{GetType().Name}/{MethodBase.GetCurrentMethod().Name}: {ex.Message}", ex);
+            }
+            finally
+            {
+                FolderLibrary.ClearTemp();
+            }
+        }
+
+        public void OnJobProcessorStartup(IJobProcessorServices context)
+        {
+        }
+
+        public void OnJobProcessorShutdown(IJobProcessorServices context)
+        {
+        }
+
+        public void OnJobProcessorSleep(IJobProcessorServices context)
+        {
+        }
+
+        public void OnJobProcessorWake(IJobProcessorServices context)
+        {
+        }
+
+        #endregion
+
+        #region Pipeline
+
+        /// <summary>
+        /// The publications of the job's entity that have the job's type, with the target file name
+        /// of the job parameters applied.
+        /// </summary>
+        private static List<PublishingEntity> GetPublishingEntities(PublisherConfigurationCore vpcCore, IJob job)
+        {
+            PublishingEntityLibrary pel = vpcCore.PublishingEntityServices;
+            pel.BaseConfigurationTests();
+            Dictionary<string, string> jobParams = new Dictionary<string, string>(job.Params);
+            EntityClassIds entityClassId = pel.GetEntityClassIdByParamName(jobParams, PublishersKeyWords.EntityClassId);
+            pel.CheckEntityClassId(jobParams, PublishersKeyWords.EntityClassId, entityClassId);
+            EntityItem ei = pel.GetEntityItemByJobParams(jobParams, PublishersKeyWords.EntityId, entityClassId);
+            PublishingJobTypes jobType = job.JobType.ToJobTypeEnum();
+            List<PublishingEntity> pes = (pel.GetPublishingEntitiesByVdfEntity(ei, pel.GetSourceEntityItemByJobParams(jobParams), pel.GetPublisherConfigNamesByJobParams(job)) ?? new List<PublishingEntity>())
+                .Where(pe => pe.JobType == jobType).ToList();
+            pel.PublishingRequestsByJobParameters(ref pes, job);
+            return pes;
+        }
+
+        /// <summary>
+        /// Downloads the source of a request and publishes it with the module's publisher; returns
+        /// the files written.
+        /// </summary>
+        private static List<string> Publish(PublisherConfigurationCore vpcCore, IJobProcessorServices context, PublishingEntity pe, PublishingRequest pr)
+        {
+            if (vpcCore.PublishingEntityServices.IsInventorModule(pe.PublishModuleType))
+            {
+                vpcCore.FileServices.DownloadAllAssociationFiles(pr.PublishingEntityItem);
+                vpcCore.FileServices.DownloadInventorProjectFile();
+            }
+            else
+            {
+                vpcCore.FileServices.DownloadFileEntity(pr.PublishingEntityItem, pr.SourceFullFileName);
+            }
+            switch (pe.PublishModuleType)
+            {
+                case PublishModuleTypes.CopyNativeFiles:
+                case PublishModuleTypes.PublishingVisualization:
+                    // The published file is the file in Vault (the native file, or its visualization).
+                    pr.TempPublishingFullFileNames.ForEach(temp => vpcCore.FileServices.CopyFileToTargetDirectory(pr.SourceFullFileName, temp));
+                    return pr.TempPublishingFullFileNames;
+                // The publishers of the other modules join here, each writing pr.TempPublishingFullFileNames
+                // (or the list it returns): Inventor modules (011) through
+                // new InventorPublisherCore(vpcCore, pe, vpcCore.VPLogger, context.InventorObject).Publishing(pr),
+                // AutoCAD modules (009) through new AutoCadPublisherCore(vpcCore, pe, vpcCore.VPLogger).Publishing(pr),
+                // Office PDF (007) through new PdfPublisher().Publishing(new PdfOptions(pr.SourceFullFileName, pr.TempPublishingFullFileNames)).
+                default:
+                    throw new NotSupportedException($"No publisher for the module '{pe.PublishModuleType.GetDescription()}' is in this build.");
+            }
+        }
+
+        /// <summary>
+        /// Delivers the published files to the request's targets: copied out to a folder, or added
+        /// into Vault (properties copied, category, lifecycle and revision kept in step) and attached
+        /// as configured.
+        /// </summary>
+        private static void Deliver(PublisherConfigurationCore vpcCore, PublishingEntity pe, PublishingRequest pr, List<string> published)
+        {
+            PublishingIntoVaultSettingConfiguration intoVault = pr.PublishingSettingConfig.PublishingIntoVaultConfig;
+            for (int i = 0; i < pr.TargetPublishingFiles.Count; i++)
+            {
+                PublishFile pf = pr.TargetPublishingFiles[i];
+                if (pf.IsFilePublished && pe.Config.Behaviours.DoNotPublishIfPublishedFileAlreadyExists)
+                {
+                    Console.WriteLine($"Already published: {pf.FullFileName}");
+                    continue;
+                }
+                // One published file per target, else the one file for every target.
+                string file = published.Count == pr.TargetPublishingFiles.Count ? published[i] : published.Single();
+                if (pf.TargetType == PublishingTargetTypes.PublishingOutFromVault)
+                {
+                    vpcCore.FileServices.CopyFileToTargetDirectory(file, pf.FullFileName);
+                }
+                else
+                {
+                    vpcCore.FileServices.CheckingForVaultFolderExistenceByConfig(intoVault.PublishToVaultTargetPathType, pf.FullFileName);
+                    pf.PublishedFile = vpcCore.FileServices.UploadFileEntity(pf.SourceEntity, file, pf.FullFileName, Path.GetFileName(pf.FullFileName), intoVault.PublishToVaultFileAttachmentsType, intoVault.EnableCopyProperties);
+                    if (intoVault.SynchronizationOrSetItemPermitionType == SynchronizationOrSetItemPermitionTypes.SynchronizationByCategoryLifecycleRevision
+                        && intoVault.SynchronizePublishedFiles.EnableSynchronizeLifecycleRevisions)
+                    {
+                        pf.PublishedFile = vpcCore.BehaviourServices.SynchronizePublishedFile(pf, pe.SourceEntity, pr.PublishingEntityItem);
+                    }
+                }
+                pf.IsFilePublished = true;
+                Console.WriteLine($"Published {pf.FullFileName}");
+            }
+
+            List<PublishFile> intoVaultFiles = pr.TargetPublishingFiles.Where(pf => pf.TargetType == PublishingTargetTypes.PublishingIntoVault && pf.PublishedFile != null).ToList();
+            if (!intoVaultFiles.Any())
+            {
+                return;
+            }
+            switch (intoVault.PublishToVaultFileAttachmentsType)
+            {
+                case PublishToVaultFilesAttachmentsTypes.StandardAttachment:
+                case PublishToVaultFilesAttachmentsTypes.HiddenAttachment:
+                    vpcCore.FileServices.SetFilesAsStandardFileAttachment(intoVaultFiles[0].SourceEntity, intoVaultFiles);
+                    break;
+                case PublishToVaultFilesAttachmentsTypes.CheckInAsFileVisualAttachment:
+                case PublishToVaultFilesAttachmentsTypes.CheckInAsHiddenFileVisualAttachment:
+                    vpcCore.FileServices.SetVisualizationattachments(pr);
+                    break;
+            }
+            if (intoVault.PublishToVaultItemAttachmentsType != PublishToVaultItemAttachmentsTypes.DoNotAttached)
+            {
+                vpcCore.ItemServices.SetFilesAsItemAttachment(pr, pe.SourceEntity, out string message);
+                Console.Write(message);
+            }
+        }
+
+        #endregion
+    }
+}
