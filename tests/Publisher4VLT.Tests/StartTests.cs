@@ -1,0 +1,145 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Autodesk.Connectivity.Explorer.Extensibility;
+using Autodesk.Connectivity.JobProcessor.Extensibility;
+using Autodesk.DataManagement.Client.Framework.Vault;
+using Autodesk.DataManagement.Client.Framework.Vault.Currency.Connections;
+using Autodesk.DataManagement.Client.Framework.Vault.Currency.Entities;
+using EVBERA.VaultPublisherConfiguration;
+using EVBERA.VaultPublisherConfiguration.Enums;
+using Examples.Publisher;
+using Xunit;
+using ACW = Autodesk.Connectivity.WebServices;
+
+namespace Publisher4VLT.Tests
+{
+    /// <summary>
+    /// The start on a fresh Vault stand-in store: the Explorer command queues the jobs that the configuration
+    /// gives a file, or shows why it gives none, and the job handler delivers a copy of the native file.
+    /// </summary>
+    [Collection("Vault store")]
+    public class StartTests : IDisposable, IApplication, ICommandContext, IJobProcessorServices
+    {
+        private readonly string store = Path.Combine(Path.GetTempPath(), "start-tests-" + Guid.NewGuid());
+        private readonly ACW.File released, draft;
+
+        public StartTests()
+        {
+            Environment.SetEnvironmentVariable("VAULT_STANDIN_STORE", store);
+            Connection = Library.ConnectionManager.LogIn("localhost", "Vault", "Administrator", "").Connection;
+            ACW.Folder designs = Connection.WebServiceManager.DocumentService.AddFolder("Designs", Connection.WebServiceManager.DocumentService.GetFolderRoot().Id, false);
+            released = Add(designs, "a.txt");
+            draft = Add(designs, "b.txt");
+            EntityCategory category = Program.AddCategory(Connection, "Released");
+            Connection.WebServiceManager.DocumentServiceExtensions.UpdateFileCategories(new[] { released.MasterId }, new[] { category.ID }, "");
+            PublisherConfigurationCore core = new PublisherConfigurationCore(Connection, InitializationApplications.VaultExplorer);
+            core.CentralConfigurationIOServices.SaveConfiguration(Program.CopyNativeFiles(core, Path.Combine(store, "out"), category));
+        }
+
+        public void Dispose()
+        {
+            Environment.SetEnvironmentVariable("VAULT_STANDIN_STORE", null);
+            try { Directory.Delete(store, true); } catch (IOException) { }
+        }
+
+        private ACW.File Add(ACW.Folder folder, string name)
+        {
+            using (var contents = new MemoryStream(new byte[] { 1, 2, 3 }))
+                return Connection.FileManager.AddFile(new Folder(Connection, folder), name, "", DateTime.Now, null, null, ACW.FileClassification.None, false, contents);
+        }
+
+        public Connection Connection { get; }
+        public object InventorObject => null;
+        public IApplication Application => this;
+        public IEnumerable<ISelection> CurrentSelectionSet { get; private set; }
+
+        private class Selection : ISelection
+        {
+            public long Id { get; set; }
+            public string Label { get; set; }
+            public SelectionTypeId TypeId => SelectionTypeId.File;
+        }
+
+        private class QueuedJob : IJob
+        {
+            public QueuedJob(ACW.Job job)
+            {
+                (Id, JobType, Description, Priority) = (job.Id, job.Typ, job.Descr, job.Priority);
+                Params = job.ParamArray.ToDictionary(p => p.Name, p => p.Val);
+            }
+
+            public long Id { get; }
+            public string VaultName => "Vault";
+            public string JobType { get; }
+            public string Description { get; }
+            public int Priority { get; }
+            public IDictionary<string, string> Params { get; }
+        }
+
+        /// <summary>
+        /// Runs an Explorer command on a file as a click does; returns the texts of the dialogs it shows, which are closed.
+        /// </summary>
+        private List<string> RunCommand(string commandId, ACW.File file)
+        {
+            var extension = new ExplorerExtension();
+            extension.OnLogOn(this);
+            CurrentSelectionSet = new[] { new Selection { Id = file.MasterId, Label = file.Name } };
+            var shown = new List<string>();
+            var timer = new Timer { Interval = 200 };
+            timer.Tick += (s, e) => System.Windows.Forms.Application.OpenForms.Cast<Form>().ToList().ForEach(f =>
+            {
+                shown.AddRange(Controls(f).OfType<DataGridView>().SelectMany(g => g.Rows.Cast<DataGridViewRow>()).SelectMany(r => r.Cells.Cast<DataGridViewCell>()).Select(c => c.Value as string));
+                f.Close();
+            });
+            timer.Start();
+            extension.CommandSites().SelectMany(s => s.Commands).Single(c => c.Id == commandId).Run(this);
+            timer.Stop();
+            return shown;
+        }
+
+        private static IEnumerable<Control> Controls(Control c) => c.Controls.Cast<Control>().SelectMany(Controls).Prepend(c);
+
+        private ACW.Job[] Queue => Connection.WebServiceManager.JobService.ReserveNextJob(null) is ACW.Job job ? new[] { job } : new ACW.Job[0];
+
+        [Fact]
+        public void CreatePublishingJobsQueuesTheCopyJobOfAConfiguredFile()
+        {
+            List<string> shown = RunCommand(PublishersKeyWords.JobPublishingCommand, released);
+
+            ACW.Job job = Queue.Single();
+            Assert.Equal(PublisherJobNames.CopyNativeFile, job.Typ);
+            Assert.Contains(job.ParamArray, p => p.Name == PublishersKeyWords.EntityId && p.Val == Connection.WebServiceManager.DocumentService.GetLatestFilesByMasterIds(new[] { released.MasterId })[0].Id.ToString());
+            Assert.Contains(shown, t => t != null && t.Contains(PublisherJobNames.CopyNativeFile));
+        }
+
+        [Fact]
+        public void AFileTheConfigurationExcludesGetsNoJobAndTheReasonIsShown()
+        {
+            List<string> shown = RunCommand(PublishersKeyWords.JobPublishingCommand, draft);
+
+            Assert.Empty(Queue);
+            Assert.Contains(shown, t => t != null && t.Contains("does not meet the publishing conditions"));
+        }
+
+        [Fact]
+        public void TheJobHandlerCopiesTheFileOutToTheFolderAndIntoTheVaultAttached()
+        {
+            PublisherConfigurationCore core = new PublisherConfigurationCore(Connection, InitializationApplications.VaultExplorer);
+            core.JobServices.CreatePublishingJobs(core.EntityService.GetEntityItemsBySelection(new[] { new Selection { Id = released.MasterId } }));
+            var handler = new JobHandler();
+            ACW.Job job = Queue.Single();
+            Assert.True(handler.CanProcess(job.Typ));
+
+            Assert.Equal(JobOutcome.Success, handler.Execute(this, new QueuedJob(job)));
+
+            Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(Path.Combine(store, "out", "Designs", "a.txt")));
+            ACW.File copy = Connection.WebServiceManager.DocumentService.FindLatestFilesByPaths(new[] { "$/Published/a.txt" }).Single();
+            ACW.File source = Connection.WebServiceManager.DocumentService.GetLatestFilesByMasterIds(new[] { released.MasterId }).Single();
+            ACW.FileAssocLite attachment = Connection.WebServiceManager.DocumentService.GetFileAssociationLitesByIds(new[] { source.Id }, ACW.FileAssocAlg.Actual, ACW.FileAssociationTypeEnum.None, false, ACW.FileAssociationTypeEnum.Attachment, false, false, false, false).Single();
+            Assert.Equal((copy.Id, ACW.AssociationType.Attachment), (attachment.CldFileId, attachment.Typ));
+        }
+    }
+}
