@@ -323,13 +323,35 @@ namespace StandIns.VaultExplorer
 				else
 				{
 					Console.WriteLine("Running " + command.Id + " on " + string.Join(", ", selection.Select(s => s.Label)));
+					Timer closer = new Timer { Interval = 1000, Enabled = options.CloseDialogs };
+					closer.Tick += (s, e) => CloseDialogs();
 					RunCommand(command);
+					closer.Dispose();
 				}
 			}
 			if (options.Exit)
 			{
 				Close();
 			}
+		}
+
+		/// <summary>Prints the title and the grid rows of each open dialog, and closes it.</summary>
+		private void CloseDialogs()
+		{
+			foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f != this).ToList())
+			{
+				Console.WriteLine("Dialog: " + dialog.Text);
+				foreach (DataGridView grid in AllControls(dialog).OfType<DataGridView>())
+				{
+					grid.Rows.Cast<DataGridViewRow>().ToList().ForEach(r => Console.WriteLine("  " + string.Join(" | ", r.Cells.Cast<DataGridViewCell>().Select(c => c.Value as string).Where(v => v != null))));
+				}
+				dialog.Close();
+			}
+		}
+
+		private static IEnumerable<Control> AllControls(Control control)
+		{
+			return control.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(AllControls(c)));
 		}
 
 		/// <summary>Selects a file by its vault path ("$/A/b.ipt") or an item by its number ("item:100-001").</summary>

@@ -1,10 +1,12 @@
 // Stand-in for Vault Explorer (the host of Explorer extensions) over the Vault stand-in's store. Not part of the product.
 // Run as:
 //   VaultExplorer.exe [--user NAME] [--password PWD] [--server NAME] [--vault NAME]
-//                     [--add VAULTFOLDER LOCALFILE]... [--select VAULTFILEPATH | --select item:NUMBER] [--command ID] [--exit]
+//                     [--add VAULTFOLDER LOCALFILE]... [--select VAULTFILEPATH | --select item:NUMBER] [--command ID]
+//                     [--close-dialogs] [--exit]
 // Without --user a small sign-in dialog asks (Administrator, empty password, as given). --add adds local files to a vault
 // folder (made when missing) after sign-in; --select selects a file or an item; --command runs one extension command on
-// the selection as a click on it does; --exit closes the window once that command returns. The extensions come from the
+// the selection as a click on it does; --close-dialogs prints what the dialogs that the command opens show (their grids)
+// and closes them, so that a run needs nobody at the screen; --exit closes the window once that command returns. The extensions come from the
 // folder that VAULT_STANDIN_EXTENSIONS names (default: the built Publisher4VLT project); the store is VAULT_STANDIN_STORE.
 using System;
 using System.Collections.Generic;
@@ -30,6 +32,7 @@ namespace StandIns.VaultExplorer
 		public List<KeyValuePair<string, string>> Adds = new List<KeyValuePair<string, string>>();
 		public string Select;
 		public string Command;
+		public bool CloseDialogs;
 		public bool Exit;
 
 		public static Options Parse(string[] args)
@@ -50,6 +53,7 @@ namespace StandIns.VaultExplorer
 						break;
 					case "--select": options.Select = Next(); break;
 					case "--command": options.Command = Next(); break;
+					case "--close-dialogs": options.CloseDialogs = true; break;
 					case "--exit": options.Exit = true; break;
 					default: throw new ArgumentException("Unknown option " + args[i]);
 				}
