@@ -78,7 +78,7 @@ namespace StandIns.VaultExplorer
 			HashSet<string> hidden = new HashSet<string>(extensions.SelectMany(x => x.HiddenCommands() ?? new string[0]));
 			foreach (CommandSite site in extensions.SelectMany(x => x.CommandSites() ?? new CommandSite[0]))
 			{
-				ToolStripMenuItem siteMenu = new ToolStripMenuItem(site.Label);
+				ToolStripMenuItem siteMenu = new ToolStripMenuItem(site.Label + " (" + site.Location + ")");
 				foreach (CommandItem command in site.Commands.Where(c => !hidden.Contains(c.Id)))
 				{
 					siteMenu.DropDownItems.Add(CommandMenu(command));
