@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using Autodesk.Connectivity.JobProcessor.Extensibility;
+using EVBERA.OfficePublisher;
 using EVBERA.VaultPublisherConfiguration;
 using EVBERA.VaultPublisherConfiguration.CentralConfig;
 using EVBERA.VaultPublisherConfiguration.Enums;
@@ -127,11 +128,13 @@ namespace Publisher4VLT
                     // The published file is the file in Vault (the native file, or its visualization).
                     pr.TempPublishingFullFileNames.ForEach(temp => vpcCore.FileServices.CopyFileToTargetDirectory(pr.SourceFullFileName, temp));
                     return pr.TempPublishingFullFileNames;
+                case PublishModuleTypes.OfficePdf:
+                    new PdfPublisher().Publishing(new PdfOptions(pr.SourceFullFileName, pr.TempPublishingFullFileNames, (pr.PublishingSettingConfig.BaseSpecificConfig as OfficePdfSpecificConfiguration)?.OnlyActiveSheets ?? false));
+                    return pr.TempPublishingFullFileNames;
                 // The publishers of the other modules join here, each writing pr.TempPublishingFullFileNames
                 // (or the list it returns): Inventor modules (011) through
                 // new InventorPublisherCore(vpcCore, pe, vpcCore.VPLogger, context.InventorObject).Publishing(pr),
-                // AutoCAD modules (009) through new AutoCadPublisherCore(vpcCore, pe, vpcCore.VPLogger).Publishing(pr),
-                // Office PDF (007) through new PdfPublisher().Publishing(new PdfOptions(pr.SourceFullFileName, pr.TempPublishingFullFileNames)).
+                // AutoCAD modules (009) through new AutoCadPublisherCore(vpcCore, pe, vpcCore.VPLogger).Publishing(pr).
                 default:
                     throw new NotSupportedException($"No publisher for the module '{pe.PublishModuleType.GetDescription()}' is in this build.");
             }

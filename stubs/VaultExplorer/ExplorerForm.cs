@@ -309,6 +309,8 @@ namespace StandIns.VaultExplorer
 		/// <summary>The command line's selection and command, once the window shows.</summary>
 		private void RunScript()
 		{
+			Timer closer = new Timer { Interval = 1000, Enabled = options.CloseDialogs };
+			closer.Tick += (s, e) => CloseDialogs();
 			if (options.Select != null && !Select(options.Select))
 			{
 				Console.Error.WriteLine("Nothing to select at " + options.Select);
@@ -323,12 +325,10 @@ namespace StandIns.VaultExplorer
 				else
 				{
 					Console.WriteLine("Running " + command.Id + " on " + string.Join(", ", selection.Select(s => s.Label)));
-					Timer closer = new Timer { Interval = 1000, Enabled = options.CloseDialogs };
-					closer.Tick += (s, e) => CloseDialogs();
 					RunCommand(command);
-					closer.Dispose();
 				}
 			}
+			closer.Dispose();
 			if (options.Exit)
 			{
 				Close();
