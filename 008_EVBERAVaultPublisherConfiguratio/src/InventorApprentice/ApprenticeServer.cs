@@ -5,11 +5,11 @@ namespace InventorApprentice
     using System.Runtime.InteropServices;
 
     /// <summary>
-    /// ComImport with TypeIdentifier makes this a local type-equivalent declaration. The Guid must
-    /// match the COM interface for the two types to be treated as the same. Because the interface
-    /// is IDispatch-based, calls are routed by DispId, not by the order of members.
+    /// ComImport: the Guid must match the COM interface, since a server object is cast to it by
+    /// that Guid; a class of another assembly (the Apprentice stand-in) can implement it. Because
+    /// the interface is IDispatch-based, calls are routed by DispId, not by the order of members.
     /// </summary>
-    [ComImport, TypeIdentifier, Guid("C343ED82-A129-11D3-B799-0060B0F159EF")]
+    [ComImport, Guid("C343ED82-A129-11D3-B799-0060B0F159EF")]
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public interface ApprenticeServer
     {

@@ -58,6 +58,8 @@ namespace InventorApprentice
 
     public enum ObjectTypeEnum
     {
-        kSheetMetalComponentDefinitionObject
+        kSheetMetalComponentDefinitionObject,
+        kPartComponentDefinitionObject,
+        kAssemblyComponentDefinitionObject
     }
 }

@@ -3,6 +3,7 @@ namespace EVBERA.VaultPublisherConfiguration.Services
 	using System;
 	using System.Collections.Generic;
 	using System.Linq;
+	using System.Reflection;
 	using System.Runtime.InteropServices;
 	using InventorApprentice;
 
@@ -27,11 +28,31 @@ namespace EVBERA.VaultPublisherConfiguration.Services
 				// Each call to CreateObject produces a new server instance.
 				// Call CreateObject from each thread for simultaneous serving.
 				this.ApprenticeServer =
-					(ApprenticeServerComponent)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid("C343ED84-A129-11D3-B799-0060B0F159EF")));
+					(ApprenticeServerComponent)Activator.CreateInstance(GetTypeFromCLSID(new Guid("C343ED84-A129-11D3-B799-0060B0F159EF")));
 			}
 			catch (Exception exc)
 			{
 				throw new Exception(string.Format(Resources.ApprenticeServerHasNotAvailable, exc.Message));
+			}
+		}
+
+		/// <summary>
+		/// The COM class of the CLSID; where COM activation is unavailable (Mono), the class of the
+		/// loaded assemblies that carries that GUID.
+		/// </summary>
+		private static Type GetTypeFromCLSID(Guid clsid)
+		{
+			try
+			{
+				return Marshal.GetTypeFromCLSID(clsid);
+			}
+			catch (Exception ex) when (ex is NotImplementedException || ex is PlatformNotSupportedException)
+			{
+				return AppDomain.CurrentDomain.GetAssemblies().Where(a => !a.IsDynamic).SelectMany(a =>
+				{
+					try { return a.GetTypes(); }
+					catch (ReflectionTypeLoadException rex) { return rex.Types.Where(t => t != null).ToArray(); }
+				}).FirstOrDefault(t => t.IsClass && t.GetCustomAttribute<GuidAttribute>()?.Value.Equals(clsid.ToString(), StringComparison.OrdinalIgnoreCase) == true);
 			}
 		}
 		#endregion
