@@ -1,0 +1,10 @@
+namespace EVBERA.PdfExtension.Enums
+{
+    /// <summary>
+    /// Image formats that <see cref="Pdf2Image"/> writes.
+    /// </summary>
+    public enum RasterFormats
+    {
+        bmp
+    }
+}
