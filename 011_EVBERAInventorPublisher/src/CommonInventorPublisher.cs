@@ -251,7 +251,7 @@ namespace EVBERA.InventorPublisher
                 // Rules run again before every export, so a request with three temp names runs
                 // every enabled script three times.
                 this.RunILogicRules(publishingRequest, document, ruleArgs);
-                this.InvPublisherCore.VPCCore.VPLogger.Log(string.Format(Resources.PublishingFileBy, addIn.DisplayName), TraceLevel.Verbose);
+                this.InvPublisherCore.VPCCore.VPLogger.Log(string.Format(Resources.PublishingFileBy, document.DisplayName, addIn.DisplayName, tffn), TraceLevel.Verbose);
                 addIn.SaveCopyAs(document, context, exportOptions, dataMedium);
             });
         }
@@ -287,7 +287,7 @@ namespace EVBERA.InventorPublisher
         {
             // Drawings with no sheets are left alone, which also keeps Sheets[1] below from
             // failing.
-            if (updateInventorDocumentType == UpdateInventorDocumentTypes.Update && drawing.Sheets.Count > 0)
+            if (updateInventorDocumentType == UpdateInventorDocumentTypes.UpdateDocuments && drawing.Sheets.Count > 0)
             {
                 switch (publishingRange)
                 {
@@ -305,7 +305,7 @@ namespace EVBERA.InventorPublisher
                         drawing.Sheets[1].Activate();
                         break;
 
-                    case InventorDrawingPublishRanges.ActiveSheets:
+                    case InventorDrawingPublishRanges.CurrentSheet:
                         // Sheets other than the active one are not updated for this range.
                         drawing.ActiveSheet.Update();
                         break;
@@ -325,7 +325,7 @@ namespace EVBERA.InventorPublisher
                 return;
             }
 
-            if (specificConfiguration.UpdateInventorDocumentType == UpdateInventorDocumentTypes.Update)
+            if (specificConfiguration.UpdateInventorDocumentType == UpdateInventorDocumentTypes.UpdateDocuments)
             {
                 this.InvPublisherCore.VPCCore.VPLogger.Log(string.Format(Resources.UpdatingInventorsDocument, document.DisplayName), TraceLevel.Verbose);
                 // Update2(true) is requested here; when the setting is not Update the document is
@@ -371,7 +371,7 @@ namespace EVBERA.InventorPublisher
 
         private bool GetDeferUpdateValueBySpecificConfiguration(BaseInventorSpecificConfiguration specificConfiguration)
         {
-            return specificConfiguration != null && specificConfiguration.UpdateInventorDocumentType == UpdateInventorDocumentTypes.Condition;
+            return specificConfiguration != null && specificConfiguration.UpdateInventorDocumentType == UpdateInventorDocumentTypes.DeferUpdate;
         }
 
         #endregion Publishing

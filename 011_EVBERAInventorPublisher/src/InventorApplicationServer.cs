@@ -1,5 +1,7 @@
 using System;
 using System.Diagnostics;
+using System.Linq;
+using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Threading;
 
@@ -213,7 +215,16 @@ namespace EVBERA.InventorPublisher
 
             // The process id is taken from the owner of the main window, because COM gives no
             // process handle. Restart uses it to kill the process.
-            GetWindowThreadProcessId((IntPtr)inventorApplication.MainFrameHWND, out processID);
+            try
+            {
+                GetWindowThreadProcessId((IntPtr)inventorApplication.MainFrameHWND, out processID);
+            }
+            catch (TypeLoadException)
+            {
+                // Without user32 (Mono on Linux) the application is the class found in the loaded
+                // assemblies, which runs in this process.
+                processID = (uint)Process.GetCurrentProcess().Id;
+            }
 
             return inventorApplication;
         }
@@ -225,9 +236,29 @@ namespace EVBERA.InventorPublisher
         /// <returns></returns>
         private Inventor.Application StartNewInstance(int startTimeout)
         {
-            var result = Activator.CreateInstance(Type.GetTypeFromProgID(this.progID)) as Inventor.Application; // Create instance of Inventor
+            var result = Activator.CreateInstance(GetTypeFromProgID(this.progID)) as Inventor.Application; // Create instance of Inventor
             this.WaitForReady(result, startTimeout);
             return result;
+        }
+
+        /// <summary>
+        /// The COM class of the ProgID; where COM activation is unavailable (Mono), the class of the
+        /// loaded assemblies that carries that ProgID.
+        /// </summary>
+        private static Type GetTypeFromProgID(string progId)
+        {
+            try
+            {
+                return Type.GetTypeFromProgID(progId);
+            }
+            catch (NotImplementedException)
+            {
+                return AppDomain.CurrentDomain.GetAssemblies().Where(a => !a.IsDynamic).SelectMany(a =>
+                {
+                    try { return a.GetTypes(); }
+                    catch (ReflectionTypeLoadException ex) { return ex.Types.Where(t => t != null).ToArray(); }
+                }).FirstOrDefault(t => t.GetCustomAttribute<ProgIdAttribute>()?.Value == progId);
+            }
         }
     }
 }

@@ -90,7 +90,7 @@ namespace EVBERA.InventorPublisher
         /// Inventor Server instance.
         /// </summary>
         internal object InventorServerObject { get; private set; }
-        internal PublishModuleTypes PublishModuleType { get => this.PubEntity == null ? PublishModuleTypes.Generic : this.PubEntity.PublishModuleType; }
+        internal PublishModuleTypes PublishModuleType { get => this.PubEntity == null ? PublishModuleTypes.NA : this.PubEntity.PublishModuleType; }
 
         PublisherFactory InventorPublisherFactory { get; set; }
 

@@ -51,48 +51,48 @@ namespace EVBERA.InventorPublisher
                 // builder gives null.
                 switch (invenorPublisherCore.PublishModuleType)
                 {
-                    case PublishModuleTypes.InventorToDwg:
+                    case PublishModuleTypes.InventorDrawingToAutoCad:
                         inventorPublisher = GetInventorDrawingToAutoCadPublisher(invenorPublisherCore,
                                                                                  publishingRequest);
                         break;
 
-                    case PublishModuleTypes.InventorToDxf:
+                    case PublishModuleTypes.InventorDxf:
                         inventorPublisher = GetInventorDxfPublisher(invenorPublisherCore, publishingRequest);
                         break;
 
-                    case PublishModuleTypes.InventorToPdf:
+                    case PublishModuleTypes.InventorPdf:
                         inventorPublisher = GetInventorPdfPublisher(invenorPublisherCore, publishingRequest);
                         break;
 
-                    case PublishModuleTypes.InventorToRaster:
+                    case PublishModuleTypes.InventorRaster:
                         inventorPublisher = GetInventorRasterPublisher(invenorPublisherCore, publishingRequest);
                         break;
 
-                    case PublishModuleTypes.InventorToSat:
+                    case PublishModuleTypes.InventorSat:
                         inventorPublisher = GetInventorSatPublisher(invenorPublisherCore, publishingRequest);
                         break;
 
-                    case PublishModuleTypes.InventorToStep:
+                    case PublishModuleTypes.InventorStep:
                         inventorPublisher = GetInventorStepPublisher(invenorPublisherCore, publishingRequest);
                         break;
 
-                    case PublishModuleTypes.InventorToStl:
+                    case PublishModuleTypes.InventorStl:
                         inventorPublisher = GetInventorStlPublisher(invenorPublisherCore, publishingRequest);
                         break;
 
-                    case PublishModuleTypes.InventorToJt:
+                    case PublishModuleTypes.InventorJt:
                         inventorPublisher = GetInventorJtPublisher(invenorPublisherCore, publishingRequest);
                         break;
 
-                    case PublishModuleTypes.InventorToBom:
+                    case PublishModuleTypes.InventorBom:
                         inventorPublisher = GetInventorBomPublisher(invenorPublisherCore, publishingRequest);
                         break;
 
-                    case PublishModuleTypes.InventorToGeo:
+                    case PublishModuleTypes.InventorGeo:
                         inventorPublisher = GetInventorGeoPublisher(invenorPublisherCore, publishingRequest);
                         break;
 
-                    case PublishModuleTypes.InventorToPdf3d:
+                    case PublishModuleTypes.Inventor3dPdf:
                         break;
 
                     // An unlisted module type throws ArgumentException. The outer catch rethrows
@@ -147,7 +147,7 @@ namespace EVBERA.InventorPublisher
                                                                                     inventorDrawingToAutoCadSpecificConfiguration);
                             break;
 
-                        case InventorPublishingApplications.InventorServer:
+                        case InventorPublishingApplications.VaultInventorServer:
                             inventorPublisher
                                 = new InventorDrawingToAutoCad.DwgInventorServerPublisher(invenorPublisherCore,
                                                                                           publishingRequest,
@@ -220,7 +220,7 @@ namespace EVBERA.InventorPublisher
                                                            inventorDxfSpecificConfiguration);
                             break;
 
-                        case InventorPublishingApplications.InventorServer:
+                        case InventorPublishingApplications.VaultInventorServer:
                             inventorPublisher
                                 = new DxfInventorServerPublisher(invenorPublisherCore, publishingRequest,
                                                                  inventorDxfSpecificConfiguration);
@@ -281,7 +281,7 @@ namespace EVBERA.InventorPublisher
                                                            inventorPdfSpecificConfiguration);
                             break;
 
-                        case InventorPublishingApplications.InventorServer:
+                        case InventorPublishingApplications.VaultInventorServer:
                             inventorPublisher
                                 = new PdfInventorServerPublisher(invenorPublisherCore, publishingRequest,
                                                                  inventorPdfSpecificConfiguration);
@@ -341,7 +341,7 @@ namespace EVBERA.InventorPublisher
                                                               inventorRasterSpecificConfiguration);
                             break;
 
-                        case InventorPublishingApplications.InventorServer:
+                        case InventorPublishingApplications.VaultInventorServer:
                             inventorPublisher
                                 = new RasterInventorServerPublisher(invenorPublisherCore, publishingRequest,
                                                                     inventorRasterSpecificConfiguration);
@@ -400,7 +400,7 @@ namespace EVBERA.InventorPublisher
                                                            inventorSatSpecificConfiguration);
                             break;
 
-                        case InventorPublishingApplications.InventorServer:
+                        case InventorPublishingApplications.VaultInventorServer:
                             inventorPublisher
                                 = new SatInventorServerPublisher(invenorPublisherCore, publishingRequest,
                                                                  inventorSatSpecificConfiguration);
@@ -459,7 +459,7 @@ namespace EVBERA.InventorPublisher
                                                             inventorStepSpecificConfiguration);
                             break;
 
-                        case InventorPublishingApplications.InventorServer:
+                        case InventorPublishingApplications.VaultInventorServer:
                             inventorPublisher
                                 = new StepInventorServerPublisher(invenorPublisherCore, publishingRequest,
                                                                   inventorStepSpecificConfiguration);
@@ -517,7 +517,7 @@ namespace EVBERA.InventorPublisher
                                                            inventorStlSpecificConfiguration);
                             break;
 
-                        case InventorPublishingApplications.InventorServer:
+                        case InventorPublishingApplications.VaultInventorServer:
                             inventorPublisher
                                 = new StlInventorServerPublisher(invenorPublisherCore, publishingRequest,
                                                                  inventorStlSpecificConfiguration);
@@ -576,7 +576,7 @@ namespace EVBERA.InventorPublisher
                                                           inventorJtSpecificConfiguration);
                             break;
 
-                        case InventorPublishingApplications.InventorServer:
+                        case InventorPublishingApplications.VaultInventorServer:
                             inventorPublisher
                                 = new JtInventorServerPublisher(invenorPublisherCore, publishingRequest,
                                                                 inventorJtSpecificConfiguration);
@@ -634,7 +634,7 @@ namespace EVBERA.InventorPublisher
                                                            inventorBomSpecificConfiguration);
                             break;
 
-                        case InventorPublishingApplications.InventorServer:
+                        case InventorPublishingApplications.VaultInventorServer:
                             inventorPublisher
                                 = new BomInventorServerPublisher(invenorPublisherCore, publishingRequest,
                                                                  inventorBomSpecificConfiguration);

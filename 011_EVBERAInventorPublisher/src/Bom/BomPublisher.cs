@@ -48,7 +48,7 @@ namespace EVBERA.InventorPublisher.Bom
                     throw new ArgumentNullException(Properties.Resources.SpecificConfigurationIsNULL);
                 // The Inventor server is required only when publishing runs under the Vault
                 // application; in other hosts it may be null.
-                if (SpecificConfiguration.InventorPublishingApplication == InventorPublishingApplications.Vault && InvServer == null)
+                if (SpecificConfiguration.InventorPublishingApplication == InventorPublishingApplications.VaultInventorServer && InvServer == null)
                     throw new ArgumentNullException(Properties.Resources.InventorServerIsNULL);
             }
             catch (Exception ex)
@@ -92,10 +92,10 @@ namespace EVBERA.InventorPublisher.Bom
 
                 // This cast assumes the document is an assembly. A part document yields null here
                 // and fails with a null reference, which is then wrapped below.
-                var bom = (document as AssemblyDocument).ComponentDefinition.BOM;
+                BOM bom = (document as AssemblyDocument).ComponentDefinition.BOM;
                 // The first-level flag and the delimiter must be set before the structured view is
                 // enabled, so the view is built with these settings.
-                bom.StructuredViewFirstLevelOnly = (SpecificConfiguration.StructuredViewLevel == BomStructuredViewLevel.FirstLevelOnly);
+                bom.StructuredViewFirstLevelOnly = (SpecificConfiguration.StructuredViewLevel == BomStructuredViewLevel.StructuredViewFirstLevelOnly);
                 // A null delimiter falls back to ".", giving item numbers such as 1.2.3.
                 bom.StructuredViewDelimiter = (SpecificConfiguration.ItemDelimiter ?? ".");
                 bom.StructuredViewEnabled = true;
@@ -103,7 +103,7 @@ namespace EVBERA.InventorPublisher.Bom
 
                 // For the parts list, the parts-only view is enabled and replaces the structured
                 // view chosen above.
-                if (SpecificConfiguration.ViewToExport == BomViewToExport.PartsList)
+                if (SpecificConfiguration.ViewToExport == BomViewToExport.PARTS_ONLY)
                 {
                     bom.PartsOnlyViewEnabled = true;
                     structuredBomView = bom.BOMViews.OfType<BOMView>().FirstOrDefault(x => x.ViewType == BOMViewTypeEnum.kPartsOnlyBOMViewType);
@@ -194,7 +194,7 @@ namespace EVBERA.InventorPublisher.Bom
             writer.WriteLine(values);
             // Children are written only in the structured level. In first-level mode the BOM
             // itself already limits the rows to one level.
-            if (SpecificConfiguration.StructuredViewLevel == BomStructuredViewLevel.Structured)
+            if (SpecificConfiguration.StructuredViewLevel == BomStructuredViewLevel.StructuredViewAllLevels)
             {
                 if (row.ChildRows == null)
                     return;
@@ -309,11 +309,11 @@ namespace EVBERA.InventorPublisher.Bom
             {
                 switch (bomPropertyType)
                 {
-                    case BomPropertyType.InventorProp:
+                    case BomPropertyType.InventorProperty:
                         return GetIPropertyValue(row, propertySet, propertyName);
-                    case BomPropertyType.BomProp:
+                    case BomPropertyType.BomProperty:
                         return GetBomPropertyValue(row, propertyName);
-                    case BomPropertyType.VaultProp:
+                    case BomPropertyType.VaultProperty:
                         return GetVaultPropertyValue(row, propertyName);
                     default:
                         return string.Empty;

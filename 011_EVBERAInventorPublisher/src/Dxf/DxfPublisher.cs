@@ -37,7 +37,7 @@ namespace EVBERA.InventorPublisher.Dxf
 
                 // The server engine is required only when the configuration selects it, which is
                 // the only host the derived publisher uses.
-                if (SpecificConfiguration.InventorPublishingApplication == InventorPublishingApplications.InventorServerApplication && InvServer == null)
+                if (SpecificConfiguration.InventorPublishingApplication == InventorPublishingApplications.VaultInventorServer && InvServer == null)
                 {
                     throw new ArgumentNullException(Resources.ObjectInventorServerIsNULL);
                 }

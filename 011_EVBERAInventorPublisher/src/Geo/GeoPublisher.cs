@@ -37,7 +37,7 @@ namespace EVBERA.InventorPublisher.Geo
                     throw new ArgumentNullException(Resources.SpecificConfigurationIsNULL);
                 }
 
-                if (SpecificConfiguration.InventorPublishingApplication == InventorPublishingApplications.InventorServerApplication && InvServer == null)
+                if (SpecificConfiguration.InventorPublishingApplication == InventorPublishingApplications.VaultInventorServer && InvServer == null)
                 {
                     throw new ArgumentNullException(Resources.ObjectInventorServerIsNULL_);
                 }
@@ -58,7 +58,7 @@ namespace EVBERA.InventorPublisher.Geo
                 InvPublisherCore.VPCCore.VPLogger.Log(Resources.GeoPublisher_SetExportOptions_SetExportOptions, TraceLevel.Verbose);
                 // Options are added only for the three-dimensional manufacturing model type; every
                 // other type leaves the map empty and the translator defaults apply.
-                if (SpecificConfiguration.GeoPublishingType != GeoPublishSettingsTypes.Publish_3D_Manufacturing_Model)
+                if (SpecificConfiguration.GeoPublishingType != GeoPublishSettingsTypes.Configuration)
                 {
                     return;
                 }

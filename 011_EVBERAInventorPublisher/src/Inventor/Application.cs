@@ -11,7 +11,6 @@ namespace Inventor
     /// members declared here can be called through this type.
     /// </summary>
     [Guid("70109AA0-63C1-11D2-B78B-0060B0EC020B")]
-    [TypeIdentifier]
     [ComImport]
     [DefaultMember("Type")]
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]

@@ -7,7 +7,6 @@ namespace Inventor
     /// <summary>
     /// Late-bound interop view of an add-in, used to reach the object that the add-in exposes.
     /// </summary>
-    [TypeIdentifier]
     [ComImport]
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     [Guid("A0481EEB-2031-11D3-B78D-0060B0F159EF")]

@@ -8,7 +8,6 @@ namespace Inventor
     /// <summary>
     /// Collection of add-ins that can be enumerated and looked up by client id string.
     /// </summary>
-    [TypeIdentifier]
     [ComImport]
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     [Guid("A0481EEA-2031-11D3-B78D-0060B0F159EF")]

@@ -8,7 +8,6 @@ namespace Inventor
     /// Interop view of an assembly definition, narrowed to the BOM, representations and model
     /// states.
     /// </summary>
-    [TypeIdentifier]
     [ComImport]
     [Guid("AA044AA1-D685-11D3-B7A0-0060B0F159EF")]
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]

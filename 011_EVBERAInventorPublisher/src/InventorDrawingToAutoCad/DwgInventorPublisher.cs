@@ -35,7 +35,7 @@ namespace EVBERA.InventorPublisher.InventorDrawingToAutoCad
                 IsDocumentInventorDrawing(openedDoc);
                 var drawingDocumentApp = openedDoc as DrawingDocument;
                 UpdateDocumentBySpecificSettings(openedDoc, SpecificConfiguration);
-                UpdateDrawingSheets(SpecificConfiguration.UpdateInventorDocumentType, InventorDrawingPublishRanges.All, drawingDocumentApp);
+                UpdateDrawingSheets(SpecificConfiguration.UpdateInventorDocumentType, InventorDrawingPublishRanges.AllSheets, drawingDocumentApp);
                 TranslatorAddIn dwgTranslator = InvApp.ApplicationAddIns[TranslatorsIds.DwgTranslatorId] as TranslatorAddIn;
                 TranslationContext translationContext = InvApp.TransientObjects.CreateTranslationContext();
                 translationContext.Type = IOMechanismEnum.kFileBrowseIOMechanism;

@@ -37,7 +37,7 @@ namespace EVBERA.InventorPublisher.InventorDrawingToAutoCad
                 UpdateDocumentBySpecificSettings(openedDoc, SpecificConfiguration);
                 // Every sheet is updated before translation so that the exported sheets reflect
                 // the requested update type.
-                UpdateDrawingSheets(SpecificConfiguration.UpdateInventorDocumentType, InventorDrawingPublishRanges.All, drawingDocumentApp);
+                UpdateDrawingSheets(SpecificConfiguration.UpdateInventorDocumentType, InventorDrawingPublishRanges.AllSheets, drawingDocumentApp);
                 TranslatorAddIn dwgTranslator = InvServer.ApplicationAddIns[TranslatorsIds.DwgTranslatorId] as TranslatorAddIn;
                 TranslationContext transContext = InvServer.TransientObjects.CreateTranslationContext();
                 transContext.Type = IOMechanismEnum.kFileBrowseIOMechanism;

@@ -44,7 +44,7 @@ namespace EVBERA.InventorPublisher.InventorDrawingToAutoCad
                     throw new ArgumentNullException(Resources.SpecificConfigurationIsNULL);
                 }
 
-                if (SpecificConfiguration.InventorPublishingApplication == InventorPublishingApplications.InventorServerApplication && InvServer == null)
+                if (SpecificConfiguration.InventorPublishingApplication == InventorPublishingApplications.VaultInventorServer && InvServer == null)
                 {
                     throw new ArgumentNullException(Resources.InventorServerIsNULL);
                 }
@@ -86,7 +86,7 @@ namespace EVBERA.InventorPublisher.InventorDrawingToAutoCad
 
                 // In the forms mode the file is built from individual settings; in the ini mode
                 // the stored option text is written verbatim.
-                if (SpecificConfiguration.DwgDxfPublicationConfigMethods == DwgDxfPublicationConfigurationMethods.Publication_Forms)
+                if (SpecificConfiguration.DwgDxfPublicationConfigMethods == DwgDxfPublicationConfigurationMethods.AutoCadDwgSupportVersion)
                 {
                     optionsFileStreamWriter.WriteLine("[EXPORT SELECT OPTIONS]");
                     // The version line reads, for example, "AUTOCAD VERSION=AutoCAD 2018" when the
@@ -98,7 +98,7 @@ namespace EVBERA.InventorPublisher.InventorDrawingToAutoCad
                     optionsFileStreamWriter.WriteLine("USE CUSTOMIZE=" + IsAutoCadMechanical);
                     optionsFileStreamWriter.WriteLine("DESTINATION DXF=" + IsDxfFile);
                 }
-                else if (SpecificConfiguration.DwgDxfPublicationConfigMethods == DwgDxfPublicationConfigurationMethods.By_Inventor_Ini_File)
+                else if (SpecificConfiguration.DwgDxfPublicationConfigMethods == DwgDxfPublicationConfigurationMethods.Optimalization)
                 {
                     optionsFileStreamWriter.Write(SpecificConfiguration.InventorDwgDxfOption.Options);
                 }
@@ -123,7 +123,7 @@ namespace EVBERA.InventorPublisher.InventorDrawingToAutoCad
                 // names.
                 inventorApprenticeServices.OpenDocument(PublishingRequest.SourceFullFileName);
                 var numberOfSheets = inventorApprenticeServices.GetCoutOfSheets();
-                var sheetNames = inventorApprenticeServices.GetSheetNames(SheetNameExtensions.ListNumberAppended);
+                var sheetNames = inventorApprenticeServices.GetSheetNames(SheetNameExtensions.NumberOfSheet);
                 // With several sheets, each output name is built as the base name, an underscore,
                 // the sheet name and the extension. For base "A.dwg" and a sheet named "Front",
                 // the result is "A_Front.dwg".

@@ -36,7 +36,7 @@ namespace EVBERA.InventorPublisher.Jt
                 //Обновление документа в соответствии с указанными настройками
                 UpdateDocumentBySpecificSettings(invDoc, SpecificConfiguration);
 
-                TranslatorAddIn jtTranslator = InvApp.ApplicationAddIns.get_ItemById(TranslatorsIds.JtTranslatorId) as TranslatorAddIn;
+                TranslatorAddIn jtTranslator = InvApp.ApplicationAddIns[TranslatorsIds.JtTranslatorId] as TranslatorAddIn;
 
                 //Контекст трансляции
                 TranslationContext translationContext = InvApp.TransientObjects.CreateTranslationContext();

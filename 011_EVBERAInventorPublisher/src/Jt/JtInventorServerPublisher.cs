@@ -31,7 +31,7 @@ namespace EVBERA.InventorPublisher.Jt
                 //Обновление документа в соответствии с указанными настройками 
                 UpdateDocumentBySpecificSettings(invDoc, SpecificConfiguration);                
 
-                TranslatorAddIn jtTranslator = InvServer.ApplicationAddIns.get_ItemById(TranslatorsIds.JtTranslatorId) as TranslatorAddIn;
+                TranslatorAddIn jtTranslator = InvServer.ApplicationAddIns[TranslatorsIds.JtTranslatorId] as TranslatorAddIn;
 
                 //Контекст трансляции
                 TranslationContext translationContext = InvServer.TransientObjects.CreateTranslationContext();

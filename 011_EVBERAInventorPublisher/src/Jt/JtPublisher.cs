@@ -40,7 +40,7 @@ namespace EVBERA.InventorPublisher.Jt
 
                 // The server engine is checked only when the configuration selects it; other
                 // publishing applications may leave InvServer null.
-                if (SpecificConfiguration.InventorPublishingApplication == InventorPublishingApplications.InventorServerApplication && InvServer == null)
+                if (SpecificConfiguration.InventorPublishingApplication == InventorPublishingApplications.VaultInventorServer && InvServer == null)
                 {
                     throw new ArgumentNullException(Properties.Resources.InventorServerIsNULL);
                 }

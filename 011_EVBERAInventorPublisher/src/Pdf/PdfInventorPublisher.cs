@@ -39,7 +39,7 @@ namespace EVBERA.InventorPublisher.Pdf
 
                 UpdateDrawingSheets(SpecificConfiguration.UpdateInventorDocumentType, SpecificConfiguration.PublishingRange, invDrawingDoc);
 
-                Inventor.TranslatorAddIn pdfTranslator = InvApp.ApplicationAddIns.get_ItemById(TranslatorsIds.PdfTranslatorId) as Inventor.TranslatorAddIn;
+                Inventor.TranslatorAddIn pdfTranslator = InvApp.ApplicationAddIns[TranslatorsIds.PdfTranslatorId] as Inventor.TranslatorAddIn;
 
                 //Контекст трансляции
                 Inventor.TranslationContext translationContext = InvApp.TransientObjects.CreateTranslationContext();

@@ -39,7 +39,7 @@ namespace EVBERA.InventorPublisher.Pdf
                 // the exported pages reflect the updated content.
                 UpdateDrawingSheets(SpecificConfiguration.UpdateInventorDocumentType, SpecificConfiguration.PublishingRange, invDrawingDoc);
 
-                Inventor.TranslatorAddIn pdfTranslator = InvServer.ApplicationAddIns.get_ItemById(TranslatorsIds.PdfTranslatorId) as Inventor.TranslatorAddIn;
+                Inventor.TranslatorAddIn pdfTranslator = InvServer.ApplicationAddIns[TranslatorsIds.PdfTranslatorId] as Inventor.TranslatorAddIn;
 
                 //Контекст трансляции
                 Inventor.TranslationContext translationContext = InvServer.TransientObjects.CreateTranslationContext();

@@ -31,7 +31,7 @@ namespace EVBERA.InventorPublisher.Pdf
                 if (SpecificConfiguration == null) throw new ArgumentNullException(Properties.Resources.SpecificConfigurationIsNULL);
                 // The engine handle is required only when the configuration selects the headless
                 // engine; the application variant is not checked here.
-                if (SpecificConfiguration.InventorPublishingApplication == VaultPublisherConfiguration.Enums.InventorPublishingApplications.InventorServer)
+                if (SpecificConfiguration.InventorPublishingApplication == VaultPublisherConfiguration.Enums.InventorPublishingApplications.VaultInventorServer)
                     if (InvServer == null) throw new ArgumentNullException(Properties.Resources.InventorServerIsNULL);
             }
             catch (Exception ex)
@@ -59,7 +59,7 @@ namespace EVBERA.InventorPublisher.Pdf
                 case VaultPublisherConfiguration.Enums.InventorDrawingPublishRanges.AllSheets:
                     ExportOptions.Add("Sheet_Range", Inventor.PrintRangeEnum.kPrintAllSheets);
                     break;
-                case VaultPublisherConfiguration.Enums.InventorDrawingPublishRanges.CustomRange:
+                case VaultPublisherConfiguration.Enums.InventorDrawingPublishRanges.SheetRange:
                     ExportOptions.Add("Sheet_Range", Inventor.PrintRangeEnum.kPrintSheetRange);
                     break;
             }

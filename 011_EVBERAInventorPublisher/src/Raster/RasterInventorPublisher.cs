@@ -26,27 +26,24 @@ namespace EVBERA.InventorPublisher.Raster
 		{
 		}
 		/// <summary>
-		/// NotInitialized and unknown methods do nothing and produce no files; only NotImpemented
-		/// throws.
+		/// An unset (NA) or unknown method does nothing and produces no files.
 		/// </summary>
 		public override void Publishing()
 		{
 			switch (SpecificConfiguration.RasterPublicationMethod)
 			{
-				case RasterPublicationMethods.NotInitialized:
+				case RasterPublicationMethods.NA:
 					break;
-				case RasterPublicationMethods.Pdf:
+				case RasterPublicationMethods.PdfMethod:
 					{
 						PublishingByPdfMethod();
 						break;
 					}
-				case RasterPublicationMethods.Bitmap:
+				case RasterPublicationMethods.BitmapMethod:
 					{
 						PublishingByBitmapMethod();
 						break;
 					}
-				case RasterPublicationMethods.NotImpemented:
-					throw new NotImplementedException(string.Format(Resources.TheRasterPublishingMethodIsNotImplemented, SpecificConfiguration.RasterPublicationMethod.GetDescription()));
 				default:
 					break;
 			}
@@ -137,7 +134,7 @@ namespace EVBERA.InventorPublisher.Raster
 			// sheets 2 and 3.
 			for (int i = startSheetNumber; i < endSheetNumber; i++)
 			{
-				if (SpecificConfiguration.UpdateInventorDocumentType == UpdateInventorDocumentTypes.Rebuild)
+				if (SpecificConfiguration.UpdateInventorDocumentType == UpdateInventorDocumentTypes.UpdateDocuments)
 				{
 					drawing.Sheets[i + 1].Activate();
 					drawing.Sheets[i + 1].Update();
@@ -169,12 +166,12 @@ namespace EVBERA.InventorPublisher.Raster
 			{
 				case InventorDrawingPublishRanges.AllSheets:
 					break;
-				case InventorDrawingPublishRanges.ActiveSheet:
+				case InventorDrawingPublishRanges.CurrentSheet:
 					{
 						startSheetNumber = GetSheetNumberBySheetName(drawing, drawing.ActiveSheet.Name);
 						break;
 					}
-				case InventorDrawingPublishRanges.PageRange:
+				case InventorDrawingPublishRanges.SheetRange:
 					{
 						startSheetNumber = SpecificConfiguration.PublishFromPage - 1;
 						break;
@@ -192,12 +189,12 @@ namespace EVBERA.InventorPublisher.Raster
 				case InventorDrawingPublishRanges.AllSheets:
 					endSheetNumber = drawing.Sheets.Count;
 					break;
-				case InventorDrawingPublishRanges.ActiveSheet:
+				case InventorDrawingPublishRanges.CurrentSheet:
 					{
 						endSheetNumber = GetSheetNumberBySheetName(drawing, drawing.ActiveSheet.Name);
 						break;
 					}
-				case InventorDrawingPublishRanges.PageRange:
+				case InventorDrawingPublishRanges.SheetRange:
 					{
 						endSheetNumber = SpecificConfiguration.PublishToPage - 1;
 						break;
@@ -329,7 +326,7 @@ namespace EVBERA.InventorPublisher.Raster
 					InvPublisherCore.VPCCore.VPLogger.Log(string.Format(Resources.ViewSettings, SpecificConfiguration.NamesOfViews), TraceLevel.Verbose);
 					repMng.DesignViewRepresentations[SpecificConfiguration.NamesOfViews].Activate();
 				}
-				else if (!viewRepresentationIsExist && SpecificConfiguration.InventorViewType == InventorViewTypes.IsometricView)
+				else if (!viewRepresentationIsExist && SpecificConfiguration.InventorViewType == InventorViewTypes.Iso)
 				{//Use for Assembly and Model
 					InvPublisherCore.VPCCore.VPLogger.Log(Resources.BasicIsoViewSettings, TraceLevel.Verbose);
 					InvApp.CommandManager.ControlDefinitions["AppIsometricViewCmd"].Execute();

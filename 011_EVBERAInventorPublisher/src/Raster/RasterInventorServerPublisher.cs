@@ -21,7 +21,7 @@ namespace EVBERA.InventorPublisher.Raster
             // NotImplementedException with its description.
             switch (SpecificConfiguration.RasterPublicationMethod)
             {
-                case RasterPublicationMethods.PDF:
+                case RasterPublicationMethods.PdfMethod:
                 {
                     PublishingByPdfMethod();
                     break;

@@ -41,7 +41,7 @@ namespace EVBERA.InventorPublisher.Raster
                 }
                 // Inventor Server is required only when it is the configured application; other
                 // applications pass this check without it.
-                if (SpecificConfiguration.InventorPublishingApplication == InventorPublishingApplications.InventorServer && InvServer == null)
+                if (SpecificConfiguration.InventorPublishingApplication == InventorPublishingApplications.VaultInventorServer && InvServer == null)
                 {
                     throw new ArgumentNullException(Resources.InventorServerIsNULL);
                 }

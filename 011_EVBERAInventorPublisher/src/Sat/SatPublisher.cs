@@ -37,7 +37,7 @@ namespace EVBERA.InventorPublisher.Sat
 
                 // Requires a server instance only when the configuration asks for server
                 // publishing.
-                if (SpecificConfiguration.InventorPublishingApplication == InventorPublishingApplications.InventorServer && (InvServer == null))
+                if (SpecificConfiguration.InventorPublishingApplication == InventorPublishingApplications.VaultInventorServer && (InvServer == null))
                 {
                     throw new ArgumentNullException(Resources.InventorServerIsNULL);
                 }

@@ -37,7 +37,7 @@ namespace EVBERA.InventorPublisher.Step
 
                 // The server instance is checked only when the configuration selects server
                 // publishing.
-                if (SpecificConfiguration.InventorPublishingApplication == InventorPublishingApplications.InventorServer && (InvServer == null))
+                if (SpecificConfiguration.InventorPublishingApplication == InventorPublishingApplications.VaultInventorServer && (InvServer == null))
                 {
                     throw new ArgumentNullException(Resources.InventorServerIsNULL);
                 }

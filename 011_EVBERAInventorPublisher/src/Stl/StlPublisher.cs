@@ -41,7 +41,7 @@ namespace EVBERA.InventorPublisher.Stl
 
                 // A server instance is required only when the configuration selects the server;
                 // desktop publishing is not checked here.
-                if (SpecificConfiguration.InventorPublishingApplication == InventorPublishingApplications.InventorServer && (InvServer == null))
+                if (SpecificConfiguration.InventorPublishingApplication == InventorPublishingApplications.VaultInventorServer && (InvServer == null))
                 {
                     throw new ArgumentNullException(Resources.InventorServerIsNULL);
                 }
