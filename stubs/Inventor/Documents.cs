@@ -47,17 +47,17 @@ namespace StandIns.Inventor
 		/// </summary>
 		internal string ModelStateName { get; set; } = "[Primary]";
 
-		internal bool Updated { get; private set; }
-
 		public string DisplayName => Path.GetFileName(File.FullFileName);
 
 		public DocumentTypeEnum DocumentType => File.DocumentType;
 
 		public PropertySets PropertySets => new PropertySetList(File.Properties);
 
+		/// <summary>
+		/// The stand-in's documents need no update.
+		/// </summary>
 		public void Update2(bool AcceptErrorsAndContinue)
 		{
-			Updated = true;
 		}
 
 		public void Close(bool SkipSave)

@@ -177,7 +177,7 @@ namespace Publisher4VLT.Tests
 		}
 
 		[Fact]
-		public void Raster_ByBitmap_ShowsTheConfiguredViewAndModelStateOfTheAssembly()
+		public void Raster_ByBitmap_SavesTheAssemblyInItsConfiguredViewAndModelStateAtTheResolution()
 		{
 			var config = new InventorRasterConfiguration();
 			var raster = (InventorRasterSpecificConfiguration)config.BaseSpecificConfig;
