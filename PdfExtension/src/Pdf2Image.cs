@@ -16,23 +16,6 @@ namespace EVBERA.PdfExtension
     public class Pdf2Image
     {
         /// <summary>
-        /// Mono looks for PDFium (libpdfium.so, which the build puts beside the assemblies) beside the
-        /// assembly that calls it as it runs; an assembly that runs shadow-copied does not have it there,
-        /// so it is loaded from the folder the assemblies came from.
-        /// </summary>
-        static Pdf2Image()
-        {
-            string pdfium = Path.Combine(Path.GetDirectoryName(new Uri(typeof(Pdf2Image).Assembly.CodeBase).LocalPath), "libpdfium.so");
-            if (File.Exists(pdfium) && !File.Exists(Path.Combine(Path.GetDirectoryName(typeof(DocLib).Assembly.Location), "libpdfium.so")))
-            {
-                dlopen(pdfium, 0x102); // RTLD_NOW | RTLD_GLOBAL
-            }
-        }
-
-        [DllImport("libdl.so.2")]
-        private static extern IntPtr dlopen(string fileName, int flags);
-
-        /// <summary>
         /// Renders the pages from <paramref name="firstPage"/> up to, but not including,
         /// <paramref name="lastPage"/> (numbered from 1) to images of <paramref name="width"/> ×
         /// <paramref name="height"/> pixels on a white ground. One page is written to
