@@ -1832,7 +1832,7 @@ namespace EVBERA.VaultPublisherConfiguration.Services
             }
             else if (pmc.PublishModuleType.Equals(PublishModuleTypes.InventorBom) && pmc.BaseSpecificConfig is InventorBomSpecificConfiguration)
             {
-                retval = ((InventorBomSpecificConfiguration)pmc.BaseSpecificConfig).GetBomExtension.ToString();
+                retval = "." + ((InventorBomSpecificConfiguration)pmc.BaseSpecificConfig).GetBomExtension.ToString();
             }
             return retval;
         }
