@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using Autodesk.Connectivity.JobProcessor.Extensibility;
+using EVBERA.InventorPublisher;
 using EVBERA.VaultPublisherConfiguration;
 using EVBERA.VaultPublisherConfiguration.CentralConfig;
 using EVBERA.VaultPublisherConfiguration.Enums;
@@ -127,10 +128,22 @@ namespace Publisher4VLT
                     // The published file is the file in Vault (the native file, or its visualization).
                     pr.TempPublishingFullFileNames.ForEach(temp => vpcCore.FileServices.CopyFileToTargetDirectory(pr.SourceFullFileName, temp));
                     return pr.TempPublishingFullFileNames;
+                case PublishModuleTypes.InventorDrawingToAutoCad:
+                case PublishModuleTypes.InventorDxf:
+                case PublishModuleTypes.InventorPdf:
+                case PublishModuleTypes.InventorRaster:
+                case PublishModuleTypes.InventorSat:
+                case PublishModuleTypes.InventorStep:
+                case PublishModuleTypes.InventorStl:
+                case PublishModuleTypes.InventorJt:
+                case PublishModuleTypes.InventorBom:
+                case PublishModuleTypes.InventorGeo:
+                    // Inventor Server (the Job Processor's) or Inventor, as the module's configuration picks.
+                    InventorPublisherCore inventorPublisher = new InventorPublisherCore(vpcCore, pe, vpcCore.VPLogger, context.InventorObject);
+                    inventorPublisher.Publishing(pr);
+                    return inventorPublisher.IsTempPublishingFullFileNameUpdated ? inventorPublisher.UpdatedTempPublishingFullFileNames : pr.TempPublishingFullFileNames;
                 // The publishers of the other modules join here, each writing pr.TempPublishingFullFileNames
-                // (or the list it returns): Inventor modules (011) through
-                // new InventorPublisherCore(vpcCore, pe, vpcCore.VPLogger, context.InventorObject).Publishing(pr),
-                // AutoCAD modules (009) through new AutoCadPublisherCore(vpcCore, pe, vpcCore.VPLogger).Publishing(pr),
+                // (or the list it returns): AutoCAD modules (009) through new AutoCadPublisherCore(vpcCore, pe, vpcCore.VPLogger).Publishing(pr),
                 // Office PDF (007) through new PdfPublisher().Publishing(new PdfOptions(pr.SourceFullFileName, pr.TempPublishingFullFileNames)).
                 default:
                     throw new NotSupportedException($"No publisher for the module '{pe.PublishModuleType.GetDescription()}' is in this build.");

@@ -27,7 +27,7 @@ namespace StandIns.JobProcessor
 	{
 		public Connection Connection { get; set; }
 
-		/// <summary>The Inventor server object (none yet: the Inventor stand-in joins with the Inventor publishers).</summary>
+		/// <summary>The Inventor server object: the Inventor stand-in's Inventor Server.</summary>
 		public object InventorObject { get; set; }
 	}
 
@@ -81,10 +81,11 @@ namespace StandIns.JobProcessor
 	internal static class Program
 	{
 		/// <summary>
-		/// The host stand-ins that the publishing modules look for in the loaded assemblies: Office (007, by ProgID). The
-		/// Inventor and AutoCAD stand-ins join here, with a ProjectReference in this project, when their publishers join.
+		/// The host stand-ins that the publishing modules look for in the loaded assemblies: Office (007, by ProgID) and
+		/// Inventor (011, by ProgID, and Apprentice by CLSID). The AutoCAD stand-in joins here, with a ProjectReference in
+		/// this project, when its publishers join.
 		/// </summary>
-		private static readonly string[] HostStandIns = { "Office.StandIn" };
+		private static readonly string[] HostStandIns = { "Office.StandIn", "Inventor.StandIn" };
 
 		private static int Main(string[] args)
 		{
@@ -121,7 +122,7 @@ namespace StandIns.JobProcessor
 				return 1;
 			}
 			Console.WriteLine("Signed in as " + logIn.Connection.UserName + " to " + server + "/" + vault + " (store " + VaultStore.Folder + ")");
-			JobProcessorServices services = new JobProcessorServices { Connection = logIn.Connection };
+			JobProcessorServices services = new JobProcessorServices { Connection = logIn.Connection, InventorObject = new StandIns.Inventor.InventorServerApplication() };
 			handlers.ForEach(h => h.OnJobProcessorStartup(services));
 			int done = 0, failed = 0;
 			while (true)

@@ -80,6 +80,8 @@ namespace StandIns.VaultExplorer
 			Application.EnableVisualStyles();
 			Application.SetCompatibleTextRenderingDefault(false);
 
+			// Inventor Apprentice (the Inventor stand-in), which Vault Explorer installs and 008 finds by its CLSID.
+			System.Reflection.Assembly.Load("Inventor.StandIn");
 			ExplorerApplication application = new ExplorerApplication();
 			string folder = ExtensionLoader.Folder;
 			List<IExplorerExtension> extensions = ExtensionLoader.Load<IExplorerExtension>(folder);

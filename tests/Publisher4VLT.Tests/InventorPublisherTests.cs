@@ -6,7 +6,12 @@ using System.Linq;
 using System.Reflection;
 using System.Reflection.Emit;
 using System.Text.RegularExpressions;
+using Autodesk.Connectivity.Explorer.Extensibility;
+using Autodesk.Connectivity.JobProcessor.Extensibility;
 using Autodesk.DataManagement.Client.Framework.Vault;
+using Autodesk.DataManagement.Client.Framework.Vault.Currency.Connections;
+using Autodesk.DataManagement.Client.Framework.Vault.Currency.Entities;
+using EVBERA.FilePathBuilder;
 using EVBERA.InventorPublisher;
 using EVBERA.VaultPublisherConfiguration;
 using EVBERA.VaultPublisherConfiguration.CentralConfig;
@@ -14,6 +19,7 @@ using EVBERA.VaultPublisherConfiguration.Enums;
 using EVBERA.VaultPublisherConfiguration.PropertiesSelector;
 using StandIns.Inventor;
 using Xunit;
+using ACW = Autodesk.Connectivity.WebServices;
 
 namespace Publisher4VLT.Tests
 {
@@ -259,6 +265,47 @@ namespace Publisher4VLT.Tests
 			string output = Publish(config, Document("Bracket.ipt", "SheetMetal=True"), null, ".geo").Single();
 
 			Assert.Contains("InnerLineColor=Red", File.ReadAllLines(output));
+		}
+
+		private class JobProcessor : IJobProcessorServices, IJob
+		{
+			public Connection Connection { get; set; }
+			public object InventorObject { get; } = new InventorServerApplication();
+			public long Id { get; set; }
+			public string VaultName => "Vault";
+			public string JobType { get; set; }
+			public string Description { get; set; }
+			public int Priority { get; set; }
+			public IDictionary<string, string> Params { get; set; }
+		}
+
+		[Fact]
+		public void TheJobHandlerPublishesTheDrawingsPdfJobThroughTheInventorServerItIsHanded()
+		{
+			ACW.Folder designs = core.Connection.WebServiceManager.DocumentService.AddFolder("Designs", core.Connection.WebServiceManager.DocumentService.GetFolderRoot().Id, false);
+			ACW.File drawing;
+			using (var contents = new MemoryStream(File.ReadAllBytes(Drawing())))
+				drawing = core.Connection.FileManager.AddFile(new Folder(core.Connection, designs), "AB-100.idw", "", DateTime.Now, null, null, ACW.FileClassification.None, false, contents);
+			EntityCategory released = Examples.Publisher.Program.AddCategory(core.Connection, "Released");
+			core.Connection.WebServiceManager.DocumentServiceExtensions.UpdateFileCategories(new[] { drawing.MasterId }, new[] { released.ID }, "");
+			var pdf = new InventorPdfConfiguration { Id = 1, DisplayName = "PDF", Enable = true, TargetPublicationConfig = new PublishingOutSettingConfiguration { RootPath = Path.Combine(folder, "published"), FolderStructure = TargetStructure.FolderHirearchy } };
+			pdf.CategoryRulesSettings.Add(new CategoryItemSettingConfiguration { Category = released, Assignment = EntityClassIds.File, Checked = true });
+			core.Config.EntityTypesConfigs.Single(c => c.EntityClassId == EntityClassIds.File).InventorPdfs.Add(pdf);
+			core.CentralConfigurationIOServices.SaveConfiguration(core.Config);
+			core.JobServices.CreatePublishingJobs(core.EntityService.GetEntityItemsBySelection(new[] { new JobSelection { Id = drawing.MasterId } }));
+			ACW.Job job = core.Connection.WebServiceManager.JobService.ReserveNextJob(null);
+
+			JobOutcome outcome = new JobHandler().Execute(new JobProcessor { Connection = core.Connection }, new JobProcessor { Id = job.Id, JobType = job.Typ, Params = job.ParamArray.ToDictionary(p => p.Name, p => p.Val) });
+
+			Assert.Equal(JobOutcome.Success, outcome);
+			Assert.Equal(new[] { "Sheet:1", "Sheet:3" }, PdfPages(Path.Combine(folder, "published", "Designs", "AB-100.pdf")));
+		}
+
+		private class JobSelection : ISelection
+		{
+			public long Id { get; set; }
+			public string Label { get; set; }
+			public SelectionTypeId TypeId => SelectionTypeId.File;
 		}
 	}
 }
