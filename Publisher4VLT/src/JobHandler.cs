@@ -161,6 +161,15 @@ namespace Publisher4VLT
         private static void Deliver(PublisherConfigurationCore vpcCore, PublishingEntity pe, PublishingRequest pr, List<string> published)
         {
             PublishingIntoVaultSettingConfiguration intoVault = pr.PublishingSettingConfig.PublishingIntoVaultConfig;
+            // Outputs that the publisher split from one publication (a file per sheet or page, named
+            // after its temporary file) go to every target, each under the target's name with the same suffix.
+            if (published.Count > 1 && !published.SequenceEqual(pr.TempPublishingFullFileNames))
+            {
+                string tempName = Path.GetFileNameWithoutExtension(pr.TempPublishingFullFileNames.First());
+                List<PublishFile> targets = pr.TargetPublishingFiles;
+                pr.TargetPublishingFiles = targets.SelectMany(pf => published.Select(file => RenamedAsOutput(pf, tempName, file))).ToList();
+                published = targets.SelectMany(pf => published).ToList();
+            }
             for (int i = 0; i < pr.TargetPublishingFiles.Count; i++)
             {
                 PublishFile pf = pr.TargetPublishingFiles[i];
@@ -210,6 +219,20 @@ namespace Publisher4VLT
                 vpcCore.ItemServices.SetFilesAsItemAttachment(pr, pe.SourceEntity, out string message);
                 Console.Write(message);
             }
+        }
+
+        /// <summary>
+        /// A copy of the target for one output split from the publication: the output's suffix
+        /// after the temporary name ("A_Sheet2" of "A") and its extension on the target's name.
+        /// </summary>
+        private static PublishFile RenamedAsOutput(PublishFile pf, string tempName, string file)
+        {
+            string name = Path.GetFileNameWithoutExtension(file);
+            string suffix = name.StartsWith(tempName, StringComparison.OrdinalIgnoreCase) ? name.Substring(tempName.Length) : "_" + name;
+            string target = Path.GetFileName(pf.FullFileName);
+            PublishFile renamed = (PublishFile)pf.Clone();
+            renamed.FullFileName = pf.FullFileName.Substring(0, pf.FullFileName.Length - target.Length) + Path.GetFileNameWithoutExtension(target) + suffix + Path.GetExtension(file);
+            return renamed;
         }
 
         #endregion

@@ -280,7 +280,7 @@ namespace Publisher4VLT.Tests
 		}
 
 		[Fact]
-		public void TheJobHandlerPublishesTheDrawingsPdfJobThroughTheInventorServerItIsHanded()
+		public void TheJobHandlerPublishesTheDrawingsPdfAndDwgJobsThroughTheInventorServerItIsHanded()
 		{
 			ACW.Folder designs = core.Connection.WebServiceManager.DocumentService.AddFolder("Designs", core.Connection.WebServiceManager.DocumentService.GetFolderRoot().Id, false);
 			ACW.File drawing;
@@ -290,15 +290,18 @@ namespace Publisher4VLT.Tests
 			core.Connection.WebServiceManager.DocumentServiceExtensions.UpdateFileCategories(new[] { drawing.MasterId }, new[] { released.ID }, "");
 			var pdf = new InventorPdfConfiguration { Id = 1, DisplayName = "PDF", Enable = true, TargetPublicationConfig = new PublishingOutSettingConfiguration { RootPath = Path.Combine(folder, "published"), FolderStructure = TargetStructure.FolderHirearchy } };
 			pdf.CategoryRulesSettings.Add(new CategoryItemSettingConfiguration { Category = released, Assignment = EntityClassIds.File, Checked = true });
+			var dwg = new InventorDrawingToAutoCadConfiguration { Id = 2, DisplayName = "DWG", Enable = true, TargetPublicationConfig = pdf.TargetPublicationConfig, CategoryRulesSettings = pdf.CategoryRulesSettings };
 			core.Config.EntityTypesConfigs.Single(c => c.EntityClassId == EntityClassIds.File).InventorPdfs.Add(pdf);
+			core.Config.EntityTypesConfigs.Single(c => c.EntityClassId == EntityClassIds.File).InventorDrawingToAutoCads.Add(dwg);
 			core.CentralConfigurationIOServices.SaveConfiguration(core.Config);
 			core.JobServices.CreatePublishingJobs(core.EntityService.GetEntityItemsBySelection(new[] { new JobSelection { Id = drawing.MasterId } }));
-			ACW.Job job = core.Connection.WebServiceManager.JobService.ReserveNextJob(null);
 
-			JobOutcome outcome = new JobHandler().Execute(new JobProcessor { Connection = core.Connection }, new JobProcessor { Id = job.Id, JobType = job.Typ, Params = job.ParamArray.ToDictionary(p => p.Name, p => p.Val) });
+			for (ACW.Job job; (job = core.Connection.WebServiceManager.JobService.ReserveNextJob(null)) != null; )
+				Assert.Equal(JobOutcome.Success, new JobHandler().Execute(new JobProcessor { Connection = core.Connection }, new JobProcessor { Id = job.Id, JobType = job.Typ, Params = job.ParamArray.ToDictionary(p => p.Name, p => p.Val) }));
 
-			Assert.Equal(JobOutcome.Success, outcome);
 			Assert.Equal(new[] { "Sheet:1", "Sheet:3" }, PdfPages(Path.Combine(folder, "published", "Designs", "AB-100.pdf")));
+			// The DWG translator writes a file per printed sheet; each is delivered under the target's name.
+			Assert.Equal(new[] { "AB-100_Sheet_1.dwg", "AB-100_Sheet_3.dwg" }, Directory.GetFiles(Path.Combine(folder, "published", "Designs"), "*.dwg").Select(Path.GetFileName).OrderBy(n => n));
 		}
 
 		private class JobSelection : ISelection
