@@ -59,6 +59,10 @@ namespace EVBERA.VaultPublisherConfiguration.CentralConfig
         {
             get
             {
+                // The setting AUTOCAD_INSTALL_PATH (an environment variable), where it is set,
+                // names the install folder of either application.
+                string installPath = Environment.GetEnvironmentVariable("AUTOCAD_INSTALL_PATH");
+                if (!string.IsNullOrEmpty(installPath)) return installPath;
                 return PublishingApplication == AutoCadPublishingApplications.TrueViewCoreConsole
                     ? "C:\\Program Files\\Autodesk\\DWG TrueView " + PublisherConfigurationCore.VaultVersion + " - English"
                     : "C:\\Program Files\\Autodesk\\AutoCAD " + PublisherConfigurationCore.VaultVersion;
