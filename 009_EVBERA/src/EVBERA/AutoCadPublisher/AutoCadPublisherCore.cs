@@ -122,7 +122,7 @@ namespace EVBERA.AutoCadPublisher
             {
                 // A missing entity gives Unknown, which the factory rejects with an
                 // ArgumentException.
-                return this.PubEntity?.PublishModuleType ?? PublishModuleTypes.Unknown;
+                return this.PubEntity?.PublishModuleType ?? PublishModuleTypes.NA;
             }
         }
         #endregion

@@ -12,6 +12,7 @@ namespace EVBERA.AutoCadPublisher
     using System.Collections.Generic;
     using System.Diagnostics;
     using System.IO;
+    using System.Linq;
     using System.Reflection;
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
@@ -28,10 +29,9 @@ namespace EVBERA.AutoCadPublisher
         private AcadApplication lvAutoCadApplication;
 
         /// <summary>
-        /// The core console path is fixed here; the install path passed to SaveBatchScript is not
-        /// used when launching it.
+        /// The core console in the install path passed to SaveBatchScript.
         /// </summary>
-        private const string AcCoreConsoleExe = @"C:\Program Files\Autodesk\AutoCAD 2025\accoreconsole.exe";
+        private string AcCoreConsoleExe;
 
         #region Implementation of IAutoCadPublisher
 
@@ -92,7 +92,7 @@ namespace EVBERA.AutoCadPublisher
             try
             {
                 // ProgID AutoCADu je typicky "AutoCAD.Application.25"
-                var t = Type.GetTypeFromProgID("AutoCAD.Application.25")
+                var t = GetTypeFromProgID("AutoCAD.Application.25")
                         ?? throw new InvalidOperationException("AutoCAD ProgID not found.");
                 // If attaching fails, a new COM instance is created from the same versioned
                 // ProgID.
@@ -102,9 +102,29 @@ namespace EVBERA.AutoCadPublisher
             }
             catch (Exception E)
             {
-                throw new Exception(string.Format(Resources.CommonAutoCadPublisher_GetAutoCadApplication_CanNotGetAutoCadApplication, "GetAutoCadApplication", E.Message), E);
+                throw new Exception(string.Format(Resources.CommonAutoCadPublisher_GetAutoCadApplication_CanNotGetAutoCadApplication, GetType().Name, "GetAutoCadApplication", E.Message), E);
             }
                 
+        }
+
+        /// <summary>
+        /// The type registered for the ProgID; where COM activation is unavailable (Mono), the
+        /// class of the loaded assemblies whose [ProgId] matches.
+        /// </summary>
+        private static Type GetTypeFromProgID(string progId)
+        {
+            try
+            {
+                return Type.GetTypeFromProgID(progId);
+            }
+            catch (NotImplementedException)
+            {
+                return AppDomain.CurrentDomain.GetAssemblies().Where(a => !a.IsDynamic).SelectMany(a =>
+                {
+                    try { return a.GetTypes(); }
+                    catch (ReflectionTypeLoadException ex) { return ex.Types.Where(x => x != null).ToArray(); }
+                }).FirstOrDefault(x => x.GetCustomAttribute<ProgIdAttribute>()?.Value == progId);
+            }
         }
 
         #endregion
@@ -205,6 +225,7 @@ namespace EVBERA.AutoCadPublisher
         {
             try
             {
+                this.AcCoreConsoleExe = Path.Combine(autoCadInstallPath, "accoreconsole.exe");
                 using (StreamWriter sw = new StreamWriter(this.BatchScriptFileName, false, new UTF8Encoding(true))) // Need to write the ScriptFile in UTF8 with BOM - UTF8 without BOM causes invalid Path detenction by accoreconsole.exe
                 {
                     // cd /D also changes the drive, so the accoreconsole.exe on the next line
@@ -379,12 +400,12 @@ namespace EVBERA.AutoCadPublisher
                 if (!File.Exists(sourcePDFFileName))
                 {
                     // The pdf may be missing even though no error was reported
-                    throw new Exception(string.Format(Resources.CommonAutoCadPublisher_SendPdfToTrgetDirectories_UnknownErrorDuringPublishingTheFileIsNotExist, sourcePDFFileName));
+                    throw new Exception(string.Format(Resources.CommonAutoCadPublisher_SendPdfToTrgetDirectories_UnknownErrorDuringPublishingTheFileIsNotExist, GetType().Name, MethodBase.GetCurrentMethod().Name, sourcePDFFileName));
                 }
 
                 // The target folder is created when missing, so File.Copy does not fail on a
                 // missing directory.
-                FolderLibrary.LocalFolderAvailable(targetFullFileName, createLocalFolder:true);
+                FolderLibrary.LocalFolderAvailable(targetFullFileName, createFolder:true);
 
                 // File may be the same from & to mean
                 if (!sourceFullFileName.Equals(targetFullFileName, System.StringComparison.OrdinalIgnoreCase))

@@ -25,13 +25,13 @@ namespace EVBERA.AutoCadPublisher
                 // end in an ArgumentException.
                 switch (acPublisherCore.PublishModuleType)
                 {
-                    case PublishModuleTypes.PublishAcDwgFile:
+                    case PublishModuleTypes.AutoCadDwg:
                         autoCadPublisher = this.GetAutoCadDwgPublisher(acPublisherCore, publishingRequest);
                         break;
-                    case PublishModuleTypes.PublishAcPdfFile:
+                    case PublishModuleTypes.AutoCadPdf:
                         autoCadPublisher = this.GetAutoCadPdfPublisher(acPublisherCore, publishingRequest);
                         break;
-                    case PublishModuleTypes.GenerateAcRasterFile:
+                    case PublishModuleTypes.AutoCadRaster:
                     default:
                         throw new ArgumentException(string.Format(Resources.PublisherFactory_GetPublisher_ThePublicationModuleIsNotSupportedByAutoCadPublisher, acPublisherCore.PublishModuleType.GetDescription()));
                 }
@@ -60,12 +60,12 @@ namespace EVBERA.AutoCadPublisher
                     {
                         // Unknown and any value not listed leave the publisher null, and
                         // Publishing then fails with a NullReferenceException that is wrapped.
-                        case AutoCadPublishingApplications.Unknown:
+                        case AutoCadPublishingApplications.NA:
                             break;
-                        case AutoCadPublishingApplications.AutoCAD:
+                        case AutoCadPublishingApplications.AutoCad:
                             autoCadPublisher = new Dwg.DwgAutoCadPublisher(acPublisherCore, publishingRequest, specificConfig);
                             break;
-                        case AutoCadPublishingApplications.TrueView:
+                        case AutoCadPublishingApplications.TrueViewCoreConsole:
                         // For DWG, TrueView and AcCoreConsole both use the core console publisher.
                         case AutoCadPublishingApplications.AcCoreConsole:
                             autoCadPublisher = new Dwg.DwgAcCoreConsolePublisher(acPublisherCore, publishingRequest, specificConfig);
@@ -104,15 +104,15 @@ namespace EVBERA.AutoCadPublisher
                 {
                     switch (specificConfig.PublishingApplication)
                     {
-                        case AutoCadPublishingApplications.Unknown:
+                        case AutoCadPublishingApplications.NA:
                             break;
-                        case AutoCadPublishingApplications.AutoCAD:
+                        case AutoCadPublishingApplications.AutoCad:
                             autoCadPublisher = new Pdf.PdfAutoCadPublisher(acPublisherCore, publishingRequest, specificConfig);
                             break;
                         case AutoCadPublishingApplications.AcCoreConsole:
                             autoCadPublisher = new Pdf.PdfAcCoreConsolePublisher(acPublisherCore, publishingRequest, specificConfig);
                             break;
-                        case AutoCadPublishingApplications.TrueView:
+                        case AutoCadPublishingApplications.TrueViewCoreConsole:
                             // Trueview core console has a problem with message box, found in other version of AutoCAD plus there is limit of max 5 minutes per PRG wich is eocrrect behavior of Trueview.
                             // Trueview is made purly for PDF or debuging.
                             autoCadPublisher = new Pdf.TrueViewCoreConsole.PdfAutoCadPublisher2(acPublisherCore, publishingRequest, specificConfig);

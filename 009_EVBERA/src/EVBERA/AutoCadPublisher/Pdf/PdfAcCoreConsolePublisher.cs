@@ -109,7 +109,7 @@ namespace EVBERA.AutoCadPublisher.Pdf
                 // Only the page-range command prompts for its bounds, first the start page and
                 // then the end page. Other commands must not get these extra lines, or they would
                 // be read as commands.
-                if (SpecificConfiguration.PublishRange == AutoCadPublishRanges.arPages)
+                if (SpecificConfiguration.PublishRange == AutoCadPublishRanges.CustomLayoutSelection)
                 {
                     publishingScriptFile.WriteLine(SpecificConfiguration.PublishFromPage.ToString());
                     publishingScriptFile.WriteLine(SpecificConfiguration.PublishToPage.ToString());
@@ -148,19 +148,19 @@ namespace EVBERA.AutoCadPublisher.Pdf
             string publishingCommand = string.Empty;
             switch (SpecificConfiguration.PublishRange)
             {
-                case AutoCadPublishRanges.arModelAndLayouts:
+                case AutoCadPublishRanges.All:
                     publishingCommand = "PUBLISHMODEL2PDF";
                     break;
-                case AutoCadPublishRanges.arAllLayouts:
+                case AutoCadPublishRanges.Layouts:
                     publishingCommand = "PUBLISHLAYOUTS2PDF";
                     break;
-                case AutoCadPublishRanges.arModel:
+                case AutoCadPublishRanges.Model:
                     publishingCommand = "PUBLISH2PDF";
                     break;
-                case AutoCadPublishRanges.arPages:
+                case AutoCadPublishRanges.CustomLayoutSelection:
                     publishingCommand = "PUBLISHSEPARATELAYOUTS2PDF";
                     break;
-                case AutoCadPublishRanges.arUnknown:
+                case AutoCadPublishRanges.NA:
                     break;
             }
             return publishingCommand;

@@ -83,22 +83,22 @@ namespace EVBERA.AutoCadPublisher.Pdf
             {
                 switch (SpecificConfiguration.PublishRange)
                 {
-                    case AutoCadPublishRanges.arModelAndLayouts:
+                    case AutoCadPublishRanges.All:
                         publishingCommand = "PUBLISHMODEL2PDF ";
                         break;
-                    case AutoCadPublishRanges.arAllLayouts:
+                    case AutoCadPublishRanges.Layouts:
                         publishingCommand = "PUBLISHLAYOUTS2PDF ";
                         break;
-                    case AutoCadPublishRanges.arPages:
+                    case AutoCadPublishRanges.CustomLayoutSelection:
                         // Page bounds follow the command on the same input, separated by spaces,
                         // so the command reads them as its first two answers.
                         publishingCommand = String.Format("PUBLISHSEPARATELAYOUTS2PDF {0} {1}\n",
                             SpecificConfiguration.PublishFromPage, SpecificConfiguration.PublishToPage);
                         break;
-                    case AutoCadPublishRanges.arModel:
+                    case AutoCadPublishRanges.Model:
                         publishingCommand = "PUBLISH2PDF ";
                         break;
-                    case AutoCadPublishRanges.arUnknown:
+                    case AutoCadPublishRanges.NA:
                         break;
                 }
                 // The page setup is assigned to the layouts first, so that the publish command

@@ -8,6 +8,7 @@ using EVBERA.AutoCadPublisher.Interfaces;
 using EVBERA.VaultPublisherConfiguration;
 using EVBERA.VaultPublisherConfiguration.CentralConfig;
 using EVBERA.VaultPublisherConfiguration.Services;
+using Enums = EVBERA.VaultPublisherConfiguration.Enums;
 
 
 namespace EVBERA.AutoCadPublisher.Pdf.TrueViewCoreConsole
@@ -127,24 +128,24 @@ namespace EVBERA.AutoCadPublisher.Pdf.TrueViewCoreConsole
             string[] selectedLayouts = Array.Empty<string>();
             switch (SpecificConfiguration.PublishRange)
             {
-                case Enums.AutoCadPublishRanges.AllPapers_LayoutAndModel:
+                case Enums.AutoCadPublishRanges.All:
                     selectedLayouts = layouts;
                     break;
-                case Enums.AutoCadPublishRanges.CurrentOrAllPapers_CurrentLayout:
+                case Enums.AutoCadPublishRanges.Model:
                     // The name "Model" is used without checking that it appears in the drawing.
                     selectedLayouts = new[] { "Model" };
                     break;
-                case Enums.AutoCadPublishRanges.AllPaperLayouts_OnlyLayout:
+                case Enums.AutoCadPublishRanges.Layouts:
                     selectedLayouts = layouts.Where(x => x != "Model").ToArray();
                     break;
-                case Enums.AutoCadPublishRanges.LayoutsOrPages_LayoutsAndPages:
+                case Enums.AutoCadPublishRanges.CustomLayoutSelection:
                     // Pages are counted without "Model". The method skips skip layouts and then
                     // takes take minus skip. For example, Model,A,B,C,D with skip 1 and take 3
                     // gives B,C. A count of zero or less gives an empty result.
                     selectedLayouts = layouts.Where(x => x != "Model").ToArray().Skip(skip).Take(take - skip).ToArray();
                     break;
                 // Leaves the selection empty, so nothing is published in this mode.
-                case Enums.AutoCadPublishRanges.CurrentModelDisplay_ModelOnly:
+                case Enums.AutoCadPublishRanges.NA:
                     break;
             }
 
