@@ -149,13 +149,13 @@ namespace EVBERA.AutoCadPublisher.Pdf
             switch (SpecificConfiguration.PublishRange)
             {
                 case AutoCadPublishRanges.All:
-                    publishingCommand = "PUBLISHMODEL2PDF";
+                    publishingCommand = "PUBLISH2PDF";
                     break;
                 case AutoCadPublishRanges.Layouts:
                     publishingCommand = "PUBLISHLAYOUTS2PDF";
                     break;
                 case AutoCadPublishRanges.Model:
-                    publishingCommand = "PUBLISH2PDF";
+                    publishingCommand = "PUBLISHMODEL2PDF";
                     break;
                 case AutoCadPublishRanges.CustomLayoutSelection:
                     publishingCommand = "PUBLISHSEPARATELAYOUTS2PDF";

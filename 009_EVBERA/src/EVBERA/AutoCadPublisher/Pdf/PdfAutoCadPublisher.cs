@@ -84,7 +84,7 @@ namespace EVBERA.AutoCadPublisher.Pdf
                 switch (SpecificConfiguration.PublishRange)
                 {
                     case AutoCadPublishRanges.All:
-                        publishingCommand = "PUBLISHMODEL2PDF ";
+                        publishingCommand = "PUBLISH2PDF ";
                         break;
                     case AutoCadPublishRanges.Layouts:
                         publishingCommand = "PUBLISHLAYOUTS2PDF ";
@@ -96,7 +96,7 @@ namespace EVBERA.AutoCadPublisher.Pdf
                             SpecificConfiguration.PublishFromPage, SpecificConfiguration.PublishToPage);
                         break;
                     case AutoCadPublishRanges.Model:
-                        publishingCommand = "PUBLISH2PDF ";
+                        publishingCommand = "PUBLISHMODEL2PDF ";
                         break;
                     case AutoCadPublishRanges.NA:
                         break;
