@@ -1,5 +1,5 @@
 // Part of the AutoCAD stand-in: the command line. It takes typed input (a script's text), runs the built-in commands
-// (NETLOAD, system variables, SAVEAS, -PUBLISH, PLOT, QUIT) and the [CommandMethod]s of the loaded assemblies on the
+// (NETLOAD, system variables, SAVEAS, -PUBLISH, PLOT, SCRIPTCALL, COMMANDLINE, QUIT) and the [CommandMethod]s of the loaded assemblies on the
 // active document, and writes its prompts and messages with CRLF line ends. Not part of the product.
 using System;
 using System.Collections.Generic;
@@ -50,11 +50,38 @@ namespace StandIns.AutoCAD
 		}
 
 		/// <summary>
+		/// Closes the document; the last of the others becomes active.
+		/// </summary>
+		public static void Close(Document document)
+		{
+			Application.DocumentManager.Documents.Remove(document);
+			Application.DocumentManager.MdiActiveDocument = Application.DocumentManager.Documents.LastOrDefault();
+		}
+
+		/// <summary>
+		/// Starts a new session, as a newly started application: no documents, assemblies or input left, not quit.
+		/// </summary>
+		public static void Reset()
+		{
+			Application.DocumentManager.Documents.ToList().ForEach(Close);
+			loadedAssemblies.Clear();
+			extensionApplications.Clear();
+			typed.Clear();
+			position = 0;
+			HasQuit = false;
+		}
+
+		/// <summary>
 		/// Runs a script: its lines, less those starting with ';', are typed in turn.
 		/// </summary>
 		public static void RunScript(string fileName)
 		{
-			TypeIn(string.Join("\n", File.ReadAllLines(fileName).Where(l => !l.StartsWith(";"))) + "\n");
+			TypeIn(ScriptText(fileName));
+		}
+
+		private static string ScriptText(string fileName)
+		{
+			return string.Join("\n", File.ReadAllLines(fileName).Where(l => !l.StartsWith(";"))) + "\n";
 		}
 
 		/// <summary>
@@ -173,6 +200,14 @@ namespace StandIns.AutoCAD
 					return;
 				case "PLOT":
 					Plot(database);
+					return;
+				case "SCRIPTCALL":
+					// the script's lines are typed next, before the rest of the input
+					string script = Prompt("Enter script file name: ", true);
+					typed.Insert(position, string.IsNullOrEmpty(script) ? string.Empty : ScriptText(script));
+					return;
+				case "COMMANDLINE":
+					// shows the command line window; the stand-in has none
 					return;
 				case "QUIT":
 					HasQuit = true;

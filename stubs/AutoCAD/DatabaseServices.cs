@@ -179,6 +179,11 @@ namespace Autodesk.AutoCAD.DatabaseServices
 		public string LayoutName => Name;
 
 		public int TabOrder { get; internal set; }
+
+		/// <summary>
+		/// The plot style table (set through the COM stand-in's AcadLayout.StyleSheet); empty for none.
+		/// </summary>
+		internal string StyleSheet { get; set; } = string.Empty;
 	}
 
 	/// <summary>

@@ -3,7 +3,7 @@
 //   AutoCAD stand-in drawing
 //   version    2018                     (the SAVEAS format keyword it was saved in)
 //   current    Layout1                  (the current layout tab; the first layout when left out)
-//   layout     Model    ISO_A4_(210.00_x_297.00_MM)    DWG To PDF.pc3      (name, paper, plotter; in tab order)
+//   layout     Model    ISO_A4_(210.00_x_297.00_MM)    DWG To PDF.pc3      (name, paper, plotter[, plot style table]; in tab order)
 //   pagesetup  DWF Tisk ISO_A3_(297.00_x_420.00_MM)    DWG To PDF.pc3      (a named page setup: name, paper, plotter)
 // Empty lines and lines starting with ';' are left out.
 using System;
@@ -22,7 +22,8 @@ namespace StandIns.AutoCAD
 		/// <summary>
 		/// The DWG format keywords SAVEAS takes, and the DXF versions with the $ACADVER each writes.
 		/// </summary>
-		internal static readonly string[] DwgVersions = { "R14", "2000", "2004", "2007", "2010", "2013", "2018" };
+		internal static readonly string[] DwgVersions = { "R14", "2000", "2004", "2007", "2010", "2013", "2018",
+			"am6", "am2004", "am2005", "am2006", "am2007", "am2008", "am2009", "am2010", "am2011", "am2012", "am2013", "am2014", "am2015", "am2016", "am2018", "am2021", "am2022", "am2023", "am2024", "am2025" };
 		internal static readonly Dictionary<string, string> DxfVersions = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase)
 		{
 			{ "R12", "AC1009" }, { "2000", "AC1015" }, { "2004", "AC1018" }, { "2007", "AC1021" }, { "2010", "AC1024" }, { "2013", "AC1027" }, { "2018", "AC1032" },
@@ -50,7 +51,7 @@ namespace StandIns.AutoCAD
 						database.CurrentLayout = value;
 						break;
 					case "layout":
-						database.Layouts.Add(new Layout { Name = value, TabOrder = database.Layouts.Count, CanonicalMediaName = media, PlotConfigurationName = plotter });
+						database.Layouts.Add(new Layout { Name = value, TabOrder = database.Layouts.Count, CanonicalMediaName = media, PlotConfigurationName = plotter, StyleSheet = fields.Length > 4 ? fields[4].Trim() : string.Empty });
 						break;
 					case "pagesetup":
 						database.PageSetups.Add(new PlotSettings { Name = value, CanonicalMediaName = media, PlotConfigurationName = plotter });
@@ -69,7 +70,7 @@ namespace StandIns.AutoCAD
 		internal static List<string> Lines(Database database)
 		{
 			var lines = new List<string> { Header, "version\t" + database.Version, "current\t" + database.CurrentLayout };
-			lines.AddRange(database.Layouts.OrderBy(l => l.TabOrder).Select(l => string.Join("\t", "layout", l.LayoutName, l.CanonicalMediaName, l.PlotConfigurationName)));
+			lines.AddRange(database.Layouts.OrderBy(l => l.TabOrder).Select(l => string.Join("\t", "layout", l.LayoutName, l.CanonicalMediaName, l.PlotConfigurationName, l.StyleSheet).TrimEnd('\t')));
 			lines.AddRange(database.PageSetups.Select(p => string.Join("\t", "pagesetup", p.Name, p.CanonicalMediaName, p.PlotConfigurationName)));
 			return lines;
 		}

@@ -170,6 +170,10 @@ namespace Autodesk.AutoCAD.Publishing
 						"Plotter: " + layout.PlotConfigurationName,
 					},
 				});
+				if (layout.StyleSheet.Length > 0)
+				{
+					pages[pages.Count - 1].Lines.Add("Plot style table: " + layout.StyleSheet);
+				}
 			}
 			PlainPdf.Write(target, pages);
 			return target;

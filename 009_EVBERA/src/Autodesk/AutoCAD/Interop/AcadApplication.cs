@@ -5,7 +5,6 @@ using System.Runtime.InteropServices;
 
 namespace Autodesk.AutoCAD.Interop
 {
-	[TypeIdentifier]
 	[Guid("338034CA-0D77-486A-A034-F53AD231B436")]
 	[ComImport]
 	public interface AcadApplication

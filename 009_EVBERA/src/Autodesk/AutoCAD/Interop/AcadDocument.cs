@@ -4,7 +4,6 @@ using System.Runtime.InteropServices;
 
 namespace Autodesk.AutoCAD.Interop
 {
-	[TypeIdentifier]
 	[Guid("52FF3FF1-25B4-40B2-B971-A328B5A3FD4A")]
 	[ComImport]
 	public interface AcadDocument : IAcadDocument

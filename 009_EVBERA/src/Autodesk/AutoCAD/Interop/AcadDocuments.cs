@@ -4,7 +4,6 @@ using System.Runtime.InteropServices;
 
 namespace Autodesk.AutoCAD.Interop
 {
-	[TypeIdentifier]
 	[Guid("FD64533E-8875-44F9-B72A-05A9532DF529")]
 	[ComImport]
 	public interface AcadDocuments : IAcadDocuments

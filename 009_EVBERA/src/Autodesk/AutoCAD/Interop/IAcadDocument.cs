@@ -4,10 +4,9 @@ using System.Runtime.InteropServices;
 namespace Autodesk.AutoCAD.Interop
 {
 	/// <summary>
-	/// Embedded COM interface type. The Guid and the DispIds must match the application's type
+	/// COM interface type. The Guid and the DispIds must match the application's type
 	/// library, or calls will not bind.
 	/// </summary>
-	[TypeIdentifier]
 	[Guid("33C800EE-ECF8-4602-9A55-2B59DAC0F496")]
 	[ComImport]
 	public interface IAcadDocument : Common.IAcadDatabase

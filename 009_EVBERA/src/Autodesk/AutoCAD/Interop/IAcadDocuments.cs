@@ -5,7 +5,6 @@ using System.Runtime.InteropServices;
 
 namespace Autodesk.AutoCAD.Interop
 {
-	[TypeIdentifier]
 	[Guid("CB76E0DB-8EB9-4143-B9EF-9260E929EE75")]
 	[ComImport]
 	[DefaultMember("Item")]

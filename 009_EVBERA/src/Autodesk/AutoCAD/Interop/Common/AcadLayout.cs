@@ -5,7 +5,6 @@ using System.Runtime.InteropServices;
 
 namespace Autodesk.AutoCAD.Interop.Common
 {
-	[TypeIdentifier]
 	[Guid("AD15D9FB-D438-407F-8CDA-C9C82FF3CC5A")]
 	[ComImport]
 	public interface AcadLayout

@@ -4,7 +4,6 @@ using System.Runtime.InteropServices;
 
 namespace Autodesk.AutoCAD.Interop.Common
 {
-	[TypeIdentifier]
 	[Guid("8C37AB5A-F0E3-499F-995E-DAE63A74BF0F")]
 	[ComImport]
 	public interface IAcadDatabase
