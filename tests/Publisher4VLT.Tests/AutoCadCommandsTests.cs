@@ -14,6 +14,7 @@ namespace Publisher4VLT.Tests
 	/// 003: the AutoCAD commands, NETLOADed into the accoreconsole stand-in as the scripts of 008 and 009 do, on a drawing
 	/// whose layout names sort otherwise than its tabs.
 	/// </summary>
+	[Collection("AutoCAD command line")]
 	public class AutoCadCommandsTests
 	{
 		private const string Drawing = "AutoCAD stand-in drawing\n" +
