@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using Autodesk.Connectivity.JobProcessor.Extensibility;
+using EVBERA.AutoCadPublisher;
 using EVBERA.OfficePublisher;
 using EVBERA.VaultPublisherConfiguration;
 using EVBERA.VaultPublisherConfiguration.CentralConfig;
@@ -131,10 +132,16 @@ namespace Publisher4VLT
                 case PublishModuleTypes.OfficePdf:
                     new PdfPublisher().Publishing(new PdfOptions(pr.SourceFullFileName, pr.TempPublishingFullFileNames, (pr.PublishingSettingConfig.BaseSpecificConfig as OfficePdfSpecificConfiguration)?.OnlyActiveSheets ?? false));
                     return pr.TempPublishingFullFileNames;
+                case PublishModuleTypes.AutoCadPdf:
+                case PublishModuleTypes.AutoCadDwg:
+                case PublishModuleTypes.AutoCadRaster:
+                    // 009 takes the route of the configured application (AutoCAD by COM, accoreconsole or the
+                    // TrueView core console); it refuses raster.
+                    new AutoCadPublisherCore(vpcCore, pe, vpcCore.VPLogger).Publishing(pr);
+                    return pr.TempPublishingFullFileNames;
                 // The publishers of the other modules join here, each writing pr.TempPublishingFullFileNames
                 // (or the list it returns): Inventor modules (011) through
-                // new InventorPublisherCore(vpcCore, pe, vpcCore.VPLogger, context.InventorObject).Publishing(pr),
-                // AutoCAD modules (009) through new AutoCadPublisherCore(vpcCore, pe, vpcCore.VPLogger).Publishing(pr).
+                // new InventorPublisherCore(vpcCore, pe, vpcCore.VPLogger, context.InventorObject).Publishing(pr).
                 default:
                     throw new NotSupportedException($"No publisher for the module '{pe.PublishModuleType.GetDescription()}' is in this build.");
             }

@@ -2,7 +2,8 @@
 // Run as:
 //   JobProcessor.exe [--user NAME] [--password PWD] [--server NAME] [--vault NAME] [--poll SECONDS]
 // It signs in (default Administrator, empty password), loads the job handlers from the folder that
-// VAULT_STANDIN_EXTENSIONS names (default: the built Publisher4VLT project), takes the waiting jobs that a handler can
+// VAULT_STANDIN_EXTENSIONS names (default: the built Publisher4VLT project), points the AutoCAD install path
+// (AUTOCAD_INSTALL_PATH) at the accoreconsole stand-in beside it unless set, takes the waiting jobs that a handler can
 // process one by one, runs each through that handler and records the outcome in the queue with what the handler logged
 // (console and trace output, and the exception of a job that throws). It ends when no such job waits, or with --poll keeps
 // looking every SECONDS. The exit code is 1 when a job failed.
@@ -81,10 +82,11 @@ namespace StandIns.JobProcessor
 	internal static class Program
 	{
 		/// <summary>
-		/// The host stand-ins that the publishing modules look for in the loaded assemblies: Office (007, by ProgID). The
-		/// Inventor and AutoCAD stand-ins join here, with a ProjectReference in this project, when their publishers join.
+		/// The host stand-ins that the publishing modules look for in the loaded assemblies: Office (007, by ProgID) and
+		/// AutoCAD's COM application (009, by ProgID). The Inventor stand-in joins here, with a ProjectReference in this
+		/// project, when its publishers join.
 		/// </summary>
-		private static readonly string[] HostStandIns = { "Office.StandIn" };
+		private static readonly string[] HostStandIns = { "Office.StandIn", "AutoCADCom.StandIn" };
 
 		private static int Main(string[] args)
 		{
@@ -110,6 +112,11 @@ namespace StandIns.JobProcessor
 			foreach (string name in HostStandIns)
 			{
 				Assembly.Load(name);
+			}
+			// The AutoCAD modules find accoreconsole in the AutoCAD install path: unless set, the stand-in beside this host.
+			if (string.IsNullOrWhiteSpace(Environment.GetEnvironmentVariable("AUTOCAD_INSTALL_PATH")))
+			{
+				Environment.SetEnvironmentVariable("AUTOCAD_INSTALL_PATH", AppDomain.CurrentDomain.BaseDirectory);
 			}
 			string folder = ExtensionLoader.Folder;
 			List<IJobHandler> handlers = ExtensionLoader.Load<IJobHandler>(folder);
