@@ -1,15 +1,24 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
+using Autodesk.Connectivity.Explorer.Extensibility;
+using Autodesk.Connectivity.JobProcessor.Extensibility;
+using Autodesk.DataManagement.Client.Framework.Vault;
+using Autodesk.DataManagement.Client.Framework.Vault.Currency.Connections;
+using Autodesk.DataManagement.Client.Framework.Vault.Currency.Entities;
 using EVBERA.AutoCadPublisher;
+using EVBERA.FilePathBuilder;
 using EVBERA.AutoCadPublisher.Pdf.TrueViewCoreConsole;
 using EVBERA.VaultPublisherConfiguration;
 using EVBERA.VaultPublisherConfiguration.CentralConfig;
 using EVBERA.VaultPublisherConfiguration.Enums;
 using StandIns.AutoCADCom;
+using StandIns.Vault;
 using Xunit;
+using ACW = Autodesk.Connectivity.WebServices;
 
 namespace Publisher4VLT.Tests
 {
@@ -39,12 +48,6 @@ namespace Publisher4VLT.Tests
 			File.WriteAllText(drawing, Drawing);
 			// the accoreconsole stand-in is built beside the tests
 			Environment.SetEnvironmentVariable("AUTOCAD_INSTALL_PATH", AppDomain.CurrentDomain.BaseDirectory);
-			// 009 NETLOADs 003 from its own folder, and the test runner copies each assembly to a folder of its own
-			string commands = Path.Combine(Path.GetDirectoryName(typeof(AutoCadPublisherCore).Assembly.Location), "EVBERA.AutoCadCommandsExtension.dll");
-			if (!File.Exists(commands))
-			{
-				File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "EVBERA.AutoCadCommandsExtension.dll"), commands);
-			}
 		}
 
 		public void Dispose()
@@ -137,6 +140,81 @@ namespace Publisher4VLT.Tests
 			Environment.SetEnvironmentVariable("AUTOCAD_INSTALL_PATH", Path.Combine(folder, "AutoCAD"));
 			Assert.Contains(Path.Combine(folder, "AutoCAD"), Assert.ThrowsAny<Exception>(() => Publish(Pdf(AutoCadPublishingApplications.AcCoreConsole, AutoCadPublishRanges.All), Path.Combine(folder, "House.pdf"))).Message);
 			Assert.False(File.Exists(Path.Combine(folder, "House.pdf")));
+		}
+
+		[Fact]
+		public void JobHandler_RunsTheDrawingsPdfAndDwgJobsAndDeliversThemAsConfigured()
+		{
+			Environment.SetEnvironmentVariable("VAULT_STANDIN_STORE", Path.Combine(folder, "store"));
+			try
+			{
+				var services = new JobProcessorServices { Connection = Library.ConnectionManager.LogIn("localhost", "Vault", "Administrator", "").Connection };
+				ACW.DocumentService documents = services.Connection.WebServiceManager.DocumentService;
+				ACW.File file;
+				using (var contents = File.OpenRead(drawing))
+					file = services.Connection.FileManager.AddFile(new Folder(services.Connection, documents.AddFolder("Designs", documents.GetFolderRoot().Id, false)), "House.dwg", "", DateTime.Now, null, null, ACW.FileClassification.None, false, contents);
+				EntityCategory released = Examples.Publisher.Program.AddCategory(services.Connection, "Released");
+				services.Connection.WebServiceManager.DocumentServiceExtensions.UpdateFileCategories(new[] { file.MasterId }, new[] { released.ID }, "");
+				var core = new PublisherConfigurationCore(services.Connection, InitializationApplications.VaultExplorer);
+				EntityTypeConfiguration files = core.Config.EntityTypesConfigs.Single(c => c.EntityClassId == EntityClassIds.File);
+				AutoCadPdfConfiguration pdf = Pdf(AutoCadPublishingApplications.AcCoreConsole, AutoCadPublishRanges.Layouts);
+				(pdf.Id, pdf.DisplayName, pdf.Enable) = (1, "PDF out", true);
+				pdf.TargetPublicationConfig = new PublishingOutSettingConfiguration { RootPath = Path.Combine(folder, "out"), FolderStructure = TargetStructure.FolderHirearchy };
+				var dwg = new AutoCadDwgConfiguration { Id = 2, DisplayName = "DWG into Vault", Enable = true };
+				dwg.TargetPublicationConfig = new PublishingIntoVaultSettingConfiguration { PublishToVaultTargetPathType = PublishToVaultTargetPathTypes.FolderSelection, PathInVault = "$/Published" };
+				((AutoCadDwgSpecificConfiguration)dwg.BaseSpecificConfig).TargetAutoCadDwgVersion = AutoCadDwgSupportVersions.ac2013;
+				files.AutoCadPdfs.Add(pdf);
+				files.AutoCadDwgs.Add(dwg);
+				new[] { pdf, (PublishingModuleConfiguration)dwg }.ToList().ForEach(c => c.CategoryRulesSettings.Add(new CategoryItemSettingConfiguration { Category = released, Assignment = EntityClassIds.File, Checked = true }));
+				core.CentralConfigurationIOServices.SaveConfiguration(core.Config);
+				core.JobServices.CreatePublishingJobs(core.EntityService.GetEntityItemsBySelection(new[] { new Selection { Id = file.MasterId } }));
+
+				var handler = new JobHandler();
+				var jobTypes = new List<string>();
+				for (ACW.Job job; (job = services.Connection.WebServiceManager.JobService.ReserveNextJob(null)) != null;)
+				{
+					jobTypes.Add(job.Typ);
+					Assert.Equal(JobOutcome.Success, handler.Execute(services, new QueuedJob(job)));
+				}
+
+				Assert.Equal(new[] { PublisherJobNames.AutoCadDwgPublish, PublisherJobNames.AutoCadPdfPublish }, jobTypes.OrderBy(t => t));
+				Assert.Equal(new[] { "Plan", "Detail" }, PdfLayouts(Path.Combine(folder, "out", "Designs", "House.pdf")));
+				ACW.File published = documents.FindLatestFilesByPaths(new[] { "$/Published/House.dwg" }).Single();
+				Assert.Contains("version\t2013", File.ReadAllLines(VaultStore.ContentPath(published.Id)));
+			}
+			finally
+			{
+				Environment.SetEnvironmentVariable("VAULT_STANDIN_STORE", null);
+			}
+		}
+
+		private class JobProcessorServices : IJobProcessorServices
+		{
+			public Connection Connection { get; set; }
+			public object InventorObject => null;
+		}
+
+		private class Selection : ISelection
+		{
+			public long Id { get; set; }
+			public string Label { get; set; }
+			public SelectionTypeId TypeId => SelectionTypeId.File;
+		}
+
+		private class QueuedJob : IJob
+		{
+			public QueuedJob(ACW.Job job)
+			{
+				(Id, JobType, Description, Priority) = (job.Id, job.Typ, job.Descr, job.Priority);
+				Params = job.ParamArray.ToDictionary(p => p.Name, p => p.Val);
+			}
+
+			public long Id { get; }
+			public string VaultName => "Vault";
+			public string JobType { get; }
+			public string Description { get; }
+			public int Priority { get; }
+			public IDictionary<string, string> Params { get; }
 		}
 
 		[Fact]
