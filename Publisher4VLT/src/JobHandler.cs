@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using Autodesk.Connectivity.JobProcessor.Extensibility;
+using EVBERA.AutoCadPublisher;
 using EVBERA.InventorPublisher;
 using EVBERA.OfficePublisher;
 using EVBERA.VaultPublisherConfiguration;
@@ -132,6 +133,13 @@ namespace Publisher4VLT
                 case PublishModuleTypes.OfficePdf:
                     new PdfPublisher().Publishing(new PdfOptions(pr.SourceFullFileName, pr.TempPublishingFullFileNames, (pr.PublishingSettingConfig.BaseSpecificConfig as OfficePdfSpecificConfiguration)?.OnlyActiveSheets ?? false));
                     return pr.TempPublishingFullFileNames;
+                case PublishModuleTypes.AutoCadPdf:
+                case PublishModuleTypes.AutoCadDwg:
+                case PublishModuleTypes.AutoCadRaster:
+                    // 009 takes the route of the configured application (AutoCAD by COM, accoreconsole or the
+                    // TrueView core console); it refuses raster.
+                    new AutoCadPublisherCore(vpcCore, pe, vpcCore.VPLogger).Publishing(pr);
+                    return pr.TempPublishingFullFileNames;
                 case PublishModuleTypes.InventorDrawingToAutoCad:
                 case PublishModuleTypes.InventorDxf:
                 case PublishModuleTypes.InventorPdf:
@@ -146,8 +154,6 @@ namespace Publisher4VLT
                     InventorPublisherCore inventorPublisher = new InventorPublisherCore(vpcCore, pe, vpcCore.VPLogger, context.InventorObject);
                     inventorPublisher.Publishing(pr);
                     return inventorPublisher.IsTempPublishingFullFileNameUpdated ? inventorPublisher.UpdatedTempPublishingFullFileNames : pr.TempPublishingFullFileNames;
-                // The AutoCAD modules (009) join here, writing pr.TempPublishingFullFileNames, through
-                // new AutoCadPublisherCore(vpcCore, pe, vpcCore.VPLogger).Publishing(pr).
                 default:
                     throw new NotSupportedException($"No publisher for the module '{pe.PublishModuleType.GetDescription()}' is in this build.");
             }
