@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Autodesk.DataManagement.Client.Framework.Vault.Currency.Connections;
@@ -201,8 +202,9 @@ namespace EVBERA.VaultPublisherConfiguration
                         config.Behaviours = Config.Behaviours;
                     config.HistoryOfMigrationConfigs = Config.HistoryOfMigrationConfigs;
                     CentralConfigurationIOServices.SaveConfiguration(config);
-                    Config = CentralConfigurationIOServices.LoadConfiguration();
                 }
+                // The tabs edit the configuration in place: it is read again, saved or not.
+                Config = CentralConfigurationIOServices.LoadConfiguration();
                 return result;
             }
         }
@@ -212,11 +214,11 @@ namespace EVBERA.VaultPublisherConfiguration
         /// </summary>
         private void CreateConfigControls()
         {
-            ConfigControls = new List<IConfigControl>
-            {
-                new GeneralConfigControl(this, Config.General),
-                new PublisherJobsConfigControl(this, Config.PublishersJobsConfig),
-            };
+            ConfigControls = new List<IConfigControl> { new GeneralConfigControl(this, Config.General) };
+            ConfigControls.AddRange(Config.EntityTypesConfigs.Where(c => IsEntityClassIdPublishable(c.EntityClassId)).Select(c => new EntityTypeConfigControl(this, c)));
+            ConfigControls.Add(new PackAndGoSettingControl(this, Config.PackAndGoConfigs, EntityClassIds.File));
+            ConfigControls.Add(new PublisherJobsConfigControl(this, Config.PublishersJobsConfig));
+            ConfigControls.Add(new BehavioursConfigControl(this, Config.Behaviours));
         }
         #endregion
     }

@@ -254,6 +254,17 @@ namespace EVBERA.VaultPublisherConfiguration.Forms
 
                 Cursor = Cursors.WaitCursor;
 
+                // Every tab validates its values; the findings of those that refuse them are shown
+                // and the form stays open.
+                List<Interfaces.IConfigControl> refused = VPCCore.ConfigControls.FindAll(c => !c.IsValidate);
+                if (refused.Count > 0)
+                {
+                    Results results = new Results(VPCCore);
+                    refused.ForEach(c => results.AddItems(c.ResultItems));
+                    results.ShowResults();
+                    return;
+                }
+
                 DialogResult = DialogResult.OK;
             }
             catch (Exception ex)
