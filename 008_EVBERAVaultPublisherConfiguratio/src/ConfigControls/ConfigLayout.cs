@@ -12,11 +12,12 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
     internal static class ConfigLayout
     {
         /// <summary>
-        /// A two-column table (labels, editors) that fills the parent.
+        /// A two-column table (labels, editors) at the top of the parent, as high as its rows; it
+        /// fills the parent once it has a filling row.
         /// </summary>
         internal static TableLayoutPanel Table(Control parent)
         {
-            TableLayoutPanel tlp = new TableLayoutPanel { Dock = DockStyle.Fill, ColumnCount = 2, RowCount = 0, AutoScroll = true, Padding = new Padding(6) };
+            TableLayoutPanel tlp = new TableLayoutPanel { Dock = DockStyle.Top, AutoSize = true, ColumnCount = 2, RowCount = 0, Padding = new Padding(6) };
             tlp.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 220));
             tlp.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100));
             parent.Controls.Add(tlp);
@@ -32,9 +33,16 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
         {
             int row = tlp.RowCount++;
             tlp.RowStyles.Add(fill ? new RowStyle(SizeType.Percent, 100) : new RowStyle(SizeType.AutoSize));
-            editor.Dock = DockStyle.Fill;
+            if (fill)
+            {
+                tlp.AutoSize = false;
+                tlp.Dock = DockStyle.Fill;
+                editor.Dock = DockStyle.Fill;
+            }
+            else
+                editor.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
             if (label != null)
-                tlp.Controls.Add(new Label { Text = label, AutoSize = true, Anchor = AnchorStyles.Left }, 0, row);
+                tlp.Controls.Add(new Label { Text = label, AutoSize = true, Anchor = AnchorStyles.Top | AnchorStyles.Left, Margin = new Padding(3, 6, 3, 0) }, 0, row);
             tlp.Controls.Add(editor, label == null ? 0 : 1, row);
             if (label == null)
                 tlp.SetColumnSpan(editor, 2);

@@ -17,6 +17,7 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
         /// </summary>
         public CustomNameControl(CustomNamingItem customNamingItem, bool readOnly)
         {
+            AutoSize = true;
             tbValue = ConfigLayout.Row(ConfigLayout.Table(this), Resources.SetTheFreeNamingText, new TextBox { Text = customNamingItem?.Value ?? string.Empty, ReadOnly = readOnly });
         }
 

@@ -24,6 +24,7 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
         {
             VPCCore = vpcCore;
             EntityItem = entityItem;
+            AutoSize = true;
             cbProperty = ConfigLayout.Row(ConfigLayout.Table(this), Resources.CommonControls_Property, new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList });
             if (EntityItem != null)
                 VPCCore.VaultPropertiesServices.GetPropertyCollectionByClassId(EntityItem.EntityClassId)?.Where(p => p.VdfProperty != null).ToList().ForEach(p => cbProperty.Items.Add(p));

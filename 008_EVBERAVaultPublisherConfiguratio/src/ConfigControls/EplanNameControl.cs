@@ -15,6 +15,7 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
 
         public EplanNameControl(PublisherConfigurationCore vpcCore)
         {
+            AutoSize = true;
             cbEplanNamingType = ConfigLayout.Row(ConfigLayout.Table(this), Resources.Eplan, ConfigLayout.EnumCombo<EplanNamingTypes>(v => v.GetDescription(), EplanNamingTypes.RevisionByPdfFile));
         }
 
