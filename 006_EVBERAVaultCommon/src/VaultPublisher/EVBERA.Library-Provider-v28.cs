@@ -177,7 +177,8 @@ namespace EVBERA.VaultCommon.VaultPublisher
             get
             {
                 string commonAppDataDir = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData);
-                string vpcSubFfn = @"Autodesk\Vault 2023\Extensions\Publisher4VLT\EVBERA.VaultPublisherConfiguration.dll";
+                // The separators follow the system, so the publisher's own dependencies load from this folder too.
+                string vpcSubFfn = @"Autodesk\Vault 2023\Extensions\Publisher4VLT\EVBERA.VaultPublisherConfiguration.dll".Replace('\\', Path.DirectorySeparatorChar);
                 return Path.Combine(commonAppDataDir, vpcSubFfn);
             }
         }
