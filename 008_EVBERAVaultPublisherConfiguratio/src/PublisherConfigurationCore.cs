@@ -172,9 +172,12 @@ namespace EVBERA.VaultPublisherConfiguration
         {
             ConfigManager.SwitchConfigurationType(configType);
             Config = CentralConfigurationIOServices.LoadConfiguration();
+            // Hidden while its tabs are replaced: Mono paints a tab control left without tabs.
+            configForm.tabControl.Visible = false;
             configForm.tabControl.TabPages.Clear();
             CreateConfigControls();
             configForm.AddControls(ConfigControls);
+            configForm.tabControl.Visible = true;
         }
 
         public void SaveLocalConfiguration()
