@@ -16,7 +16,7 @@ namespace Examples.ConfigDialog
         /// <summary>
         /// Arguments: [user [password [Vault class id: FILE or ITEM for that tab alone]]], or
         /// "setup [edition]" to prepare the stand-in vault: the user "designer" (password "designer",
-        /// no administrator), the category "Base" for files and items, and the edition.
+        /// no administrator), the category "Base" of files and of items, and the edition.
         /// </summary>
         [STAThread]
         private static void Main(string[] args)
@@ -27,8 +27,10 @@ namespace Examples.ConfigDialog
                     VaultStore.AddUser("designer", "designer", false);
                 VaultStore.Write(d =>
                 {
-                    if (!d.Categories.Any(c => c.Name == "Base"))
-                        d.Categories.Add(new StoreCategory { Id = d.NewId(), Name = "Base", Descr = "", EntClassIds = new[] { "FILE", "ITEM" } });
+                    // As in Vault, files and items have categories of their own.
+                    foreach (string entityClassId in new[] { "FILE", "ITEM" })
+                        if (!d.Categories.Any(c => c.Name == "Base" && c.EntClassIds.Contains(entityClassId)))
+                            d.Categories.Add(new StoreCategory { Id = d.NewId(), Name = "Base", Descr = "", EntClassIds = new[] { entityClassId } });
                     return 0;
                 });
                 VaultStore.SetEdition(args.Length > 1 ? args[1] : "Workgroup");
