@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Autodesk.DataManagement.Client.Framework.Vault.Currency.Connections;
@@ -171,9 +172,12 @@ namespace EVBERA.VaultPublisherConfiguration
         {
             ConfigManager.SwitchConfigurationType(configType);
             Config = CentralConfigurationIOServices.LoadConfiguration();
+            // Hidden while its tabs are replaced: Mono paints a tab control left without tabs.
+            configForm.tabControl.Visible = false;
             configForm.tabControl.TabPages.Clear();
             CreateConfigControls();
             configForm.AddControls(ConfigControls);
+            configForm.tabControl.Visible = true;
         }
 
         public void SaveLocalConfiguration()
@@ -201,8 +205,9 @@ namespace EVBERA.VaultPublisherConfiguration
                         config.Behaviours = Config.Behaviours;
                     config.HistoryOfMigrationConfigs = Config.HistoryOfMigrationConfigs;
                     CentralConfigurationIOServices.SaveConfiguration(config);
-                    Config = CentralConfigurationIOServices.LoadConfiguration();
                 }
+                // The tabs edit the configuration in place: it is read again, saved or not.
+                Config = CentralConfigurationIOServices.LoadConfiguration();
                 return result;
             }
         }
@@ -212,11 +217,11 @@ namespace EVBERA.VaultPublisherConfiguration
         /// </summary>
         private void CreateConfigControls()
         {
-            ConfigControls = new List<IConfigControl>
-            {
-                new GeneralConfigControl(this, Config.General),
-                new PublisherJobsConfigControl(this, Config.PublishersJobsConfig),
-            };
+            ConfigControls = new List<IConfigControl> { new GeneralConfigControl(this, Config.General) };
+            ConfigControls.AddRange(Config.EntityTypesConfigs.Where(c => IsEntityClassIdPublishable(c.EntityClassId)).Select(c => new EntityTypeConfigControl(this, c)));
+            ConfigControls.Add(new PackAndGoSettingControl(this, Config.PackAndGoConfigs, EntityClassIds.File));
+            ConfigControls.Add(new PublisherJobsConfigControl(this, Config.PublishersJobsConfig));
+            ConfigControls.Add(new BehavioursConfigControl(this, Config.Behaviours));
         }
         #endregion
     }

@@ -4,6 +4,9 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using Autodesk.Connectivity.JobProcessor.Extensibility;
+using EVBERA.AutoCadPublisher;
+using EVBERA.InventorPublisher;
+using EVBERA.OfficePublisher;
 using EVBERA.VaultPublisherConfiguration;
 using EVBERA.VaultPublisherConfiguration.CentralConfig;
 using EVBERA.VaultPublisherConfiguration.Enums;
@@ -127,11 +130,30 @@ namespace Publisher4VLT
                     // The published file is the file in Vault (the native file, or its visualization).
                     pr.TempPublishingFullFileNames.ForEach(temp => vpcCore.FileServices.CopyFileToTargetDirectory(pr.SourceFullFileName, temp));
                     return pr.TempPublishingFullFileNames;
-                // The publishers of the other modules join here, each writing pr.TempPublishingFullFileNames
-                // (or the list it returns): Inventor modules (011) through
-                // new InventorPublisherCore(vpcCore, pe, vpcCore.VPLogger, context.InventorObject).Publishing(pr),
-                // AutoCAD modules (009) through new AutoCadPublisherCore(vpcCore, pe, vpcCore.VPLogger).Publishing(pr),
-                // Office PDF (007) through new PdfPublisher().Publishing(new PdfOptions(pr.SourceFullFileName, pr.TempPublishingFullFileNames)).
+                case PublishModuleTypes.OfficePdf:
+                    new PdfPublisher().Publishing(new PdfOptions(pr.SourceFullFileName, pr.TempPublishingFullFileNames, (pr.PublishingSettingConfig.BaseSpecificConfig as OfficePdfSpecificConfiguration)?.OnlyActiveSheets ?? false));
+                    return pr.TempPublishingFullFileNames;
+                case PublishModuleTypes.AutoCadPdf:
+                case PublishModuleTypes.AutoCadDwg:
+                case PublishModuleTypes.AutoCadRaster:
+                    // 009 takes the route of the configured application (AutoCAD by COM, accoreconsole or the
+                    // TrueView core console); it refuses raster.
+                    new AutoCadPublisherCore(vpcCore, pe, vpcCore.VPLogger).Publishing(pr);
+                    return pr.TempPublishingFullFileNames;
+                case PublishModuleTypes.InventorDrawingToAutoCad:
+                case PublishModuleTypes.InventorDxf:
+                case PublishModuleTypes.InventorPdf:
+                case PublishModuleTypes.InventorRaster:
+                case PublishModuleTypes.InventorSat:
+                case PublishModuleTypes.InventorStep:
+                case PublishModuleTypes.InventorStl:
+                case PublishModuleTypes.InventorJt:
+                case PublishModuleTypes.InventorBom:
+                case PublishModuleTypes.InventorGeo:
+                    // Inventor Server (the Job Processor's) or Inventor, as the module's configuration picks.
+                    InventorPublisherCore inventorPublisher = new InventorPublisherCore(vpcCore, pe, vpcCore.VPLogger, context.InventorObject);
+                    inventorPublisher.Publishing(pr);
+                    return inventorPublisher.IsTempPublishingFullFileNameUpdated ? inventorPublisher.UpdatedTempPublishingFullFileNames : pr.TempPublishingFullFileNames;
                 default:
                     throw new NotSupportedException($"No publisher for the module '{pe.PublishModuleType.GetDescription()}' is in this build.");
             }
@@ -145,6 +167,15 @@ namespace Publisher4VLT
         private static void Deliver(PublisherConfigurationCore vpcCore, PublishingEntity pe, PublishingRequest pr, List<string> published)
         {
             PublishingIntoVaultSettingConfiguration intoVault = pr.PublishingSettingConfig.PublishingIntoVaultConfig;
+            // Outputs that the publisher split from one publication (a file per sheet or page, named
+            // after its temporary file) go to every target, each under the target's name with the same suffix.
+            if (published.Count > 1 && !published.SequenceEqual(pr.TempPublishingFullFileNames))
+            {
+                string tempName = Path.GetFileNameWithoutExtension(pr.TempPublishingFullFileNames.First());
+                List<PublishFile> targets = pr.TargetPublishingFiles;
+                pr.TargetPublishingFiles = targets.SelectMany(pf => published.Select(file => RenamedAsOutput(pf, tempName, file))).ToList();
+                published = targets.SelectMany(pf => published).ToList();
+            }
             for (int i = 0; i < pr.TargetPublishingFiles.Count; i++)
             {
                 PublishFile pf = pr.TargetPublishingFiles[i];
@@ -194,6 +225,20 @@ namespace Publisher4VLT
                 vpcCore.ItemServices.SetFilesAsItemAttachment(pr, pe.SourceEntity, out string message);
                 Console.Write(message);
             }
+        }
+
+        /// <summary>
+        /// A copy of the target for one output split from the publication: the output's suffix
+        /// after the temporary name ("A_Sheet2" of "A") and its extension on the target's name.
+        /// </summary>
+        private static PublishFile RenamedAsOutput(PublishFile pf, string tempName, string file)
+        {
+            string name = Path.GetFileNameWithoutExtension(file);
+            string suffix = name.StartsWith(tempName, StringComparison.OrdinalIgnoreCase) ? name.Substring(tempName.Length) : "_" + name;
+            string target = Path.GetFileName(pf.FullFileName);
+            PublishFile renamed = (PublishFile)pf.Clone();
+            renamed.FullFileName = pf.FullFileName.Substring(0, pf.FullFileName.Length - target.Length) + Path.GetFileNameWithoutExtension(target) + suffix + Path.GetExtension(file);
+            return renamed;
         }
 
         #endregion
