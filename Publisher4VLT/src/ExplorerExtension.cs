@@ -76,8 +76,7 @@ namespace Publisher4VLT
                 };
                 AddCommand(site, cls, PublishersKeyWords.JobPublishingCommand, "Create publishing jobs", c => c.ShowJobPublishCommand, CreatePublishingJobs);
                 AddCommand(site, cls, PublishersKeyWords.ViewPublishedFilesCommand, "View published files", c => c.ShowPublishedFilesCommand, ViewPublishedFiles);
-                // Pack and Go (010) joins here: PublishersKeyWords.PackAndGoCommand, c => c.ShowPackAndGoCommand,
-                // new PackAndGoCore(VPCCore, entities, cls).ShowPackAndGoDialog().
+                AddCommand(site, cls, PublishersKeyWords.PackAndGoCommand, "Pack and Go", c => c.ShowPackAndGoCommand, context => new EVBERA.PackAndGo.PackAndGoCore(VPCCore, VPCCore.EntityService.GetEntityItemsBySelection(context.CurrentSelectionSet), cls).ShowPackAndGoDialog());
                 if (site.Commands.Any())
                 {
                     sites.Add(site);
