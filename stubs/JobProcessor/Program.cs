@@ -13,6 +13,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Text;
 using System.Threading;
 using Autodesk.Connectivity.JobProcessor.Extensibility;
@@ -87,6 +88,13 @@ namespace StandIns.JobProcessor
 		/// </summary>
 		private static readonly string[] HostStandIns = { "Office.StandIn", "Inventor.StandIn", "AutoCADCom.StandIn" };
 
+		/// <summary>
+		/// The Inventor Server stand-in handed to jobs; made in a method of its own, once the handlers' folder resolves
+		/// the product's assemblies that the stand-in implements.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private static object InventorServer() => new StandIns.Inventor.InventorServerApplication();
+
 		private static int Main(string[] args)
 		{
 			string user = "Administrator", password = "", server = "localhost", vault = "Vault";
@@ -127,7 +135,7 @@ namespace StandIns.JobProcessor
 				return 1;
 			}
 			Console.WriteLine("Signed in as " + logIn.Connection.UserName + " to " + server + "/" + vault + " (store " + VaultStore.Folder + ")");
-			JobProcessorServices services = new JobProcessorServices { Connection = logIn.Connection, InventorObject = new StandIns.Inventor.InventorServerApplication() };
+			JobProcessorServices services = new JobProcessorServices { Connection = logIn.Connection, InventorObject = InventorServer() };
 			handlers.ForEach(h => h.OnJobProcessorStartup(services));
 			int done = 0, failed = 0;
 			while (true)
