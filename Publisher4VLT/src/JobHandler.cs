@@ -11,6 +11,8 @@ using EVBERA.VaultPublisherConfiguration;
 using EVBERA.VaultPublisherConfiguration.CentralConfig;
 using EVBERA.VaultPublisherConfiguration.Enums;
 using EVBERA.VaultPublisherConfiguration.Services;
+using PendingReporter = EVBERA.VaultCommon.VaultPublisher.PendingReporter;
+using VaultCommonKeyWords = EVBERA.VaultCommon.VaultPublisher.PublishersKeyWords;
 
 namespace Publisher4VLT
 {
@@ -36,12 +38,13 @@ namespace Publisher4VLT
         /// </summary>
         public JobOutcome Execute(IJobProcessorServices context, IJob job)
         {
+            List<PublishingEntity> pes;
             try
             {
                 PublisherConfigurationCore vpcCore = new PublisherConfigurationCore(context.Connection, InitializationApplications.JobProcessor);
                 vpcCore.Config = new CentralConfigurationMigrationService(vpcCore).Migrate(vpcCore.Config);
                 FolderLibrary.ClearTemp();
-                List<PublishingEntity> pes = GetPublishingEntities(vpcCore, job);
+                pes = GetPublishingEntities(vpcCore, job);
                 if (!pes.Any())
                 {
                     Console.WriteLine($"Nothing to publish: the configuration gives no '{job.JobType}' publication for this entity.");
@@ -57,16 +60,26 @@ namespace Publisher4VLT
                     vpcCore.JobServices.CreateCustomJobs(pe);
                     Console.Write(vpcCore.JobServices.ResultMessage);
                 }
-                return JobOutcome.Success;
             }
             catch (Exception ex)
             {
-                throw new Exception($"{GetType().Name}/{MethodBase.GetCurrentMethod().Name}: {ex.Message}", ex);
+                string reason = $"{GetType().Name}/{MethodBase.GetCurrentMethod().Name}: {ex.Message}";
+                try
+                {
+                    ReportPendingPublication(context, job, JobOutcome.Failure, reason, null);
+                }
+                catch (Exception reportEx)
+                {
+                    reason += " " + reportEx.Message;
+                }
+                throw new Exception(reason, ex);
             }
             finally
             {
                 FolderLibrary.ClearTemp();
             }
+            ReportPendingPublication(context, job, JobOutcome.Success, null, pes);
+            return JobOutcome.Success;
         }
 
         public void OnJobProcessorStartup(IJobProcessorServices context)
@@ -225,6 +238,26 @@ namespace Publisher4VLT
                 vpcCore.ItemServices.SetFilesAsItemAttachment(pr, pe.SourceEntity, out string message);
                 Console.Write(message);
             }
+        }
+
+        /// <summary>
+        /// A job that an outside party queued with "PendingPublication" reports its published files
+        /// (full names, and their Vault iteration ids or -1 out of Vault, once published) and outcome
+        /// through 006's PendingReporter.
+        /// </summary>
+        private static void ReportPendingPublication(IJobProcessorServices context, IJob job, JobOutcome outcome, string message, List<PublishingEntity> pes)
+        {
+            if (!job.Params.TryGetValue(VaultCommonKeyWords.PendingPublication, out string pending) || !Conversions.ToBool(pending))
+            {
+                return;
+            }
+            if (pes != null)
+            {
+                List<PublishFile> published = pes.SelectMany(pe => pe.PublishingRequests).SelectMany(pr => pr.TargetPublishingFiles).Where(pf => pf.IsFilePublished).ToList();
+                job.Params[VaultCommonKeyWords.PublishedFullFileNames] = string.Join("|", published.Select(pf => pf.FullFileName));
+                job.Params[VaultCommonKeyWords.PublishedEntityIds] = string.Join("|", published.Select(pf => pf.PublishedFile?.IterationId ?? -1));
+            }
+            new PendingReporter(context.Connection).ReportJob(job, outcome, message);
         }
 
         /// <summary>

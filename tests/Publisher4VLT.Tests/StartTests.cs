@@ -141,5 +141,22 @@ namespace Publisher4VLT.Tests
             ACW.FileAssocLite attachment = Connection.WebServiceManager.DocumentService.GetFileAssociationLitesByIds(new[] { source.Id }, ACW.FileAssocAlg.Actual, ACW.FileAssociationTypeEnum.None, false, ACW.FileAssociationTypeEnum.Attachment, false, false, false, false).Single();
             Assert.Equal((copy.Id, ACW.AssociationType.Attachment), (attachment.CldFileId, attachment.Typ));
         }
+
+        [Fact]
+        public void AJobQueuedForPendingPublicationReportsItsPublishedFilesThroughThePendingReporter()
+        {
+            PublisherConfigurationCore core = new PublisherConfigurationCore(Connection, InitializationApplications.VaultExplorer);
+            core.JobServices.CreatePublishingJobs(core.EntityService.GetEntityItemsBySelection(new[] { new Selection { Id = released.MasterId } }));
+            var job = new QueuedJob(Queue.Single());
+            job.Params["PendingPublication"] = "Yes";
+
+            // The reporting database (SQL Server) cannot be had here: the reporter refuses the job for its missing connection.
+            Exception ex = Assert.ThrowsAny<Exception>(() => new JobHandler().Execute(this, job));
+
+            Assert.Contains("DI_Cn", ex.Message);
+            // The copy out of Vault has no Vault id; the copy into Vault has its own.
+            Assert.Equal(new[] { "$/Published/a.txt", Path.Combine(store, "out", "Designs", "a.txt") }, job.Params["PublishedFullFileNames"].Split('|').OrderBy(n => n));
+            Assert.Equal(new[] { true, false }, job.Params["PublishedEntityIds"].Split('|').Select(id => id == "-1").OrderBy(b => b).Reverse());
+        }
     }
 }
