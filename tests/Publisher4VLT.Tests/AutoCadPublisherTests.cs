@@ -188,35 +188,6 @@ namespace Publisher4VLT.Tests
 			}
 		}
 
-		private class JobProcessorServices : IJobProcessorServices
-		{
-			public Connection Connection { get; set; }
-			public object InventorObject => null;
-		}
-
-		private class Selection : ISelection
-		{
-			public long Id { get; set; }
-			public string Label { get; set; }
-			public SelectionTypeId TypeId => SelectionTypeId.File;
-		}
-
-		private class QueuedJob : IJob
-		{
-			public QueuedJob(ACW.Job job)
-			{
-				(Id, JobType, Description, Priority) = (job.Id, job.Typ, job.Descr, job.Priority);
-				Params = job.ParamArray.ToDictionary(p => p.Name, p => p.Val);
-			}
-
-			public long Id { get; }
-			public string VaultName => "Vault";
-			public string JobType { get; }
-			public string Description { get; }
-			public int Priority { get; }
-			public IDictionary<string, string> Params { get; }
-		}
-
 		[Fact]
 		public void DsdContent_PutsModelFirstAndTargetsOneMultiSheetPdf()
 		{

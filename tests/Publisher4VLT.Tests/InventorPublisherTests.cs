@@ -267,18 +267,6 @@ namespace Publisher4VLT.Tests
 			Assert.Contains("InnerLineColor=Red", File.ReadAllLines(output));
 		}
 
-		private class JobProcessor : IJobProcessorServices, IJob
-		{
-			public Connection Connection { get; set; }
-			public object InventorObject { get; } = new InventorServerApplication();
-			public long Id { get; set; }
-			public string VaultName => "Vault";
-			public string JobType { get; set; }
-			public string Description { get; set; }
-			public int Priority { get; set; }
-			public IDictionary<string, string> Params { get; set; }
-		}
-
 		[Fact]
 		public void TheJobHandlerPublishesTheDrawingsPdfAndDwgJobsThroughTheInventorServerItIsHanded()
 		{
@@ -294,21 +282,14 @@ namespace Publisher4VLT.Tests
 			core.Config.EntityTypesConfigs.Single(c => c.EntityClassId == EntityClassIds.File).InventorPdfs.Add(pdf);
 			core.Config.EntityTypesConfigs.Single(c => c.EntityClassId == EntityClassIds.File).InventorDrawingToAutoCads.Add(dwg);
 			core.CentralConfigurationIOServices.SaveConfiguration(core.Config);
-			core.JobServices.CreatePublishingJobs(core.EntityService.GetEntityItemsBySelection(new[] { new JobSelection { Id = drawing.MasterId } }));
+			core.JobServices.CreatePublishingJobs(core.EntityService.GetEntityItemsBySelection(new[] { new Selection { Id = drawing.MasterId } }));
 
 			for (ACW.Job job; (job = core.Connection.WebServiceManager.JobService.ReserveNextJob(null)) != null; )
-				Assert.Equal(JobOutcome.Success, new JobHandler().Execute(new JobProcessor { Connection = core.Connection }, new JobProcessor { Id = job.Id, JobType = job.Typ, Params = job.ParamArray.ToDictionary(p => p.Name, p => p.Val) }));
+				Assert.Equal(JobOutcome.Success, new JobHandler().Execute(new JobProcessorServices { Connection = core.Connection, InventorObject = new InventorServerApplication() }, new QueuedJob(job)));
 
 			Assert.Equal(new[] { "Sheet:1", "Sheet:3" }, PdfPages(Path.Combine(folder, "published", "Designs", "AB-100.pdf")));
 			// The DWG translator writes a file per printed sheet; each is delivered under the target's name.
 			Assert.Equal(new[] { "AB-100_Sheet_1.dwg", "AB-100_Sheet_3.dwg" }, Directory.GetFiles(Path.Combine(folder, "published", "Designs"), "*.dwg").Select(Path.GetFileName).OrderBy(n => n));
-		}
-
-		private class JobSelection : ISelection
-		{
-			public long Id { get; set; }
-			public string Label { get; set; }
-			public SelectionTypeId TypeId => SelectionTypeId.File;
 		}
 	}
 }

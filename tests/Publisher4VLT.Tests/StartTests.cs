@@ -56,29 +56,6 @@ namespace Publisher4VLT.Tests
         public IApplication Application => this;
         public IEnumerable<ISelection> CurrentSelectionSet { get; private set; }
 
-        private class Selection : ISelection
-        {
-            public long Id { get; set; }
-            public string Label { get; set; }
-            public SelectionTypeId TypeId => SelectionTypeId.File;
-        }
-
-        private class QueuedJob : IJob
-        {
-            public QueuedJob(ACW.Job job)
-            {
-                (Id, JobType, Description, Priority) = (job.Id, job.Typ, job.Descr, job.Priority);
-                Params = job.ParamArray.ToDictionary(p => p.Name, p => p.Val);
-            }
-
-            public long Id { get; }
-            public string VaultName => "Vault";
-            public string JobType { get; }
-            public string Description { get; }
-            public int Priority { get; }
-            public IDictionary<string, string> Params { get; }
-        }
-
         /// <summary>
         /// Runs an Explorer command on a file as a click does; returns the texts of the dialogs it shows, which are closed.
         /// </summary>
