@@ -9,6 +9,7 @@ using Autodesk.DataManagement.Client.Framework.Vault;
 using Autodesk.DataManagement.Client.Framework.Vault.Currency.Connections;
 using Autodesk.DataManagement.Client.Framework.Vault.Currency.Entities;
 using EVBERA.VaultPublisherConfiguration;
+using EVBERA.VaultPublisherConfiguration.CentralConfig;
 using EVBERA.VaultPublisherConfiguration.Enums;
 using Examples.Publisher;
 using Xunit;
@@ -117,6 +118,20 @@ namespace Publisher4VLT.Tests
             ACW.File source = Connection.WebServiceManager.DocumentService.GetLatestFilesByMasterIds(new[] { released.MasterId }).Single();
             ACW.FileAssocLite attachment = Connection.WebServiceManager.DocumentService.GetFileAssociationLitesByIds(new[] { source.Id }, ACW.FileAssocAlg.Actual, ACW.FileAssociationTypeEnum.None, false, ACW.FileAssociationTypeEnum.Attachment, false, false, false, false).Single();
             Assert.Equal((copy.Id, ACW.AssociationType.Attachment), (attachment.CldFileId, attachment.Typ));
+        }
+
+        [Fact]
+        public void TheJobHandlerNamesTheCopyWithTheReplacementStringForACharacterThatFileNamesCannotHold()
+        {
+            PublisherConfigurationCore core = new PublisherConfigurationCore(Connection, InitializationApplications.VaultExplorer);
+            core.Config.Behaviours.ReplacementString = "-";
+            core.Config.EntityTypesConfigs.Single(c => c.EntityClassId == EntityClassIds.File).CopyNativeFiles[0].PublishingFileNameSettings.Name.Add(new NamingItem { NamingType = NamingTypes.ByCustomNaming, CustomProjectName = new CustomNamingItem("a 1/2") });
+            core.CentralConfigurationIOServices.SaveConfiguration(core.Config);
+            core.JobServices.CreatePublishingJobs(core.EntityService.GetEntityItemsBySelection(new[] { new Selection { Id = released.MasterId } }));
+
+            Assert.Equal(JobOutcome.Success, new JobHandler().Execute(this, new QueuedJob(Queue.Single())));
+
+            Assert.Equal(new[] { "a 1-2.txt" }, Directory.GetFiles(Path.Combine(store, "out", "Designs")).Select(Path.GetFileName));
         }
 
         [Fact]

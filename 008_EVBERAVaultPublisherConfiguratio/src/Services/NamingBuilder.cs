@@ -97,7 +97,8 @@ namespace EVBERA.VaultPublisherConfiguration.Services
 
         /// <summary>
         /// The file name without extension: the name parts joined in order, or the name of the
-        /// published file when no part is configured. Characters not allowed in file names become '_'.
+        /// published file when no part is configured. Characters not allowed in file names become the
+        /// Behaviours' replacement string when ReplaceIllegalCharacters is on, and stay when it is off.
         /// </summary>
         private string GetFileName(Namings namings, PublishingModuleConfiguration pmc, EntityItem ei, EntityItem sourceEntity, List<PropInst> fileProps, List<PropInst> itemProps)
         {
@@ -113,7 +114,11 @@ namespace EVBERA.VaultPublisherConfiguration.Services
             }
 
             string retval = name.Length > 0 ? name.ToString() : Path.GetFileNameWithoutExtension(ei.Name);
-            Path.GetInvalidFileNameChars().ToList().ForEach(c => retval = retval.Replace(c, '_'));
+            BehavioursConfiguration behaviours = VPCCore.Config.Behaviours;
+            if (behaviours.ReplaceIllegalCharacters)
+            {
+                Path.GetInvalidFileNameChars().ToList().ForEach(c => retval = retval.Replace(c.ToString(), behaviours.ReplacementString));
+            }
             return retval;
         }
 
