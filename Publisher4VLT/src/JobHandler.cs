@@ -11,6 +11,8 @@ using EVBERA.VaultPublisherConfiguration;
 using EVBERA.VaultPublisherConfiguration.CentralConfig;
 using EVBERA.VaultPublisherConfiguration.Enums;
 using EVBERA.VaultPublisherConfiguration.Services;
+using PdfSharp.Pdf;
+using PdfSharp.Pdf.IO;
 using PendingReporter = EVBERA.VaultCommon.VaultPublisher.PendingReporter;
 using VaultCommonKeyWords = EVBERA.VaultCommon.VaultPublisher.PublishersKeyWords;
 
@@ -180,6 +182,7 @@ namespace Publisher4VLT
         private static void Deliver(PublisherConfigurationCore vpcCore, PublishingEntity pe, PublishingRequest pr, List<string> published)
         {
             PublishingIntoVaultSettingConfiguration intoVault = pr.PublishingSettingConfig.PublishingIntoVaultConfig;
+            published = SeparatePages(pr, published);
             // Outputs that the publisher split from one publication (a file per sheet or page, named
             // after its temporary file) go to every target, each under the target's name with the same suffix.
             if (published.Count > 1 && !published.SequenceEqual(pr.TempPublishingFullFileNames))
@@ -258,6 +261,43 @@ namespace Publisher4VLT
                 job.Params[VaultCommonKeyWords.PublishedEntityIds] = string.Join("|", published.Select(pf => pf.PublishedFile?.IterationId ?? -1));
             }
             new PendingReporter(context.Connection).ReportJob(job, outcome, message);
+        }
+
+        /// <summary>
+        /// The PDF of an Office, Inventor or AutoCAD PDF module whose "Sheet/Page as separate file" is on, split
+        /// into a PDF per page named after it with the page's suffix ("A_List_2" of "A", as the raster pages of
+        /// a PDF are named); a PDF of one page stays as it is.
+        /// </summary>
+        private static List<string> SeparatePages(PublishingRequest pr, List<string> published)
+        {
+            BaseSpecificConfiguration specific = pr.PublishingSettingConfig.BaseSpecificConfig;
+            if (!(specific is OfficePdfSpecificConfiguration || specific is InventorPdfSpecificConfiguration || specific is AutoCadPdfSpecificConfiguration) || !specific.SheetAsSeparateFile)
+            {
+                return published;
+            }
+            List<string> pages = new List<string>();
+            foreach (string pdf in published)
+            {
+                using (PdfDocument document = PdfReader.Open(pdf, PdfDocumentOpenMode.Import))
+                {
+                    if (document.PageCount < 2)
+                    {
+                        pages.Add(pdf);
+                        continue;
+                    }
+                    for (int i = 0; i < document.PageCount; i++)
+                    {
+                        string pageFile = Path.Combine(Path.GetDirectoryName(pdf), $"{Path.GetFileNameWithoutExtension(pdf)}_List_{i + 1}{Path.GetExtension(pdf)}");
+                        using (PdfDocument page = new PdfDocument())
+                        {
+                            page.AddPage(document.Pages[i]);
+                            page.Save(pageFile);
+                        }
+                        pages.Add(pageFile);
+                    }
+                }
+            }
+            return pages;
         }
 
         /// <summary>

@@ -114,6 +114,29 @@ namespace Publisher4VLT.Tests
 		}
 
 		[Fact]
+		public void TheJobHandlerDeliversAPdfPerSheetWhenSheetAsSeparateFileIsOn()
+		{
+			ACW.Folder designs = core.Connection.WebServiceManager.DocumentService.AddFolder("Designs", core.Connection.WebServiceManager.DocumentService.GetFolderRoot().Id, false);
+			ACW.File drawing;
+			using (var contents = new MemoryStream(File.ReadAllBytes(Drawing())))
+				drawing = core.Connection.FileManager.AddFile(new Folder(core.Connection, designs), "AB-100.idw", "", DateTime.Now, null, null, ACW.FileClassification.None, false, contents);
+			EntityCategory released = Examples.Publisher.Program.AddCategory(core.Connection, "Released");
+			core.Connection.WebServiceManager.DocumentServiceExtensions.UpdateFileCategories(new[] { drawing.MasterId }, new[] { released.ID }, "");
+			var pdf = new InventorPdfConfiguration { Id = 1, DisplayName = "PDF", Enable = true, TargetPublicationConfig = new PublishingOutSettingConfiguration { RootPath = Path.Combine(folder, "published"), FolderStructure = TargetStructure.FolderHirearchy } };
+			pdf.BaseSpecificConfig.SheetAsSeparateFile = true;
+			pdf.CategoryRulesSettings.Add(new CategoryItemSettingConfiguration { Category = released, Assignment = EntityClassIds.File, Checked = true });
+			core.Config.EntityTypesConfigs.Single(c => c.EntityClassId == EntityClassIds.File).InventorPdfs.Add(pdf);
+			core.CentralConfigurationIOServices.SaveConfiguration(core.Config);
+			core.JobServices.CreatePublishingJobs(core.EntityService.GetEntityItemsBySelection(new[] { new Selection { Id = drawing.MasterId } }));
+
+			Assert.Equal(JobOutcome.Success, new JobHandler().Execute(new JobProcessorServices { Connection = core.Connection, InventorObject = new InventorServerApplication() }, new QueuedJob(core.Connection.WebServiceManager.JobService.ReserveNextJob(null))));
+
+			string[] pages = Directory.GetFiles(Path.Combine(folder, "published", "Designs")).OrderBy(n => n).ToArray();
+			Assert.Equal(new[] { "AB-100_List_1.pdf", "AB-100_List_2.pdf" }, pages.Select(Path.GetFileName));
+			Assert.Equal(new[] { "Sheet:1", "Sheet:3" }, pages.SelectMany(PdfPages));
+		}
+
+		[Fact]
 		public void Dwg_ByTheApplication_WritesASheetOfEachPrintedSheetNamedAsApprenticeReadsThem()
 		{
 			var config = new InventorDrawingToAutoCadConfiguration();
