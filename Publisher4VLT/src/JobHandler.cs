@@ -153,7 +153,19 @@ namespace Publisher4VLT
                 case PublishModuleTypes.AutoCadRaster:
                     // 009 takes the route of the configured application (AutoCAD by COM, accoreconsole or the
                     // TrueView core console); it refuses raster.
-                    new AutoCadPublisherCore(vpcCore, pe, vpcCore.VPLogger).Publishing(pr);
+                    AutoCadPublisherCore autoCadPublisher = new AutoCadPublisherCore(vpcCore, pe, vpcCore.VPLogger);
+                    try
+                    {
+                        autoCadPublisher.Publishing(pr);
+                    }
+                    finally
+                    {
+                        // Behaviours: AutoCAD applications that the publication left open are closed after it.
+                        if (pe.Config.Behaviours.KillAutoCadsPublicationApplications)
+                        {
+                            autoCadPublisher.ClosePublishingApplication();
+                        }
+                    }
                     return pr.TempPublishingFullFileNames;
                 case PublishModuleTypes.InventorDrawingToAutoCad:
                 case PublishModuleTypes.InventorDxf:
