@@ -963,13 +963,13 @@ namespace EVBERA.VaultPublisherConfiguration.Services
 
                     if (pr.IsEntityPublishableByPublishingConditions)
                     {
-                        var pfCollection = VPCCore.NamingBuilder.GetPublishingFullFileNames(
+                        var pfCollection = GetTargetsPerSheet(pr, VPCCore.NamingBuilder.GetPublishingFullFileNames(
                             pr.PublishingSettingConfig,
                             ei,
                             pe.SourceEntity,
                             pr.PublishingEntityItem,
                             null,
-                            null, null);
+                            null, null));
 
                         List<PublishFile> retPublishedFiles = new List<PublishFile>();
                         foreach (var pf in pfCollection)
@@ -1058,6 +1058,39 @@ namespace EVBERA.VaultPublisherConfiguration.Services
             }
 
             return retExtension;
+        }
+
+        /// <summary>
+        /// The targets of a drawing whose names hold a sheet part (the drawing's sheet number or
+        /// name): one per sheet in the module's range, the part replaced by that sheet's number or
+        /// name as Apprentice reads them from the downloaded drawing. Other targets stay as they are.
+        /// </summary>
+        /// <param name="pr">The publishing request.</param>
+        /// <param name="targets">The targets that the naming built.</param>
+        /// <returns>Returns a list of target files</returns>
+        private List<PublishFile> GetTargetsPerSheet(PublishingRequest pr, List<PublishFile> targets)
+        {
+            string number = PublishersKeyWords.TemporaryInventorDrawingNumberOfSheet, name = PublishersKeyWords.TemporaryInventorDrawingNameOfSheet;
+            if (!targets.Exists(pf => pf.FullFileName.Contains(number) || pf.FullFileName.Contains(name)) || !VPCCore.FileServices.IsInventorDrawing(pr.PublishingEntityItem.VdfEntity))
+            {
+                return targets;
+            }
+
+            var inventorApprenticeServices = new InventorApprenticeServices();
+            inventorApprenticeServices.OpenDocument(VPCCore.FileServices.DownloadFileEntity(pr.PublishingEntityItem, Path.Combine(FolderLibrary.GetRootTempFolder, pr.PublishingEntityItem.VdfEntity.EntityName)));
+            List<DrawingSheetName> sheets = inventorApprenticeServices.GetSheetNames(Enums.SheetNameExtensions.NumberOfSheet);
+            inventorApprenticeServices.CloseApprenticeServer();
+            // A raster range runs from its first page up to, not including, its last, as the
+            // bitmap raster prints it.
+            if (pr.PublishingSettingConfig.BaseSpecificConfig is InventorRasterSpecificConfiguration raster && raster.PublishingRange == Enums.InventorDrawingPublishRanges.SheetRange)
+            {
+                sheets = sheets.FindAll(s => s.ListNumber >= raster.PublishFromPage && s.ListNumber < raster.PublishToPage);
+            }
+
+            // Sheet names are made unique as the DWG publisher names its sheets.
+            return targets.SelectMany(pf => sheets.Select(s => new PublishFile(
+                pf.FullFileName.Replace(number, s.ListNumber.ToString()).Replace(name, s.IsExistDuplicateSheetName ? s.NormalizedListNameWithListNumber : s.NormalizedListNameWithoutListNumber),
+                pf.TargetType, pf.PublishModuleType) { SourceEntity = pf.SourceEntity })).ToList();
         }
 
         /// <summary>
@@ -2113,14 +2146,14 @@ namespace EVBERA.VaultPublisherConfiguration.Services
 
                     if (pr.IsEntityPublishableByPublishingConditions)
                     {
-                        var pfCollection = VPCCore.NamingBuilder.GetPublishingFullFileNames(
+                        var pfCollection = GetTargetsPerSheet(pr, VPCCore.NamingBuilder.GetPublishingFullFileNames(
                             pr.PublishingSettingConfig,
                             ei,
                             pe.SourceEntity,
                             pr.PublishingEntityItem,
                             folder,
                             filePropInsts,
-                            itemPropInsts);
+                            itemPropInsts));
 
                         pfCollection.ForEach(
                             pf => { pf.PublishingSettingConfig = pr.PublishingSettingConfig; });

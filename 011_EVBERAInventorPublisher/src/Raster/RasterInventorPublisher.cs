@@ -139,17 +139,17 @@ namespace EVBERA.InventorPublisher.Raster
 					drawing.Sheets[i + 1].Activate();
 					drawing.Sheets[i + 1].Update();
 				}
-				// Each sheet index also indexes TempPublishingFullFileNames, so that list needs at
-				// least as many entries as the end number.
-				var fileName = GetTempFileName(PublishingRequest.TempPublishingFullFileNames[i]);
+				// TempPublishingFullFileNames holds a name for each sheet of the range, the first
+				// sheet's first.
+				var fileName = GetTempFileName(PublishingRequest.TempPublishingFullFileNames[i - startSheetNumber]);
 				CleanTempFile(fileName);
 				FolderLibrary.LocalFolderAvailable(fileName, true);
-				FolderLibrary.LocalFolderAvailable(PublishingRequest.TempPublishingFullFileNames[i], true);
+				FolderLibrary.LocalFolderAvailable(PublishingRequest.TempPublishingFullFileNames[i - startSheetNumber], true);
 				RunILogicRules(PublishingRequest, document, ruleArgs);
 				// The bitmap is first written to a "_TmpRaster" name, and PostProcessSettings then
 				// saves the resized result under the final temp name.
 				CreateDrawingRaster(drawing, fileName, 10);
-				PostProcessSettings(PublishingRequest.TempPublishingFullFileNames[i], fileName, true);
+				PostProcessSettings(PublishingRequest.TempPublishingFullFileNames[i - startSheetNumber], fileName, true);
 			}
 		}
 		private void SetDrawingForExport(DrawingDocument drawing)
