@@ -181,8 +181,9 @@ namespace Publisher4VLT
         {
             PublishingIntoVaultSettingConfiguration intoVault = pr.PublishingSettingConfig.PublishingIntoVaultConfig;
             // Outputs that the publisher split from one publication (a file per sheet or page, named
-            // after its temporary file) go to every target, each under the target's name with the same suffix.
-            if (published.Count > 1 && !published.SequenceEqual(pr.TempPublishingFullFileNames))
+            // after its temporary file) go to every target, each under the target's name with the same suffix;
+            // with a target of each (targets per sheet), one goes to each target in order.
+            if (published.Count > 1 && published.Count != pr.TargetPublishingFiles.Count && !published.SequenceEqual(pr.TempPublishingFullFileNames))
             {
                 string tempName = Path.GetFileNameWithoutExtension(pr.TempPublishingFullFileNames.First());
                 List<PublishFile> targets = pr.TargetPublishingFiles;

@@ -291,5 +291,38 @@ namespace Publisher4VLT.Tests
 			// The DWG translator writes a file per printed sheet; each is delivered under the target's name.
 			Assert.Equal(new[] { "AB-100_Sheet_1.dwg", "AB-100_Sheet_3.dwg" }, Directory.GetFiles(Path.Combine(folder, "published", "Designs"), "*.dwg").Select(Path.GetFileName).OrderBy(n => n));
 		}
+
+		[Fact]
+		public void ADrawingNamedBySheetIsPublishedAsATargetPerSheet_TheRasterByTheApplicationAndTheDwg()
+		{
+			ACW.Folder designs = core.Connection.WebServiceManager.DocumentService.AddFolder("Designs", core.Connection.WebServiceManager.DocumentService.GetFolderRoot().Id, false);
+			ACW.File drawing;
+			using (var contents = new MemoryStream(File.ReadAllBytes(Document("AB-200.idw", "Sheet=Front:1;42;29.7", "Sheet=Side:2;42;29.7", "Sheet=Top:3;29.7;21"))))
+				drawing = core.Connection.FileManager.AddFile(new Folder(core.Connection, designs), "AB-200.idw", "", DateTime.Now, null, null, ACW.FileClassification.None, false, contents);
+			EntityCategory released = Examples.Publisher.Program.AddCategory(core.Connection, "Released");
+			core.Connection.WebServiceManager.DocumentServiceExtensions.UpdateFileCategories(new[] { drawing.MasterId }, new[] { released.ID }, "");
+			string published = Path.Combine(folder, "published");
+			var raster = new InventorRasterConfiguration { Id = 1, DisplayName = "Raster", Enable = true, TargetPublicationConfig = new PublishingOutSettingConfiguration { RootPath = published, FolderStructure = TargetStructure.FlatList } };
+			raster.CategoryRulesSettings.Add(new CategoryItemSettingConfiguration { Category = released, Assignment = EntityClassIds.File, Checked = true });
+			raster.PublishingFileNameSettings.Name.Add(new NamingItem { NamingType = NamingTypes.ByInventorRaster, InventorRasterName = new InventorRasterNamingItem { InventorRasterNamingType = InventorRasterNamingTypes.ByNumberOfSheet } });
+			var rasterSettings = (InventorRasterSpecificConfiguration)raster.BaseSpecificConfig;
+			(rasterSettings.InventorPublishingApplication, rasterSettings.RasterPublicationMethod) = (InventorPublishingApplications.Inventor, RasterPublicationMethods.BitmapMethod);
+			var dwg = new InventorDrawingToAutoCadConfiguration { Id = 2, DisplayName = "DWG", Enable = true, TargetPublicationConfig = raster.TargetPublicationConfig, CategoryRulesSettings = raster.CategoryRulesSettings };
+			dwg.PublishingFileNameSettings.Name.Add(new NamingItem { NamingType = NamingTypes.ByInventorDrawingSheet, InventorDrawingSheetName = new InventorDrawingSheetNamingItem { InventorSheetNamingType = InventorDrawingSheetNamingTypes.ByNameOfSheet } });
+			core.Config.EntityTypesConfigs.Single(c => c.EntityClassId == EntityClassIds.File).InventorRasters.Add(raster);
+			core.Config.EntityTypesConfigs.Single(c => c.EntityClassId == EntityClassIds.File).InventorDrawingToAutoCads.Add(dwg);
+			core.CentralConfigurationIOServices.SaveConfiguration(core.Config);
+			List<EntityItem> selected = core.EntityService.GetEntityItemsBySelection(new[] { new Selection { Id = drawing.MasterId } });
+			core.JobServices.CreatePublishingJobs(selected);
+
+			for (ACW.Job job; (job = core.Connection.WebServiceManager.JobService.ReserveNextJob(null)) != null; )
+				Assert.Equal(JobOutcome.Success, new JobHandler().Execute(new JobProcessorServices { Connection = core.Connection, InventorObject = new InventorServerApplication() }, new QueuedJob(job)));
+
+			string[] written = Directory.GetFiles(published).OrderBy(n => n).ToArray();
+			Assert.Equal(new[] { "1.png", "2.png", "3.png", "Front.dwg", "Side.dwg", "Top.dwg" }, written.Select(Path.GetFileName));
+			Assert.Contains("; Sheet Side:2 of AB-200.idw", File.ReadAllText(written[4]));
+			// "View published files" lists the files that were written.
+			Assert.Equal(written, core.PublishingEntityServices.GetPublishingEntitiesByVdfEntity(selected.Single()).SelectMany(pe => pe.PublishedFiles).Select(pf => pf.FullFileName).OrderBy(n => n));
+		}
 	}
 }
