@@ -114,7 +114,7 @@ namespace EVBERA.VaultPublisherConfiguration.Services
 
                 if (question)
                 {
-                    vLastDialogResult = Messages.ShowQuestionMessageBox(string.Format(Properties.Resources.FileAlreadyExistsDoYouWantToDeleteIt, fullFileName), string.Empty, MessageBoxButtons.YesNo);
+                    vLastDialogResult = Messages.ShowQuestionMessageBox(string.Format(Properties.Resources.FileAlreadyExistsDoYouWantToDeleteIt, fullFileName, Path.GetDirectoryName(fullFileName)), string.Empty, MessageBoxButtons.YesNo);
                 }
 
                 // The file is deleted only when the question was asked and answered Yes. The
