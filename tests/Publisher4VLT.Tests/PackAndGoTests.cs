@@ -143,8 +143,8 @@ namespace Publisher4VLT.Tests
             return (pag, control);
         }
 
-        /// <summary>Publishes through the Publish dialog with the given rule (and layout, if given).</summary>
-        private List<string> Publish(PackAndGoControl control, string rule, string layout = null)
+        /// <summary>Publishes through the Publish dialog with the given rule (and layout, if given), with or without the original files.</summary>
+        private List<string> Publish(PackAndGoControl control, string rule, string layout = null, bool originals = false)
         {
             return WithDialogs(() => Click(control, "tsPublishing", "tsBtnPublishing"), form =>
             {
@@ -152,6 +152,7 @@ namespace Publisher4VLT.Tests
                 rules.SelectedItem = rules.Items.Cast<PackAndGoConfiguration>().Single(r => r.DisplayName == rule);
                 if (layout != null)
                     Find<ComboBox>(form, "cbPathModeSetting").SelectedItem = layout;
+                Find<CheckBox>(form, "chbIncludeOriginalFiles").Checked = originals;
                 Find<Button>(form, "btnOk").PerformClick();
             });
         }
@@ -174,6 +175,22 @@ namespace Publisher4VLT.Tests
             Publish(control, "ZIP");
             using (ZipArchive zip = ZipFile.OpenRead(Directory.GetFiles(Path.Combine(store, "zip"), "*.zip").Single()))
                 Assert.Equal(new[] { "AB/56/AB5678-asm.pdf", "AB/56/AB5678-asm.stp" }, zip.Entries.Select(e => e.FullName.Replace('\\', '/')).OrderBy(n => n));
+        }
+
+        [Fact]
+        public void IncludeOriginalFilesPutsTheNativeFilesInTheZipBesideThePublishedOnes()
+        {
+            (PackAndGoCore pag, PackAndGoControl control) = Open();
+            Click(control, "tsPublishing", "tsBtnSearch");
+
+            Publish(control, "ZIP", originals: true);
+
+            using (ZipArchive zip = ZipFile.OpenRead(Directory.GetFiles(Path.Combine(store, "zip"), "*.zip").Single()))
+            {
+                Assert.Equal(new[] { "AB/12/AB1234-part.ipt", "AB/56/AB5678-asm.iam", "AB/56/AB5678-asm.idw", "AB/56/AB5678-asm.pdf", "AB/56/AB5678-asm.stp" }, zip.Entries.Select(e => e.FullName.Replace('\\', '/')).OrderBy(n => n));
+                using (var reader = new StreamReader(zip.Entries.Single(e => e.Name == "AB5678-asm.idw").Open()))
+                    Assert.Equal("native AB5678-asm.idw", reader.ReadToEnd());
+            }
         }
 
         [Fact]

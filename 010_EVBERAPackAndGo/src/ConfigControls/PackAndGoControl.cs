@@ -1171,6 +1171,13 @@ namespace EVBERA.PackAndGo.ConfigControls
                 // archive is built from.
                 this.PAGCore.PackAndGoEntities.ForEach(this.CopyFileToTargetPath);
 
+                // "Include original files": the native files of the entities are copied the same
+                // way, as the published files of an entity made for them.
+                if (this.PAGCore.CentralPackAndGoConfig.IncludeOriginalFiles)
+                {
+                    this.PAGCore.PackAndGoEntities.Select(this.GetOriginalFilesEntity).ToList().ForEach(this.CopyFileToTargetPath);
+                }
+
                 if (this.PAGCore.CentralPackAndGoConfig.PackAndGoPackageType == PackAndGoPackageTypes.ZipPackage)
                 {
                     var zipFileName = Path.Combine(this.PAGCore.CentralPackAndGoConfig.PublishingOutSetting.RootPath, this.PAGCore.CentralPackAndGoConfig.ZipFileName);
@@ -1246,6 +1253,28 @@ namespace EVBERA.PackAndGo.ConfigControls
                     throw new Exception(string.Format(Properties.Resources.IsNotPossibleCopyFileFromTo, pagEntity.SourcePublishedFiles[i], pagEntity.TargetPublishingFiles[i], e.Message));
                 }
             }
+        }
+
+        /// <summary>
+        /// An entity holding the native vault files of the given one (a file itself, or the files
+        /// that an item's found files are published from) as published files, with their targets
+        /// in the package's layout and naming.
+        /// </summary>
+        private PackAndGoEntity GetOriginalFilesEntity(PackAndGoEntity pagEntity)
+        {
+            var config = this.PAGCore.CentralPackAndGoConfig;
+            var files = pagEntity.SourceEntity.EntityClassId == EntityClassIds.File
+                ? new List<EntityItem> { pagEntity.SourceEntity }
+                : pagEntity.FoundedPublishingFiles.Select(pf => pf.SourceEntity).Where(ei => ei.EntityClassId == EntityClassIds.File).GroupBy(ei => ei.VdfEntity.EntityIterationId).Select(g => g.First()).ToList();
+            var originals = files.Select(this.PAGCore.GetPackAndGoPublishingFile).ToList();
+
+            return new PackAndGoEntity(pagEntity.SourceEntity)
+            {
+                SourcePublishedFiles = originals,
+                FoundedPublishingFiles = originals,
+                TargetPublishingFiles = originals.SelectMany(pf => this.PAGCore.VPCCore.NamingBuilder.GetPublishingFullFileNameByCustomNamingConfig(pf, pagEntity.SourceEntity, pf.SourceEntity, null, null,
+                    config.PublishingOutSetting.RootPath, config.PublishingOutSetting.FolderStructure, config.PublishingFileNameSettings, null, null)).ToList()
+            };
         }
 
         private string GetZipPackAndGoPath(string fullFileName)
