@@ -8,8 +8,10 @@ using Autodesk.Connectivity.JobProcessor.Extensibility;
 using Autodesk.DataManagement.Client.Framework.Vault;
 using Autodesk.DataManagement.Client.Framework.Vault.Currency.Connections;
 using Autodesk.DataManagement.Client.Framework.Vault.Currency.Entities;
+using EVBERA.FilePathBuilder;
 using EVBERA.VaultPublisherConfiguration;
 using EVBERA.VaultPublisherConfiguration.Enums;
+using StandIns.Vault;
 using Examples.Publisher;
 using Xunit;
 using ACW = Autodesk.Connectivity.WebServices;
@@ -117,6 +119,20 @@ namespace Publisher4VLT.Tests
             ACW.File source = Connection.WebServiceManager.DocumentService.GetLatestFilesByMasterIds(new[] { released.MasterId }).Single();
             ACW.FileAssocLite attachment = Connection.WebServiceManager.DocumentService.GetFileAssociationLitesByIds(new[] { source.Id }, ACW.FileAssocAlg.Actual, ACW.FileAssociationTypeEnum.None, false, ACW.FileAssociationTypeEnum.Attachment, false, false, false, false).Single();
             Assert.Equal((copy.Id, ACW.AssociationType.Attachment), (attachment.CldFileId, attachment.Typ));
+        }
+
+        [Fact]
+        public void AFileLinkedToAChangeOrderIsPublishedUnderItsNumberInTheEcoNumberLayout()
+        {
+            VaultStore.Write(d => { long id = d.NewId(); d.ChangeOrders.Add(new ACW.ChangeOrder { Id = id, MasterId = id, Num = "CO-0042", LastModDate = DateTime.Now }); d.ChangeOrderLinks.Add(new StoreChangeOrderLink { ChangeOrderId = id, FileMasterId = released.MasterId }); return id; });
+            PublisherConfigurationCore core = new PublisherConfigurationCore(Connection, InitializationApplications.VaultExplorer);
+            core.Config.EntityTypesConfigs.Single(c => c.EntityClassId == EntityClassIds.File).CopyNativeFiles[0].PublishingOutConfig.FolderStructure = TargetStructure.EcoNumber;
+            core.CentralConfigurationIOServices.SaveConfiguration(core.Config);
+            core.JobServices.CreatePublishingJobs(core.EntityService.GetEntityItemsBySelection(new[] { new Selection { Id = released.MasterId } }));
+
+            Assert.Equal(JobOutcome.Success, new JobHandler().Execute(this, new QueuedJob(Queue.Single())));
+
+            Assert.True(File.Exists(Path.Combine(store, "out", "CO-0042", "a.txt")));
         }
 
         [Fact]

@@ -96,8 +96,8 @@ namespace Autodesk.DataManagement.Client.Framework.Vault.Currency.Entities
 		public FileLifecycleInfo LifecycleInfo => new FileLifecycleInfo(file.FileLfCyc);
 		public EntityCategory Category => new EntityCategory(file.Cat?.CatId ?? 0, file.Cat?.CatName ?? string.Empty, null);
 
-		/// <summary>The stand-in vault has no change-order control of files.</summary>
-		public bool IsControlledByChangeOrder => false;
+		/// <summary>Whether the store links the file's master to a change order.</summary>
+		public bool IsControlledByChangeOrder => StandIns.Vault.VaultStore.Read(d => d.ChangeOrderLinks.Exists(l => l.FileMasterId == file.MasterId));
 
 		public static implicit operator ACW.File(FileIteration fileIteration)
 		{
