@@ -8,9 +8,11 @@ using Autodesk.Connectivity.JobProcessor.Extensibility;
 using Autodesk.DataManagement.Client.Framework.Vault;
 using Autodesk.DataManagement.Client.Framework.Vault.Currency.Connections;
 using Autodesk.DataManagement.Client.Framework.Vault.Currency.Entities;
+using EVBERA.FilePathBuilder;
 using EVBERA.VaultPublisherConfiguration;
 using EVBERA.VaultPublisherConfiguration.CentralConfig;
 using EVBERA.VaultPublisherConfiguration.Enums;
+using StandIns.Vault;
 using Examples.Publisher;
 using Xunit;
 using ACW = Autodesk.Connectivity.WebServices;
@@ -132,6 +134,20 @@ namespace Publisher4VLT.Tests
             Assert.Equal(JobOutcome.Success, new JobHandler().Execute(this, new QueuedJob(Queue.Single())));
 
             Assert.Equal(new[] { "a 1-2.txt" }, Directory.GetFiles(Path.Combine(store, "out", "Designs")).Select(Path.GetFileName));
+        }
+
+        [Fact]
+        public void AFileLinkedToAChangeOrderIsPublishedUnderItsNumberInTheEcoNumberLayout()
+        {
+            VaultStore.Write(d => { long id = d.NewId(); d.ChangeOrders.Add(new ACW.ChangeOrder { Id = id, MasterId = id, Num = "CO-0042", LastModDate = DateTime.Now }); d.ChangeOrderLinks.Add(new StoreChangeOrderLink { ChangeOrderId = id, FileMasterId = released.MasterId }); return id; });
+            PublisherConfigurationCore core = new PublisherConfigurationCore(Connection, InitializationApplications.VaultExplorer);
+            core.Config.EntityTypesConfigs.Single(c => c.EntityClassId == EntityClassIds.File).CopyNativeFiles[0].PublishingOutConfig.FolderStructure = TargetStructure.EcoNumber;
+            core.CentralConfigurationIOServices.SaveConfiguration(core.Config);
+            core.JobServices.CreatePublishingJobs(core.EntityService.GetEntityItemsBySelection(new[] { new Selection { Id = released.MasterId } }));
+
+            Assert.Equal(JobOutcome.Success, new JobHandler().Execute(this, new QueuedJob(Queue.Single())));
+
+            Assert.True(File.Exists(Path.Combine(store, "out", "CO-0042", "a.txt")));
         }
 
         [Fact]
