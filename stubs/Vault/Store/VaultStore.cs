@@ -151,6 +151,8 @@ namespace StandIns.Vault
 			data.AddPropDef("ClientFileName", "File Name", DataType.String, new[] { "FILE" });
 			data.AddPropDef("Hidden", "Hidden", DataType.Bool, new[] { "FILE" });
 			data.AddPropDef("Provider", "Provider", DataType.String, new[] { "FILE" });
+			// A file version's thumbnail image (bytes), empty unless set.
+			data.AddPropDef("Thumbnail", "Thumbnail", DataType.Image, new[] { "FILE" });
 			data.Users.Add(new StoreUser { Id = data.NewId(), Name = "Administrator", Password = "", Admin = true });
 			return data;
 		}

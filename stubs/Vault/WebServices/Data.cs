@@ -130,7 +130,7 @@ namespace Autodesk.Connectivity.WebServices
 
 	#region Properties and searches
 
-	public enum DataType { String, Numeric, Bool, DateTime }
+	public enum DataType { String, Numeric, Bool, DateTime, Image }
 
 	public class PropDef
 	{
