@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -167,8 +169,38 @@ namespace Publisher4VLT
                     InventorPublisherCore inventorPublisher = new InventorPublisherCore(vpcCore, pe, vpcCore.VPLogger, context.InventorObject);
                     inventorPublisher.Publishing(pr);
                     return inventorPublisher.IsTempPublishingFullFileNameUpdated ? inventorPublisher.UpdatedTempPublishingFullFileNames : pr.TempPublishingFullFileNames;
+                case PublishModuleTypes.PublishingThumbnail:
+                    WriteThumbnail(vpcCore, pr);
+                    return pr.TempPublishingFullFileNames;
                 default:
                     throw new NotSupportedException($"No publisher for the module '{pe.PublishModuleType.GetDescription()}' is in this build.");
+            }
+        }
+
+        /// <summary>
+        /// Writes the file's Vault thumbnail (its Thumbnail property), or the icon of its file type when it has none
+        /// and the module says so, as an image of the module's format and size.
+        /// </summary>
+        private static void WriteThumbnail(PublisherConfigurationCore vpcCore, PublishingRequest pr)
+        {
+            ThumbnailSpecificConfiguration config = (ThumbnailSpecificConfiguration)pr.PublishingSettingConfig.BaseSpecificConfig;
+            long? thumbnailId = vpcCore.Connection.PropertyManager.GetPropertyDefinitionBySystemName("Thumbnail")?.Id;
+            byte[] thumbnail = vpcCore.VaultPropertiesServices.GetPropertyValuesByVdfEntity(pr.PublishingEntityItem.VdfEntity).FirstOrDefault(p => p.PropDefId == thumbnailId)?.Val as byte[];
+            if (thumbnail == null && !config.WriteIconWhenThumbnailNotAvailable)
+            {
+                throw new Exception($"'{pr.PublishingEntityItem.Name}' has no thumbnail, and the module writes no icon in its place.");
+            }
+            using (Image source = thumbnail == null ? IconManager.GetFileIconByFileName(pr.PublishingEntityItem.Name, true).ToBitmap() : Image.FromStream(new MemoryStream(thumbnail)))
+            using (Bitmap image = new Bitmap(source, (int)config.RasterSize, (int)config.RasterSize))
+            {
+                EncoderParameters quality = new EncoderParameters(1);
+                quality.Param[0] = new EncoderParameter(Encoder.Quality, (long)config.JepgQuality);
+                ImageCodecInfo codec = ImageCodecInfo.GetImageEncoders().First(c => c.FilenameExtension.ToLower().Contains(config.GetRasterExtension));
+                pr.TempPublishingFullFileNames.ForEach(file =>
+                {
+                    FolderLibrary.LocalFolderAvailable(file);
+                    image.Save(file, codec, config.RasterFormat == SupportedRasterFormats.JPG ? quality : null);
+                });
             }
         }
 

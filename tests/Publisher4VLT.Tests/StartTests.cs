@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -9,8 +11,10 @@ using Autodesk.DataManagement.Client.Framework.Vault;
 using Autodesk.DataManagement.Client.Framework.Vault.Currency.Connections;
 using Autodesk.DataManagement.Client.Framework.Vault.Currency.Entities;
 using EVBERA.VaultPublisherConfiguration;
+using EVBERA.VaultPublisherConfiguration.CentralConfig;
 using EVBERA.VaultPublisherConfiguration.Enums;
 using Examples.Publisher;
+using StandIns.Vault;
 using Xunit;
 using ACW = Autodesk.Connectivity.WebServices;
 
@@ -134,6 +138,32 @@ namespace Publisher4VLT.Tests
             // The copy out of Vault has no Vault id; the copy into Vault has its own.
             Assert.Equal(new[] { "$/Published/a.txt", Path.Combine(store, "out", "Designs", "a.txt") }, job.Params["PublishedFullFileNames"].Split('|').OrderBy(n => n));
             Assert.Equal(new[] { true, false }, job.Params["PublishedEntityIds"].Split('|').Select(id => id == "-1").OrderBy(b => b).Reverse());
+        }
+
+        [Fact]
+        public void AThumbnailJobWritesTheFilesVaultThumbnailInTheModulesFormatAndSize()
+        {
+            long version = Connection.WebServiceManager.DocumentService.GetLatestFilesByMasterIds(new[] { released.MasterId })[0].Id;
+            using (var red = new Bitmap(30, 20))
+            using (var png = new MemoryStream())
+            {
+                Graphics.FromImage(red).Clear(Color.Red);
+                red.Save(png, ImageFormat.Png);
+                VaultStore.Write(d => { d.PropValues.Add(new ACW.PropInst { EntityId = version, PropDefId = d.PropDefs.Single(p => p.SysName == "Thumbnail").Id, Val = png.ToArray() }); return 0; });
+            }
+            PublisherConfigurationCore core = new PublisherConfigurationCore(Connection, InitializationApplications.VaultExplorer);
+            var thumbnail = new ThumbnailConfiguration { Id = 3, DisplayName = "Thumbnail", Enable = true, TargetPublicationConfig = new PublishingOutSettingConfiguration { RootPath = Path.Combine(store, "thumbs") } };
+            ((ThumbnailSpecificConfiguration)thumbnail.BaseSpecificConfig).RasterSize = RasterSize.WH32;
+            thumbnail.CategoryRulesSettings.Add(new CategoryItemSettingConfiguration { Category = Program.AddCategory(Connection, "Released"), Assignment = EntityClassIds.File, Checked = true });
+            core.Config.EntityTypesConfigs.Single().PublishingThumbnails.Add(thumbnail);
+            core.CentralConfigurationIOServices.SaveConfiguration(core.Config);
+            core.JobServices.CreatePublishingJobs(core.EntityService.GetEntityItemsBySelection(new[] { new Selection { Id = released.MasterId } }));
+            ACW.Job job = Connection.WebServiceManager.JobService.ReserveNextJob(new[] { PublisherJobNames.PublishThumbnail });
+
+            Assert.Equal(JobOutcome.Success, new JobHandler().Execute(this, new QueuedJob(job)));
+
+            using (var image = new Bitmap(Path.Combine(store, "thumbs", "Designs", "a.png")))
+                Assert.Equal((32, 32, Color.Red.ToArgb()), (image.Width, image.Height, image.GetPixel(16, 16).ToArgb()));
         }
     }
 }
