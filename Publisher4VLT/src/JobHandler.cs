@@ -172,6 +172,12 @@ namespace Publisher4VLT
                 case PublishModuleTypes.PublishingThumbnail:
                     WriteThumbnail(vpcCore, pr);
                     return pr.TempPublishingFullFileNames;
+                case PublishModuleTypes.UpdateVisualization:
+                    // Vault's own visualization job of the file is queued at the module's priority; nothing is delivered here.
+                    vpcCore.JobServices.CreateVisualizationsJob(pe, pr.PublishingEntityItem, ((UpdateVisualizationSpecificConfiguration)pr.PublishingSettingConfig.BaseSpecificConfig).VisualizationJobs);
+                    Console.Write(vpcCore.JobServices.ResultMessage);
+                    pr.TargetPublishingFiles.Clear();
+                    return new List<string>();
                 default:
                     throw new NotSupportedException($"No publisher for the module '{pe.PublishModuleType.GetDescription()}' is in this build.");
             }

@@ -6,7 +6,8 @@
 // (AUTOCAD_INSTALL_PATH) at the accoreconsole stand-in beside it unless set, takes the waiting jobs that a handler can
 // process one by one, runs each through that handler and records the outcome in the queue with what the handler logged
 // (console and trace output, and the exception of a job that throws). It ends when no such job waits, or with --poll keeps
-// looking every SECONDS. The exit code is 1 when a job failed.
+// looking every SECONDS; at the end it names the waiting jobs that no handler here takes (left in the queue, as Vault's
+// own jobs are). The exit code is 1 when a job failed.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -159,6 +160,8 @@ namespace StandIns.JobProcessor
 				}
 			}
 			handlers.ForEach(h => h.OnJobProcessorShutdown(services));
+			VaultStore.Read(d => d.Jobs.Where(j => j.Status == ACW.JobStatus.Ready && !handlers.Any(h => h.CanProcess(j.Typ))).ToList())
+				.ForEach(j => Console.WriteLine("Job " + j.Id + " " + j.Typ + " (" + j.Descr + ", priority " + j.Priority + ") stays in the queue: no handler here takes it"));
 			Console.WriteLine("Jobs run: " + done + ", failed: " + failed);
 			return failed > 0 ? 1 : 0;
 		}

@@ -165,5 +165,40 @@ namespace Publisher4VLT.Tests
             using (var image = new Bitmap(Path.Combine(store, "thumbs", "Designs", "a.png")))
                 Assert.Equal((32, 32, Color.Red.ToArgb()), (image.Width, image.Height, image.GetPixel(16, 16).ToArgb()));
         }
+
+        [Fact]
+        public void AnItemsUpdateVisualizationJobQueuesVaultsVisualizationJobOfItsDrawingAtTheConfiguredPriority()
+        {
+            VaultStore.SetEdition("Professional");
+            ACW.File dwg = Add(Connection.WebServiceManager.DocumentService.GetFolderRoot(), "House.dwg");
+            EntityCategory released = Program.AddCategory(Connection, "Released");
+            Connection.WebServiceManager.DocumentServiceExtensions.UpdateFileCategories(new[] { dwg.MasterId }, new[] { released.ID }, "");
+            long dwgVersion = Connection.WebServiceManager.DocumentService.GetLatestFilesByMasterIds(new[] { dwg.MasterId })[0].Id;
+            ACW.Item item = VaultStore.Write(d =>
+            {
+                var category = new StoreCategory { Id = d.NewId(), Name = "Base", EntClassIds = new[] { "ITEM" } };
+                var added = new ACW.Item { Id = d.NewId(), MasterId = d.NewId(), ItemNum = "100", RevNum = "A", VerNum = 1, CatId = category.Id, CatName = category.Name };
+                d.Categories.Add(category);
+                d.Items.Add(added);
+                d.ItemFileAssocs.Add(new ACW.ItemFileAssoc { ParItemId = added.Id, CldFileId = dwgVersion, Typ = ACW.ItemFileLnkTyp.Primary });
+                return added;
+            });
+            PublisherConfigurationCore core = new PublisherConfigurationCore(Connection, InitializationApplications.VaultExplorer);
+            var update = new UpdateVisualizationConfiguration { Id = 3, DisplayName = "Update visualization", Enable = true, TargetPublicationConfig = new PublishingOutSettingConfiguration { RootPath = store } };
+            ((UpdateVisualizationSpecificConfiguration)update.BaseSpecificConfig).VisualizationJobs.Add(new PublisherJobItem(PublisherJobNames.DwgToDwf, 42));
+            update.CategoryRulesSettings.Add(new CategoryItemSettingConfiguration { Category = released, Assignment = EntityClassIds.File, Checked = true });
+            update.CategoryRulesSettings.Add(new CategoryItemSettingConfiguration { Category = Connection.CategoryManager.GetAvailableCategories("ITEM", true).Single(), Assignment = EntityClassIds.Item, Checked = true });
+            var items = new EntityTypeConfiguration(EntityClassIds.Item);
+            items.UpdateVisualisations.Add(update);
+            core.Config.EntityTypesConfigs.Add(items);
+            core.CentralConfigurationIOServices.SaveConfiguration(core.Config);
+            core.JobServices.CreatePublishingJobs(core.EntityService.GetEntityItemsBySelection(new[] { new Selection { Id = item.Id, TypeId = SelectionTypeId.Item } }));
+
+            Assert.Equal(JobOutcome.Success, new JobHandler().Execute(this, new QueuedJob(Queue.Single())));
+
+            ACW.Job visualization = Queue.Single();
+            Assert.Equal((PublisherJobNames.DwgToDwf, 42), (visualization.Typ, visualization.Priority));
+            Assert.Contains(visualization.ParamArray, p => p.Name == PublishersKeyWords.FileVersionId && p.Val == dwgVersion.ToString());
+        }
     }
 }

@@ -7,12 +7,12 @@ using ACW = Autodesk.Connectivity.WebServices;
 
 namespace Publisher4VLT.Tests
 {
-	/// <summary>A file selected in Vault Explorer, as the host hands it to the commands.</summary>
+	/// <summary>A file (or an item) selected in Vault Explorer, as the host hands it to the commands.</summary>
 	internal class Selection : ISelection
 	{
 		public long Id { get; set; }
 		public string Label { get; set; }
-		public SelectionTypeId TypeId => SelectionTypeId.File;
+		public SelectionTypeId TypeId { get; set; } = SelectionTypeId.File;
 	}
 
 	/// <summary>A queued job as the Job Processor hands it to a handler.</summary>
