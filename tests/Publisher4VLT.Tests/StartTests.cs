@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -14,6 +16,7 @@ using EVBERA.VaultPublisherConfiguration.CentralConfig;
 using EVBERA.VaultPublisherConfiguration.Enums;
 using StandIns.Vault;
 using Examples.Publisher;
+using StandIns.Vault;
 using Xunit;
 using ACW = Autodesk.Connectivity.WebServices;
 
@@ -165,6 +168,67 @@ namespace Publisher4VLT.Tests
             // The copy out of Vault has no Vault id; the copy into Vault has its own.
             Assert.Equal(new[] { "$/Published/a.txt", Path.Combine(store, "out", "Designs", "a.txt") }, job.Params["PublishedFullFileNames"].Split('|').OrderBy(n => n));
             Assert.Equal(new[] { true, false }, job.Params["PublishedEntityIds"].Split('|').Select(id => id == "-1").OrderBy(b => b).Reverse());
+        }
+
+        [Fact]
+        public void AThumbnailJobWritesTheFilesVaultThumbnailInTheModulesFormatAndSize()
+        {
+            long version = Connection.WebServiceManager.DocumentService.GetLatestFilesByMasterIds(new[] { released.MasterId })[0].Id;
+            using (var red = new Bitmap(30, 20))
+            using (var png = new MemoryStream())
+            {
+                Graphics.FromImage(red).Clear(Color.Red);
+                red.Save(png, ImageFormat.Png);
+                VaultStore.Write(d => { d.PropValues.Add(new ACW.PropInst { EntityId = version, PropDefId = d.PropDefs.Single(p => p.SysName == "Thumbnail").Id, Val = png.ToArray() }); return 0; });
+            }
+            PublisherConfigurationCore core = new PublisherConfigurationCore(Connection, InitializationApplications.VaultExplorer);
+            var thumbnail = new ThumbnailConfiguration { Id = 3, DisplayName = "Thumbnail", Enable = true, TargetPublicationConfig = new PublishingOutSettingConfiguration { RootPath = Path.Combine(store, "thumbs") } };
+            ((ThumbnailSpecificConfiguration)thumbnail.BaseSpecificConfig).RasterSize = RasterSize.WH32;
+            thumbnail.CategoryRulesSettings.Add(new CategoryItemSettingConfiguration { Category = Program.AddCategory(Connection, "Released"), Assignment = EntityClassIds.File, Checked = true });
+            core.Config.EntityTypesConfigs.Single().PublishingThumbnails.Add(thumbnail);
+            core.CentralConfigurationIOServices.SaveConfiguration(core.Config);
+            core.JobServices.CreatePublishingJobs(core.EntityService.GetEntityItemsBySelection(new[] { new Selection { Id = released.MasterId } }));
+            ACW.Job job = Connection.WebServiceManager.JobService.ReserveNextJob(new[] { PublisherJobNames.PublishThumbnail });
+
+            Assert.Equal(JobOutcome.Success, new JobHandler().Execute(this, new QueuedJob(job)));
+
+            using (var image = new Bitmap(Path.Combine(store, "thumbs", "Designs", "a.png")))
+                Assert.Equal((32, 32, Color.Red.ToArgb()), (image.Width, image.Height, image.GetPixel(16, 16).ToArgb()));
+        }
+
+        [Fact]
+        public void AnItemsUpdateVisualizationJobQueuesVaultsVisualizationJobOfItsDrawingAtTheConfiguredPriority()
+        {
+            VaultStore.SetEdition("Professional");
+            ACW.File dwg = Add(Connection.WebServiceManager.DocumentService.GetFolderRoot(), "House.dwg");
+            EntityCategory released = Program.AddCategory(Connection, "Released");
+            Connection.WebServiceManager.DocumentServiceExtensions.UpdateFileCategories(new[] { dwg.MasterId }, new[] { released.ID }, "");
+            long dwgVersion = Connection.WebServiceManager.DocumentService.GetLatestFilesByMasterIds(new[] { dwg.MasterId })[0].Id;
+            ACW.Item item = VaultStore.Write(d =>
+            {
+                var category = new StoreCategory { Id = d.NewId(), Name = "Base", EntClassIds = new[] { "ITEM" } };
+                var added = new ACW.Item { Id = d.NewId(), MasterId = d.NewId(), ItemNum = "100", RevNum = "A", VerNum = 1, CatId = category.Id, CatName = category.Name };
+                d.Categories.Add(category);
+                d.Items.Add(added);
+                d.ItemFileAssocs.Add(new ACW.ItemFileAssoc { ParItemId = added.Id, CldFileId = dwgVersion, Typ = ACW.ItemFileLnkTyp.Primary });
+                return added;
+            });
+            PublisherConfigurationCore core = new PublisherConfigurationCore(Connection, InitializationApplications.VaultExplorer);
+            var update = new UpdateVisualizationConfiguration { Id = 3, DisplayName = "Update visualization", Enable = true, TargetPublicationConfig = new PublishingOutSettingConfiguration { RootPath = store } };
+            ((UpdateVisualizationSpecificConfiguration)update.BaseSpecificConfig).VisualizationJobs.Add(new PublisherJobItem(PublisherJobNames.DwgToDwf, 42));
+            update.CategoryRulesSettings.Add(new CategoryItemSettingConfiguration { Category = released, Assignment = EntityClassIds.File, Checked = true });
+            update.CategoryRulesSettings.Add(new CategoryItemSettingConfiguration { Category = Connection.CategoryManager.GetAvailableCategories("ITEM", true).Single(), Assignment = EntityClassIds.Item, Checked = true });
+            var items = new EntityTypeConfiguration(EntityClassIds.Item);
+            items.UpdateVisualisations.Add(update);
+            core.Config.EntityTypesConfigs.Add(items);
+            core.CentralConfigurationIOServices.SaveConfiguration(core.Config);
+            core.JobServices.CreatePublishingJobs(core.EntityService.GetEntityItemsBySelection(new[] { new Selection { Id = item.Id, TypeId = SelectionTypeId.Item } }));
+
+            Assert.Equal(JobOutcome.Success, new JobHandler().Execute(this, new QueuedJob(Queue.Single())));
+
+            ACW.Job visualization = Queue.Single();
+            Assert.Equal((PublisherJobNames.DwgToDwf, 42), (visualization.Typ, visualization.Priority));
+            Assert.Contains(visualization.ParamArray, p => p.Name == PublishersKeyWords.FileVersionId && p.Val == dwgVersion.ToString());
         }
     }
 }
