@@ -6,6 +6,8 @@ using System.Reflection;
 using System.Reflection.Emit;
 using System.Windows.Forms;
 using Autodesk.DataManagement.Client.Framework.Vault;
+using Autodesk.DataManagement.Client.Framework.Vault.Currency.Connections;
+using Autodesk.DataManagement.Client.Framework.Vault.Currency.Entities;
 using EVBERA.VaultPublisherConfiguration;
 using EVBERA.VaultPublisherConfiguration.CentralConfig;
 using EVBERA.VaultPublisherConfiguration.ConfigControls;
@@ -14,6 +16,7 @@ using EVBERA.VaultPublisherConfiguration.Forms;
 using EVBERA.VaultPublisherConfiguration.Interfaces;
 using StandIns.Vault;
 using Xunit;
+using ACW = Autodesk.Connectivity.WebServices;
 using Res = EVBERA.VaultPublisherConfiguration.Properties.Resources;
 
 namespace Publisher4VLT.Tests
@@ -124,6 +127,43 @@ namespace Publisher4VLT.Tests
             var settings = new SettingsControl(core, pdf, EntityClassIds.File);
             Assert.False(settings.ValidateValues());
             Assert.Contains("must be unique", settings.ResultItems.Single().Message);
+        }
+
+        [Fact]
+        public void AnItemModuleWithTheItemAndFileRulesOfTheItemTabQueuesAJobForTheItem()
+        {
+            VaultStore.SetEdition("Professional");
+            Connection connection = Library.ConnectionManager.LogIn("localhost", "Vault", "Administrator", "").Connection;
+            ACW.File file;
+            using (var contents = new MemoryStream(new byte[] { 1 }))
+                file = connection.FileManager.AddFile(new Folder(connection, connection.WebServiceManager.DocumentService.GetFolderRoot()), "a.txt", "", DateTime.Now, null, null, ACW.FileClassification.None, false, contents);
+            // The item 100-001 of category Released, a.txt (category Base) its primary link.
+            long item = VaultStore.Write(d =>
+            {
+                long released = d.NewId(), fileBase = d.NewId(), id = d.NewId();
+                d.Categories.Add(new StoreCategory { Id = released, Name = "Released", EntClassIds = new[] { "ITEM" } });
+                d.Categories.Add(new StoreCategory { Id = fileBase, Name = "Base", EntClassIds = new[] { "FILE" } });
+                d.Files.Single(f => f.Id == file.Id).Cat = new ACW.Cat { CatId = fileBase, CatName = "Base" };
+                d.Items.Add(new ACW.Item { Id = id, MasterId = id, RevId = id, ItemNum = "100-001", RevNum = "A", VerNum = 1, CatId = released, CatName = "Released" });
+                d.ItemFileAssocs.Add(new ACW.ItemFileAssoc { ParItemId = id, CldFileId = file.Id, Typ = ACW.ItemFileLnkTyp.Primary });
+                return id;
+            });
+            PublisherConfigurationCore core = NewCore();
+            var rules = new CategoryRulesSettingControl(core, null, EntityClassIds.Item);
+            CheckedListBox categories = rules.Controls[0].Controls.OfType<CheckedListBox>().Single();
+            foreach (string rule in new[] { "Released (Item)", "Base (File)" })
+                categories.SetItemChecked(categories.Items.Cast<object>().ToList().FindIndex(c => categories.GetItemText(c) == rule), true);
+            core.Config.EntityTypesConfigs.Single(c => c.EntityClassId == EntityClassIds.Item).CopyNativeFiles.Add(new CopyNativeFilesConfiguration
+            {
+                Id = 1, DisplayName = "Copy out", Enable = true, CategoryRulesSettings = (List<CategoryItemSettingConfiguration>)rules.GetValues(),
+                TargetPublicationConfig = new PublishingOutSettingConfiguration { RootPath = Path.Combine(store, "out") }
+            });
+            core.CentralConfigurationIOServices.SaveConfiguration(core.Config);
+
+            PublisherConfigurationCore explorer = NewCore();
+            explorer.JobServices.CreatePublishingJobs(new List<EntityItem> { explorer.EntityIdentity.GetEntityItemByEntityClassIdAndEntityId(EntityClassIds.Item, item, FileIdTypes.MasterId) });
+
+            Assert.Equal(PublisherJobNames.CopyNativeFile, connection.WebServiceManager.JobService.ReserveNextJob(null)?.Typ);
         }
 
         [Fact]

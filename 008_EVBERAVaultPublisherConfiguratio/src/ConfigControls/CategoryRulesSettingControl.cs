@@ -10,8 +10,9 @@ using EVBERA.VaultPublisherConfiguration.Properties;
 namespace EVBERA.VaultPublisherConfiguration.ConfigControls
 {
     /// <summary>
-    /// The categories of the entity class whose entities a module publishes: every category of the
-    /// class, the saved ones checked. Only the checked categories are rules.
+    /// The categories of the vault's files and items, each shown with its assignment, the saved ones
+    /// checked. Only the checked categories are rules, each for its own assignment: a module for items
+    /// checks the files of the item as well, so it needs a file rule beside its item rule.
     /// </summary>
     public class CategoryRulesSettingControl : BaseConfigControl
     {
@@ -33,9 +34,15 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
             {
                 DisplayName = Resources.CategoryRulesSettingControl_DisplayName;
                 BaseControl = this;
-                clbCategories = ConfigLayout.Row(ConfigLayout.Table(this), Resources.CategoryRulesSettingControl_Categories, new CheckedListBox { CheckOnClick = true }, true);
-                // The vault's categories of this entity class, by name (CategoryItemSettingConfiguration.ToString).
-                VPCCore.BehaviourServices.Categories.Where(c => c.Assignment == EntityClassId).ToList().ForEach(c => clbCategories.Items.Add(c));
+                clbCategories = ConfigLayout.Row(ConfigLayout.Table(this), Resources.CategoryRulesSettingControl_Categories, new CheckedListBox { CheckOnClick = true, FormattingEnabled = true }, true);
+                clbCategories.Format += (sender, e) => e.Value = $"{e.ListItem} ({((CategoryItemSettingConfiguration)e.ListItem).Assignment.GetDescription()})";
+                // The vault's file and item categories as the behaviours read them. A category of both files and items
+                // stands there once, as an item category: it is offered for files too, in the same order.
+                VPCCore.BehaviourServices.Categories
+                    .SelectMany(c => c.Assignment == EntityClassIds.Item && VPCCore.BehaviourServices.GetCategoryByEntityClassIdAndId(EntityClassIds.File, c.Category.ID) != null
+                        ? new[] { new CategoryItemSettingConfiguration { Category = c.Category, Assignment = EntityClassIds.File, LifeCycles = c.LifeCycles, RevisionSchemes = c.RevisionSchemes }, c }
+                        : new[] { c })
+                    .OrderBy(c => c.Assignment.GetDescription()).ThenBy(c => c.Category.Name).ToList().ForEach(c => clbCategories.Items.Add(c));
             }
             catch (Exception ex)
             {
@@ -49,8 +56,8 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
             {
                 for (int i = 0; i < clbCategories.Items.Count; i++)
                 {
-                    long id = ((CategoryItemSettingConfiguration)clbCategories.Items[i]).Category.ID;
-                    clbCategories.SetItemChecked(i, Settings.Exists(s => s.Category != null && s.Category.ID == id));
+                    CategoryItemSettingConfiguration category = (CategoryItemSettingConfiguration)clbCategories.Items[i];
+                    clbCategories.SetItemChecked(i, Settings.Exists(s => s.Category != null && s.Category.ID == category.Category.ID && s.Assignment == category.Assignment));
                 }
             }
             catch (Exception ex)
@@ -60,14 +67,14 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
         }
 
         /// <summary>
-        /// The checked categories, each a rule for this entity class.
+        /// The checked categories, each a rule for its own assignment.
         /// </summary>
         public sealed override object GetValues()
         {
             try
             {
                 return clbCategories.CheckedItems.Cast<CategoryItemSettingConfiguration>()
-                    .Select(c => new CategoryItemSettingConfiguration { Category = c.Category, Checked = true, Assignment = EntityClassId, LifeCycles = c.LifeCycles, RevisionSchemes = c.RevisionSchemes })
+                    .Select(c => new CategoryItemSettingConfiguration { Category = c.Category, Checked = true, Assignment = c.Assignment, LifeCycles = c.LifeCycles, RevisionSchemes = c.RevisionSchemes })
                     .ToList();
             }
             catch (Exception ex)
