@@ -63,7 +63,8 @@ namespace Publisher4VLT
 
         /// <summary>
         /// The commands on the file (and, on Vault Professional, item) context menus that the central
-        /// configuration shows and the local configuration does not switch off.
+        /// configuration shows and the local configuration does not switch off. Each command id is its
+        /// system name and the site's entity class ("Publisher4VLT.PackAndGo.Item"), unique as Vault needs.
         /// </summary>
         public IEnumerable<CommandSite> CommandSites()
         {
@@ -172,13 +173,13 @@ namespace Publisher4VLT
         private IEnumerable<EntityClassIds> PublishableClasses =>
             VPCCore == null ? new EntityClassIds[0] : new[] { EntityClassIds.File, EntityClassIds.Item }.Where(VPCCore.IsEntityClassIdPublishable);
 
-        private void AddCommand(CommandSite site, EntityClassIds cls, string id, string label, Func<PublishCommandConfiguration, bool> shownByCentralConfig, Action<ICommandContext> run)
+        private void AddCommand(CommandSite site, EntityClassIds cls, string systemName, string label, Func<PublishCommandConfiguration, bool> shownByCentralConfig, Action<ICommandContext> run)
         {
-            if (!IsShown(cls, id, shownByCentralConfig, VPCCore.VPLocalConfig.PublisherCommands))
+            if (!IsShown(cls, systemName, shownByCentralConfig, VPCCore.VPLocalConfig.PublisherCommands))
             {
                 return;
             }
-            CommandItem command = new CommandItem(id, label)
+            CommandItem command = new CommandItem($"{systemName}.{cls}", label)
             {
                 NavigationTypes = new[] { cls == EntityClassIds.File ? SelectionTypeId.File : SelectionTypeId.Item },
                 MultiSelectEnabled = true

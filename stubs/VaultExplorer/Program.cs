@@ -4,9 +4,10 @@
 //                     [--add VAULTFOLDER LOCALFILE]... [--select VAULTFILEPATH | --select item:NUMBER] [--command ID]
 //                     [--close-dialogs] [--exit]
 // Without --user a small sign-in dialog asks (Administrator, empty password, as given). --add adds local files to a vault
-// folder (made when missing) after sign-in; --select selects a file or an item; --command runs one extension command on
-// the selection as a click on it does; --close-dialogs prints what the dialogs that the command opens show (their grids)
-// and closes them, so that a run needs nobody at the screen; --exit closes the window once that command returns. The extensions come from the
+// folder (made when missing) after sign-in; --select selects a file or an item; --command runs the extension command of
+// that id (ids are unique, as Vault needs; e.g. Publisher4VLT.PackAndGo.Item) on the selection as a click on it does;
+// --close-dialogs prints what the dialogs that the command opens show (their grids) and closes them, so that a run needs
+// nobody at the screen; --exit closes the window once that command returns. The extensions come from the
 // folder that VAULT_STANDIN_EXTENSIONS names (default: the built Publisher4VLT project); the store is VAULT_STANDIN_STORE.
 using System;
 using System.Collections.Generic;

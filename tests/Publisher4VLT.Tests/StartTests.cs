@@ -84,7 +84,7 @@ namespace Publisher4VLT.Tests
         [Fact]
         public void CreatePublishingJobsQueuesTheCopyJobOfAConfiguredFile()
         {
-            List<string> shown = RunCommand(PublishersKeyWords.JobPublishingCommand, released);
+            List<string> shown = RunCommand(PublishersKeyWords.JobPublishingCommand + ".File", released);
 
             ACW.Job job = Queue.Single();
             Assert.Equal(PublisherJobNames.CopyNativeFile, job.Typ);
@@ -95,7 +95,7 @@ namespace Publisher4VLT.Tests
         [Fact]
         public void AFileTheConfigurationExcludesGetsNoJobAndTheReasonIsShown()
         {
-            List<string> shown = RunCommand(PublishersKeyWords.JobPublishingCommand, draft);
+            List<string> shown = RunCommand(PublishersKeyWords.JobPublishingCommand + ".File", draft);
 
             Assert.Empty(Queue);
             Assert.Contains(shown, t => t != null && t.Contains("does not meet the publishing conditions"));
