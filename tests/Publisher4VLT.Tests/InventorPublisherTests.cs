@@ -65,6 +65,18 @@ namespace Publisher4VLT.Tests
 
 		private string Drawing() => Document("AB-100.idw", "Sheet=Sheet:1;42;29.7", "Sheet=Notes;29.7;21;ExcludeFromPrinting", "Sheet=Sheet:3;29.7;21", "ActiveSheet=3");
 
+		/// <summary>Adds the document to the vault folder $/Designs, of the category Released.</summary>
+		private (ACW.File, EntityCategory) AddReleased(string document)
+		{
+			ACW.Folder designs = core.Connection.WebServiceManager.DocumentService.AddFolder("Designs", core.Connection.WebServiceManager.DocumentService.GetFolderRoot().Id, false);
+			ACW.File file;
+			using (var contents = new MemoryStream(File.ReadAllBytes(document)))
+				file = core.Connection.FileManager.AddFile(new Folder(core.Connection, designs), Path.GetFileName(document), "", DateTime.Now, null, null, ACW.FileClassification.None, false, contents);
+			EntityCategory released = Examples.Publisher.Program.AddCategory(core.Connection, "Released");
+			core.Connection.WebServiceManager.DocumentServiceExtensions.UpdateFileCategories(new[] { file.MasterId }, new[] { released.ID }, "");
+			return (file, released);
+		}
+
 		/// <summary>
 		/// Publishes the source through InventorPublisherCore into the temporary names (out/name + extension each);
 		/// the names the publisher updated, else those asked for.
@@ -116,12 +128,7 @@ namespace Publisher4VLT.Tests
 		[Fact]
 		public void TheJobHandlerDeliversAPdfPerSheetWhenSheetAsSeparateFileIsOn()
 		{
-			ACW.Folder designs = core.Connection.WebServiceManager.DocumentService.AddFolder("Designs", core.Connection.WebServiceManager.DocumentService.GetFolderRoot().Id, false);
-			ACW.File drawing;
-			using (var contents = new MemoryStream(File.ReadAllBytes(Drawing())))
-				drawing = core.Connection.FileManager.AddFile(new Folder(core.Connection, designs), "AB-100.idw", "", DateTime.Now, null, null, ACW.FileClassification.None, false, contents);
-			EntityCategory released = Examples.Publisher.Program.AddCategory(core.Connection, "Released");
-			core.Connection.WebServiceManager.DocumentServiceExtensions.UpdateFileCategories(new[] { drawing.MasterId }, new[] { released.ID }, "");
+			(ACW.File drawing, EntityCategory released) = AddReleased(Drawing());
 			var pdf = new InventorPdfConfiguration { Id = 1, DisplayName = "PDF", Enable = true, TargetPublicationConfig = new PublishingOutSettingConfiguration { RootPath = Path.Combine(folder, "published"), FolderStructure = TargetStructure.FolderHirearchy } };
 			pdf.BaseSpecificConfig.SheetAsSeparateFile = true;
 			pdf.CategoryRulesSettings.Add(new CategoryItemSettingConfiguration { Category = released, Assignment = EntityClassIds.File, Checked = true });
@@ -293,12 +300,7 @@ namespace Publisher4VLT.Tests
 		[Fact]
 		public void TheJobHandlerPublishesTheDrawingsPdfAndDwgJobsThroughTheInventorServerItIsHanded()
 		{
-			ACW.Folder designs = core.Connection.WebServiceManager.DocumentService.AddFolder("Designs", core.Connection.WebServiceManager.DocumentService.GetFolderRoot().Id, false);
-			ACW.File drawing;
-			using (var contents = new MemoryStream(File.ReadAllBytes(Drawing())))
-				drawing = core.Connection.FileManager.AddFile(new Folder(core.Connection, designs), "AB-100.idw", "", DateTime.Now, null, null, ACW.FileClassification.None, false, contents);
-			EntityCategory released = Examples.Publisher.Program.AddCategory(core.Connection, "Released");
-			core.Connection.WebServiceManager.DocumentServiceExtensions.UpdateFileCategories(new[] { drawing.MasterId }, new[] { released.ID }, "");
+			(ACW.File drawing, EntityCategory released) = AddReleased(Drawing());
 			var pdf = new InventorPdfConfiguration { Id = 1, DisplayName = "PDF", Enable = true, TargetPublicationConfig = new PublishingOutSettingConfiguration { RootPath = Path.Combine(folder, "published"), FolderStructure = TargetStructure.FolderHirearchy } };
 			pdf.CategoryRulesSettings.Add(new CategoryItemSettingConfiguration { Category = released, Assignment = EntityClassIds.File, Checked = true });
 			var dwg = new InventorDrawingToAutoCadConfiguration { Id = 2, DisplayName = "DWG", Enable = true, TargetPublicationConfig = pdf.TargetPublicationConfig, CategoryRulesSettings = pdf.CategoryRulesSettings };
@@ -318,12 +320,7 @@ namespace Publisher4VLT.Tests
 		[Fact]
 		public void ADrawingNamedBySheetIsPublishedAsATargetPerSheet_TheRasterByTheApplicationAndTheDwg()
 		{
-			ACW.Folder designs = core.Connection.WebServiceManager.DocumentService.AddFolder("Designs", core.Connection.WebServiceManager.DocumentService.GetFolderRoot().Id, false);
-			ACW.File drawing;
-			using (var contents = new MemoryStream(File.ReadAllBytes(Document("AB-200.idw", "Sheet=Front:1;42;29.7", "Sheet=Side:2;42;29.7", "Sheet=Top:3;29.7;21"))))
-				drawing = core.Connection.FileManager.AddFile(new Folder(core.Connection, designs), "AB-200.idw", "", DateTime.Now, null, null, ACW.FileClassification.None, false, contents);
-			EntityCategory released = Examples.Publisher.Program.AddCategory(core.Connection, "Released");
-			core.Connection.WebServiceManager.DocumentServiceExtensions.UpdateFileCategories(new[] { drawing.MasterId }, new[] { released.ID }, "");
+			(ACW.File drawing, EntityCategory released) = AddReleased(Document("AB-200.idw", "Sheet=Front:1;42;29.7", "Sheet=Side:2;42;29.7", "Sheet=Top:3;29.7;21"));
 			string published = Path.Combine(folder, "published");
 			var raster = new InventorRasterConfiguration { Id = 1, DisplayName = "Raster", Enable = true, TargetPublicationConfig = new PublishingOutSettingConfiguration { RootPath = published, FolderStructure = TargetStructure.FlatList } };
 			raster.CategoryRulesSettings.Add(new CategoryItemSettingConfiguration { Category = released, Assignment = EntityClassIds.File, Checked = true });

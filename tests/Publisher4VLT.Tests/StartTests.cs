@@ -16,7 +16,6 @@ using EVBERA.VaultPublisherConfiguration.CentralConfig;
 using EVBERA.VaultPublisherConfiguration.Enums;
 using StandIns.Vault;
 using Examples.Publisher;
-using StandIns.Vault;
 using Xunit;
 using ACW = Autodesk.Connectivity.WebServices;
 
