@@ -329,7 +329,9 @@ namespace Publisher4VLT.Tests
 			(rasterSettings.InventorPublishingApplication, rasterSettings.RasterPublicationMethod) = (InventorPublishingApplications.Inventor, RasterPublicationMethods.BitmapMethod);
 			var dwg = new InventorDrawingToAutoCadConfiguration { Id = 2, DisplayName = "DWG", Enable = true, TargetPublicationConfig = raster.TargetPublicationConfig, CategoryRulesSettings = raster.CategoryRulesSettings };
 			dwg.PublishingFileNameSettings.Name.Add(new NamingItem { NamingType = NamingTypes.ByInventorDrawingSheet, InventorDrawingSheetName = new InventorDrawingSheetNamingItem { InventorSheetNamingType = InventorDrawingSheetNamingTypes.ByNameOfSheet } });
-			core.Config.EntityTypesConfigs.Single(c => c.EntityClassId == EntityClassIds.File).InventorRasters.Add(raster);
+			// The bitmap prints a file per sheet, so a name without a sheet part takes the PDF method's page suffix.
+			var unnamed = new InventorRasterConfiguration { Id = 3, DisplayName = "Raster by file name", Enable = true, BaseSpecificConfig = rasterSettings, TargetPublicationConfig = raster.TargetPublicationConfig, CategoryRulesSettings = raster.CategoryRulesSettings };
+			core.Config.EntityTypesConfigs.Single(c => c.EntityClassId == EntityClassIds.File).InventorRasters.AddRange(new[] { raster, unnamed });
 			core.Config.EntityTypesConfigs.Single(c => c.EntityClassId == EntityClassIds.File).InventorDrawingToAutoCads.Add(dwg);
 			core.CentralConfigurationIOServices.SaveConfiguration(core.Config);
 			List<EntityItem> selected = core.EntityService.GetEntityItemsBySelection(new[] { new Selection { Id = drawing.MasterId } });
@@ -339,8 +341,8 @@ namespace Publisher4VLT.Tests
 				Assert.Equal(JobOutcome.Success, new JobHandler().Execute(new JobProcessorServices { Connection = core.Connection, InventorObject = new InventorServerApplication() }, new QueuedJob(job)));
 
 			string[] written = Directory.GetFiles(published).OrderBy(n => n).ToArray();
-			Assert.Equal(new[] { "1.png", "2.png", "3.png", "Front.dwg", "Side.dwg", "Top.dwg" }, written.Select(Path.GetFileName));
-			Assert.Contains("; Sheet Side:2 of AB-200.idw", File.ReadAllText(written[4]));
+			Assert.Equal(new[] { "1.png", "2.png", "3.png", "AB-200_List_1.png", "AB-200_List_2.png", "AB-200_List_3.png", "Front.dwg", "Side.dwg", "Top.dwg" }, written.Select(Path.GetFileName));
+			Assert.Contains("; Sheet Side:2 of AB-200.idw", File.ReadAllText(written[7]));
 			// "View published files" lists the files that were written.
 			Assert.Equal(written, core.PublishingEntityServices.GetPublishingEntitiesByVdfEntity(selected.Single()).SelectMany(pe => pe.PublishedFiles).Select(pf => pf.FullFileName).OrderBy(n => n));
 		}

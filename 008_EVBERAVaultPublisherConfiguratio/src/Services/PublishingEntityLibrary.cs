@@ -1062,8 +1062,10 @@ namespace EVBERA.VaultPublisherConfiguration.Services
 
         /// <summary>
         /// The targets of a drawing whose names hold a sheet part (the drawing's sheet number or
-        /// name): one per sheet in the module's range, the part replaced by that sheet's number or
-        /// name as Apprentice reads them from the downloaded drawing. Other targets stay as they are.
+        /// name), or that the bitmap raster prints a file per sheet for: one per sheet in the module's
+        /// range, the part replaced by that sheet's number or name as Apprentice reads them from the
+        /// downloaded drawing. A bitmap name without a sheet part takes the "_List_N" suffix that the
+        /// PDF method gives its pages. Other targets stay as they are.
         /// </summary>
         /// <param name="pr">The publishing request.</param>
         /// <param name="targets">The targets that the naming built.</param>
@@ -1071,7 +1073,8 @@ namespace EVBERA.VaultPublisherConfiguration.Services
         private List<PublishFile> GetTargetsPerSheet(PublishingRequest pr, List<PublishFile> targets)
         {
             string number = PublishersKeyWords.TemporaryInventorDrawingNumberOfSheet, name = PublishersKeyWords.TemporaryInventorDrawingNameOfSheet;
-            if (!targets.Exists(pf => pf.FullFileName.Contains(number) || pf.FullFileName.Contains(name)) || !VPCCore.FileServices.IsInventorDrawing(pr.PublishingEntityItem.VdfEntity))
+            bool bitmap = pr.PublishingSettingConfig.BaseSpecificConfig is InventorRasterSpecificConfiguration { RasterPublicationMethod: Enums.RasterPublicationMethods.BitmapMethod };
+            if (!(bitmap || targets.Exists(pf => pf.FullFileName.Contains(number) || pf.FullFileName.Contains(name))) || !VPCCore.FileServices.IsInventorDrawing(pr.PublishingEntityItem.VdfEntity))
             {
                 return targets;
             }
@@ -1089,7 +1092,8 @@ namespace EVBERA.VaultPublisherConfiguration.Services
 
             // Sheet names are made unique as the DWG publisher names its sheets.
             return targets.SelectMany(pf => sheets.Select(s => new PublishFile(
-                pf.FullFileName.Replace(number, s.ListNumber.ToString()).Replace(name, s.IsExistDuplicateSheetName ? s.NormalizedListNameWithListNumber : s.NormalizedListNameWithoutListNumber),
+                (pf.FullFileName.Contains(number) || pf.FullFileName.Contains(name) || sheets.Count < 2 ? pf.FullFileName : pf.FullFileName.Insert(pf.FullFileName.Length - Path.GetExtension(pf.FullFileName).Length, "_List_" + number))
+                .Replace(number, s.ListNumber.ToString()).Replace(name, s.IsExistDuplicateSheetName ? s.NormalizedListNameWithListNumber : s.NormalizedListNameWithoutListNumber),
                 pf.TargetType, pf.PublishModuleType) { SourceEntity = pf.SourceEntity })).ToList();
         }
 
