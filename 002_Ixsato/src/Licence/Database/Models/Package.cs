@@ -29,7 +29,10 @@ namespace Ixsato.Licence.Database.Models
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                return (ExternalId * 397) ^ (Name != null ? Name.GetHashCode() : 0);
+            }
         }
     }
 }
