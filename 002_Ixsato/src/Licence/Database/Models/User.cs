@@ -34,7 +34,7 @@ namespace Ixsato.Licence.Database.Models
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return Id == null ? 0 : Id.GetHashCode();
         }
     }
 
