@@ -69,16 +69,16 @@ namespace Ixsato.LicenseLT.ClientServices
                 throw new ArgumentNullException("proxySettings");
             }
 
-            // The proxy is switched on only when UserName or Password is non-null. Server and Port
-            // alone leave UseProxy false and Proxy null, so the proxy is skipped. When
-            // UseDefaultCredentials is true, the WebProxy carries no explicit credentials even if
-            // a name and password are given.
+            // The proxy is switched on only when Server is non-null; otherwise UseProxy is false
+            // and Proxy null, so the proxy is skipped. When UseDefaultCredentials is true, the
+            // WebProxy uses the default credentials; otherwise it carries the given name and
+            // password.
             return new ProxyRestHttpClient(new HttpClientHandler
             {
                 UseDefaultCredentials = proxySettings.UseDefaultCredentials,
-                UseProxy = proxySettings.UserName != null || proxySettings.Password != null,
-                Proxy = proxySettings.UserName != null || proxySettings.Password != null ?
-                            (proxySettings.UseDefaultCredentials ? new WebProxy(proxySettings.Server, proxySettings.Port) :
+                UseProxy = proxySettings.Server != null,
+                Proxy = proxySettings.Server != null ?
+                            (proxySettings.UseDefaultCredentials ? new WebProxy(proxySettings.Server, proxySettings.Port) { UseDefaultCredentials = true } :
                                                                     new WebProxy(proxySettings.Server, proxySettings.Port)
                                                                     { Credentials = new NetworkCredential(proxySettings.UserName, proxySettings.Password) }) : null
             }, true);
