@@ -11,9 +11,9 @@ namespace AutoCadCommandsExtension
     {
         void IExtensionApplication.Initialize()
         {
-            // This assumes a document is open at load time; with none, MdiActiveDocument is null
-            // and the call throws.
-            Application.DocumentManager.MdiActiveDocument.Editor.WriteMessage("Initialized EVBERA.AutoCadCommandsExtension.dll");
+            // A document may not be open at load time; with none, MdiActiveDocument is null
+            // and no message is written.
+            Application.DocumentManager.MdiActiveDocument?.Editor.WriteMessage("Initialized EVBERA.AutoCadCommandsExtension.dll");
 
         }
         void IExtensionApplication.Terminate()
