@@ -129,8 +129,8 @@ namespace AutoCadCommandsExtension
 
             sb.AppendLine("[Target]");
             sb.AppendLine("Type=6");
-            // The target is named after the drawing in outputDir, not taken from pdfFile.
-            sb.AppendLine($"DWF={Path.Combine(outputDir, Path.GetFileNameWithoutExtension(dwgFile) + ".pdf")}");
+            // The target is the requested pdfFile.
+            sb.AppendLine($"DWF={this.pdfFile}");
             sb.AppendLine("OUT=");
             sb.AppendLine("PWD=");
             sb.AppendLine("[AutoCAD Block Data]");
