@@ -54,12 +54,18 @@ namespace EVBERA.LicCommon
                 File.AppendAllText(this.FullFileName, fullMsg);
             }
             catch (Exception iEx)
-            {    //in case of any issue with File transactions, throw up the error message to process
-                File.AppendAllText(this.FullFileName,
-                                   String.Format("\r\n{0}\t{1}\tLoggin error: {2}", 
-                                                 DateTime.Now.ToString(LogTimeFormat), 
-                                                 TraceLevel.Error, 
-                                                 iEx.Message));
+            {    //in case of any issue with File transactions, try to log the error itself; a second failure is ignored
+                try
+                {
+                    File.AppendAllText(this.FullFileName,
+                                       String.Format("\r\n{0}\t{1}\tLoggin error: {2}", 
+                                                     DateTime.Now.ToString(LogTimeFormat), 
+                                                     TraceLevel.Error, 
+                                                     iEx.Message));
+                }
+                catch (Exception)
+                {
+                }
             }
             return msg;
         }
