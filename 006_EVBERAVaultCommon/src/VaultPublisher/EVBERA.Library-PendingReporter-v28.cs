@@ -405,6 +405,7 @@ namespace EVBERA.VaultCommon.VaultPublisher
                     throw new Exception(string.Format("Unprocessable job parameter values: '{0}' X '{1}'",
                                         JobParmNamesVP.PublishedFullFileNames, JobParmNamesVP.PublishedEntityIds));
 
+                PublishedFfn_FileIterId.Clear();
                 for (int i = 0; i < fullFileNames.Length; i++)
                 {
                     string ffn = fullFileNames[i];
