@@ -239,8 +239,8 @@ namespace EVBERA.OfficePublisher
             {
                 if (OfficeApplication == null) { return; }
 
-                // Quit is called with a single null argument.
-                InvokeMethod(OfficeApplication, "Quit", new object[] { null });
+                // Quit is called without arguments.
+                InvokeMethod(OfficeApplication, "Quit", new object[] { });
             }
             catch (Exception ex)
             {

@@ -30,7 +30,7 @@ namespace StandIns.Office
 		/// <summary>
 		/// Ends the application: its workbooks are closed without saving.
 		/// </summary>
-		public void Quit(object unused)
+		public void Quit()
 		{
 			Workbooks.Opened.Clear();
 		}
