@@ -190,8 +190,8 @@ namespace EVBERA.VaultPublisherConfiguration.CentralConfig
 		}
 
 		/// <summary>
-		/// Copies only RootPath and FolderStructure; UseParameterTargetFileName and
-		/// EnablePublishing take their constructor defaults in the new instance.
+		/// Copies only RootPath, FolderStructure and UseParameterTargetFileName;
+		/// EnablePublishing takes its constructor default in the new instance.
 		/// </summary>
 		public PublishingOutSettingConfiguration DeepCopy()
 		{
@@ -199,6 +199,7 @@ namespace EVBERA.VaultPublisherConfiguration.CentralConfig
 			{
 				RootPath = this.RootPath,
 				FolderStructure = this.FolderStructure,
+				UseParameterTargetFileName = this.UseParameterTargetFileName,
 			};
 
 			return newConfig;
