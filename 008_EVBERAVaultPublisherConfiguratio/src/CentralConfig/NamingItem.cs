@@ -42,12 +42,15 @@ namespace EVBERA.VaultPublisherConfiguration.CentralConfig
         }
 
         /// <summary>
-        /// MemberwiseClone is shallow, so the copy shares its sub-items and ReplaceItems list with
-        /// the original.
+        /// The copy gets its own custom name item, property name item and ReplaceItems list.
         /// </summary>
         public object Clone()
         {
-            return MemberwiseClone();
+            var clone = (NamingItem)MemberwiseClone();
+            clone.CustomProjectName = (CustomNamingItem)CustomProjectName?.Clone();
+            clone.PropertyProjectName = (PropertyNamingItem)PropertyProjectName?.Clone();
+            clone.ReplaceItems = ReplaceItems == null ? null : new List<ReplaceItem>(ReplaceItems);
+            return clone;
         }
     }
 
