@@ -44,12 +44,12 @@ namespace EVBERA.VaultPublisherConfiguration.CentralConfig
         }
 
         /// <summary>
-        /// Each part is cloned, but RenameBeforePublishing is not copied and stays false on the
-        /// copy.
+        /// Each part is cloned, and RenameBeforePublishing is copied.
         /// </summary>
         public object Clone()
         {
             var retval = new Namings();
+            retval.RenameBeforePublishing = RenameBeforePublishing;
             Name.ForEach(n => retval.Name.Add((NamingItem)n.Clone()));
             return retval;
         }
