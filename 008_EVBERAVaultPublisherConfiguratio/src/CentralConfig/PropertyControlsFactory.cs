@@ -35,9 +35,13 @@ namespace EVBERA.VaultPublisherConfiguration.CentralConfig
             Control vdfPropControl = null;
             if (propertyItem != null && propertyItem.VdfProperty != null)
             {
-                // Properties with a value list always get a drop-down and ignore propInst, so the
-                // instance's current value is not preselected; all others are built by data type.
+                // Properties with a value list always get a drop-down, with the instance's current
+                // value preselected when it is in the list; all others are built by data type.
                 vdfPropControl = propertyItem.VdfProperty.HasListValues ? this.GetControlByListProperty(propertyItem, readOnly) : this.GetConrolByStandardProperty(propertyItem, propInst, readOnly);
+                if (propertyItem.VdfProperty.HasListValues && propInst != null && propInst.Val != null)
+                {
+                    ((ComboBox)vdfPropControl).SelectedItem = propInst.Val.ToString();
+                }
             }
 
             // Null is returned when the item or its VdfProperty is missing, so callers must handle
@@ -73,9 +77,14 @@ namespace EVBERA.VaultPublisherConfiguration.CentralConfig
                         control = this.GetDateTimePickerControl(propInst, readOnly);
                         break;
                     case PropertyTypes.Boolean:
-                        // The Boolean drop-down ignores propInst and readOnly: it always starts on
-                        // True and stays enabled.
+                        // The Boolean drop-down starts on True; its selection and enabled state are
+                        // then set from propInst and readOnly.
                         control = this.GetBooleanComboBoxControl();
+                        control.Enabled = readOnly;
+                        if (propInst != null && propInst.Val != null && bool.TryParse(propInst.Val.ToString(), out bool boolValue) && !boolValue)
+                        {
+                            ((ComboBox)control).SelectedIndex = 1;
+                        }
                         break;
                     default:
                         control = this.GetDefaulLabelControl();
