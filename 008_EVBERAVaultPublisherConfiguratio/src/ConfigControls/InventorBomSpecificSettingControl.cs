@@ -398,9 +398,11 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
                         if (config.StructuredViewLevel.Equals(BomStructuredViewLevel
                                 .StructuredViewAllLevels)) cbBomDelimiter.Enabled = true;
 
-                        // BomColumns is taken from the saved Config rather than kept from the
+                        // BomColumns is copied from the saved Config rather than kept from the
                         // clone.
-                        TempSpecificConfig.BomColumns = config.BomColumns;
+                        TempSpecificConfig.BomColumns = config.BomColumns != null
+                            ? new List<InventorPropertyInfo>(config.BomColumns)
+                            : null;
                         if ((TempSpecificConfig.BomColumns?.Count > 0))
                         {
                             BindData(dgvBomColumns);
