@@ -224,10 +224,10 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
         {
             try
             {
-                // Requires a current selection; if none exists, the resulting exception is wrapped
-                // and rethrown. If both flags are false the list ends up empty, and this stored
-                // value is the one kept.
-                TemporaryConfig.InventorPublishingApplication = cbPublishingApp.SelectedItem.ToString().ToInventorPublishingApplication();
+                // Stores the current selection, if one exists. If both flags are false the list
+                // ends up empty, and this stored value is the one kept.
+                if (cbPublishingApp.SelectedItem != null)
+                    TemporaryConfig.InventorPublishingApplication = cbPublishingApp.SelectedItem.ToString().ToInventorPublishingApplication();
                 var valuesToList = new List<string>();
 
                 // Inventor is added before the server entry. With both present, the index 0
