@@ -154,7 +154,7 @@ public partial class InventorGeoSpecificSettingControl : BaseConfigControl
                         this.cbGeoPublishingType.SelectedItem = inventorGeoSpecificConfiguration.GeoPublishingType.GetDescription();
                     }
 
-                    this.pgGeoSettings.SelectedObject = inventorGeoSpecificConfiguration;
+                    this.pgGeoSettings.SelectedObject = this.TempSpecificConfig;
                 }
             }
         }
