@@ -454,6 +454,14 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
         {
             try
             {
+                if (!rbFacetsOnly.Checked)
+                {
+                    gbBrepType.Visible = true;
+                    TempSpecificConfig.XTBrep = rbXtBrep.Checked;
+                    TempSpecificConfig.JTBrep = rbJtBrep.Checked;
+                    return;
+                }
+
                 TempSpecificConfig.OutputFileType = JtOutputFileType.FACETS_ONLY;
                 // Facets only has no boundary representation, so both Brep flags are cleared and
                 // the Brep type group is hidden.
