@@ -234,7 +234,7 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
                 {
                     return;
                 }
-                // Setting these radio buttons and sliders raises their handlers, which write into
+                // Setting these radio buttons raises their handlers, which write into
                 // TempSpecificConfig.
                 rbFormatBinary.Checked = stlSpecificConfig.OutputFileType == StlOutputFileType.BINARY;
                 rbFormatAscii.Checked = stlSpecificConfig.OutputFileType == StlOutputFileType.ASCII;
@@ -246,10 +246,18 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
                 // The numeric values are set after the resolution radio buttons, because checking
                 // a preset loads the preset's tolerances into the sliders. Setting them afterwards
                 // leaves the saved values in the sliders.
-                nsbSurfaceDeviation.Value = stlSpecificConfig.SurfaceDeviation;
-                nsbNormalDeviation.Value = stlSpecificConfig.NormalDeviation;
-                nsbMaxEdgeLength.Value = stlSpecificConfig.MaxEdgeLength;
-                nsbAspectRatio.Value = stlSpecificConfig.AspectRatio;
+                internalChange = true;
+                try
+                {
+                    nsbSurfaceDeviation.Value = stlSpecificConfig.SurfaceDeviation;
+                    nsbNormalDeviation.Value = stlSpecificConfig.NormalDeviation;
+                    nsbMaxEdgeLength.Value = stlSpecificConfig.MaxEdgeLength;
+                    nsbAspectRatio.Value = stlSpecificConfig.AspectRatio;
+                }
+                finally
+                {
+                    internalChange = false;
+                }
                 // The unit is only set when the combo was filled, which requires VPCCore.
                 if (cbStlExportUnitsEnum.Items.Count > 0)
                 {
@@ -411,6 +419,10 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
 
         private void RbResolutionHigh_CheckedChanged(object sender, EventArgs e)
         {
+            if (!rbResolutionHigh.Checked)
+            {
+                return;
+            }
             // HIGH preset: surface 0.005, normal 10, edge 100, aspect 21.5. Each lies within its
             // slider's Minimum–Maximum, and 21.5 is the aspect maximum.
             var config = new ConfigurationResolution()
@@ -426,6 +438,10 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
 
         private void RbResolutionMedium_CheckedChanged(object sender, EventArgs e)
         {
+            if (!rbResolutionMedium.Checked)
+            {
+                return;
+            }
             var config = new ConfigurationResolution()
             {
                 StlResolution = StlResolution.MEDIUM,
@@ -439,6 +455,10 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
 
         private void RbResolutionLow_CheckedChanged(object sender, EventArgs e)
         {
+            if (!rbResolutionLow.Checked)
+            {
+                return;
+            }
             // Same tolerances as MEDIUM (0.016, 15, 100, 21.5). Only the stored Resolution
             // differs.
             var config = new ConfigurationResolution()
