@@ -565,7 +565,7 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
                         break;
                     case NamingTypes.ByEntityPropInstance:
                         // A null property value is shown as an empty cell.
-                        UpdateRow(ref row, pni.EntityName.PropertyValue == null ? "" : pni.EntityName.PropertyValue.ToString(), pni.EntityName.EntityItem.EntityClassId.GetDescription(), pni.PropertyProjectName.Property.DataType.GetDescription(), pni.PropertyProjectName.Property.DataType == PropertyTypes.Date ? pni.PropertyProjectName.DateFormat.ToString() : "");
+                        UpdateRow(ref row, pni.EntityName.PropertyValue == null ? "" : pni.EntityName.PropertyValue.ToString(), pni.EntityName.EntityItem.EntityClassId.GetDescription(), pni.EntityName.Property.DataType.GetDescription(), pni.EntityName.Property.DataType == PropertyTypes.Date ? pni.EntityName.DateFormat.ToString() : "");
                         break;
                     case NamingTypes.ByInventorRaster:
                         UpdateRow(ref row, pni.InventorRasterName.ToString(), "", "", "");
