@@ -115,7 +115,7 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
                     tbValue.Text = d.ToString();
                 }
 
-                Value = d;
+                doubleTrackBar1.ValueDouble = d;
             }
             else
             {
