@@ -35,6 +35,11 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
                         // The info label gets a new fixed-height top row: its pre-layout height
                         // plus 10 pixels of padding.
                         this.tlpMain.RowStyles.Insert(0, new RowStyle(SizeType.Absolute,  label.Height + 10));
+                        foreach (Control existing in this.tlpMain.Controls)
+                        {
+                            this.tlpMain.SetRow(existing, this.tlpMain.GetRow(existing) + 1);
+                        }
+                        this.tlpMain.RowCount++;
                         this.tlpMain.Controls.Add(label, 0, 0 );
                     }
 
