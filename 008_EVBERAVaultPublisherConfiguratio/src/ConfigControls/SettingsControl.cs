@@ -330,11 +330,9 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
                 {
                     foreach (PublishingModuleConfiguration config in ettc.AllPublishingModuleConfigurations)
                     {
-                        // Only configurations with a different PublishModuleType count as
-                        // duplicates. This skips the configuration being edited, but it also lets
-                        // two configurations of the same module type share a name. The comparison
-                        // ignores case.
-                        if (config.PublishModuleType != this.Config.PublishModuleType && config.DisplayName.Equals(this.DisplayName, StringComparison.InvariantCultureIgnoreCase))
+                        // Every configuration except the one being edited (same entity type,
+                        // PublishModuleType and Id) counts as a duplicate. The comparison ignores case.
+                        if (!(ettc.EntityClassId == this.EntityClassId && config.PublishModuleType == this.Config.PublishModuleType && config.Id == this.Config.Id) && config.DisplayName.Equals(this.DisplayName, StringComparison.InvariantCultureIgnoreCase))
                         {
                             isExistTheSameConfigName = true;
                         }
@@ -602,7 +600,7 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
 
         private void tabControl_Selecting(object sender, TabControlCancelEventArgs e)
         {
-            var currTabPage = (sender as TabControl).SelectedTab;
+            var currTabPage = e.TabPage;
             if (currTabPage != null && currTabPage.Name == "tpPublishingFileName")
             {
                 // The project name group is editable only while the target control's
