@@ -78,6 +78,7 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
                 numUpDownPriority.Minimum = 1;
                 numUpDownPriority.Maximum = 999;
                 numUpDownPriority.Value = 1;
+                CustomJob.Priority = (int)numUpDownPriority.Value;
 
                 // Only File sources show or allow this option. For other sources, the saved value
                 // is still loaded and kept.
@@ -114,9 +115,10 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
                 chbEnable.Checked = Config.Enable;
                 chkContinueWithTargetEntity.Checked = Config.ContinueWithTargetEntity;
                 tbJobName.Text = Config.Name;
-                // NumericUpDown throws if the saved priority is outside 1–999. The catch below
-                // then shows the error, and the parameter rows are never added.
-                numUpDownPriority.Value = Config.Priority;
+                // A saved priority outside 1–999 is brought into the control's range, so the
+                // parameter rows are still added.
+                numUpDownPriority.Value = Math.Max(numUpDownPriority.Minimum, Math.Min(numUpDownPriority.Maximum, Config.Priority));
+                CustomJob.Priority = (int)numUpDownPriority.Value;
 
                 AddCustomJobParametersRows(Config.Parameters);
             }
