@@ -425,7 +425,7 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
                         {
                             // Setting Text raises TextChanged, which stores the path in
                             // TempConfig.
-                            tbPictureFileName.Text = SelectFileInLocalFolder();
+                            tbPictureFileName.Text = SelectFileInLocalFolder(tbPictureFileName.Text);
                             break;
                         }
                     case FileLocations.Vault:
