@@ -211,9 +211,9 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
         }
 
         /// <summary>
-        /// This event fires as soon as the checkbox is clicked, before the value is committed.
-        /// EditedFormattedValue therefore holds the pending state, and it is written to Value and
-        /// to the configuration right away.
+        /// This event fires as soon as the checkbox is clicked. The edit is committed at once, so
+        /// the next click raises this event again, and the state is written to Value and to the
+        /// configuration right away.
         /// </summary>
         private void DataGridView_CurrentCellDirtyStateChanged(object sender, EventArgs e)
         {
@@ -225,6 +225,9 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
 
                 if (curCell.ColumnIndex != dgvEnableColumn.Index)
                     return;
+
+                if (dgv.IsCurrentCellDirty)
+                    dgv.CommitEdit(DataGridViewDataErrorContexts.Commit);
 
                 // A null or non-true pending value counts as unchecked.
                 if (dgv.Rows[curCell.RowIndex].Cells[curCell.ColumnIndex].EditedFormattedValue != null && dgv.Rows[curCell.RowIndex].Cells[curCell.ColumnIndex].EditedFormattedValue.Equals(true))
@@ -386,6 +389,12 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
                 dgv.Rows[index].Tag = wc;
                 dgv.Rows[index].Cells[dgvEnableColumn.Index].Value = wc.Enable;
                 dgv.Rows[index].Cells[dgvWatermarkTypeColumn.Index].Value = wc.WatermarkType.GetDescription();
+                if (wc is BaseWatermarkConfiguration bwc)
+                {
+                    dgv.Rows[index].Cells[dgvWatermarkValueColumn.Index].Value = bwc is WatermarkTextConfiguration tc ? tc.WatermarkTextSettings.ExampleName : (bwc as WatermarkPictureConfiguration)?.PictureFileName;
+                    dgv.Rows[index].Cells[dgvWatermarkLocationColumn.Index].Value = bwc.LocationType.GetDescription();
+                    dgv.Rows[index].Cells[dgvPaperFormatColumn.Index].Value = bwc.EnableSpecificFormatSettings ? bwc.Format.ToString() : "Specific format is disabled";
+                }
                 dgv.Rows[index].DefaultCellStyle.BackColor = wc.Enable ? VPCCore.Utils.SelectedDataGridViewRow : dgv.BackgroundColor;
             }
             catch (Exception ex)
