@@ -256,6 +256,11 @@ namespace EVBERA.VaultPublisherConfiguration
                 return EplanPublishingFiles.Zw1;
             }
 
+            if (value.Equals(GetDescription(EplanPublishingFiles.Zip), StringComparison.OrdinalIgnoreCase))
+            {
+                return EplanPublishingFiles.Zip;
+            }
+
             // The message names the rejected text so the caller can show it to the user.
             throw new InvalidEnumArgumentException(string.Format(Resources.TheValueIsNotSupportedTypeOfPublishingFileForEplan, value));
         }
