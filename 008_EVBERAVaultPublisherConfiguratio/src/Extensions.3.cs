@@ -478,8 +478,9 @@ namespace EVBERA.VaultPublisherConfiguration
                     retval.Add(item);
                 });
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                throw new Exception(string.Format("Extensions/ToEntityTypesConfigs: {0}.\r\n{1}", Resources.ErrorDuringConversionOfConfigurationObjects, ex.Message));
             }
             return retval;
         }
