@@ -103,11 +103,9 @@ namespace EVBERA.VaultPublisherConfiguration
                 pmc.TargetPublicationConfig.UseParameterTargetFileName = c.UseParameterTargetFileName;
 
                 // -> Naming
-                if (c.PublishToVaultSetting != null)
+                if (c.PublishingFileNameSettings != null)
                 {
-                    // Naming is copied only when a vault setting exists, yet it reads
-                    // PublishingFileNameSettings, not PublishToVaultSetting; a null
-                    // PublishingFileNameSettings here throws and is reported through the catch.
+                    // Naming is copied only when file-name settings exist.
                     pmc.PublishingFileNameSettings.Name = c.PublishingFileNameSettings.ToNamingConfiguration(vpcCore);
                     pmc.PublishingFileNameSettings.RenameBeforePublishing = c.PublishingFileNameSettings.RenameBeforePublishing;
                 }
