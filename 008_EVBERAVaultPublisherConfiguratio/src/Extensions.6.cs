@@ -399,9 +399,10 @@ namespace EVBERA.VaultPublisherConfiguration
 
         private static NamingItemXml GetNumberingSchemeItemNamingXml(NamingItem ni)
         {
-            var retVal = new NamingItemXml { EntityClassId = ni.NumberingScheme.EntityClassId };
+            var retVal = new NamingItemXml();
             if (ni != null)
             {
+                if (ni.NumberingScheme != null) retVal.EntityClassId = ni.NumberingScheme.EntityClassId;
                 // Only numbering schemes on the File entity class write the scheme name, id and
                 // fields. For any other class only EntityClassId is saved.
                 if (ni.NumberingScheme?.EntityClassId == EntityClassIds.File && ni.NumberingScheme.NumberingScheme != null)
@@ -453,7 +454,7 @@ namespace EVBERA.VaultPublisherConfiguration
             // present.
             if (ni.EntityName != null)
             {
-                retVal.EntityClassId = ni.EntityName.EntityItem.EntityClassId;
+                if (ni.EntityName.EntityItem != null) retVal.EntityClassId = ni.EntityName.EntityItem.EntityClassId;
                 if (ni.EntityName.DateFormat != null)
                 {
                     retVal.ConversionDateFormat = ni.EntityName.DateFormat.ConversionDateFormat;
