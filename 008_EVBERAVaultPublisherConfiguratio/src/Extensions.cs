@@ -275,17 +275,17 @@ namespace EVBERA.VaultPublisherConfiguration
 				{
 					return retval;
 				}
-				// Any exception while converting an entity is swallowed by the empty catch below,
-				// and the list built so far is returned, so entity types after the failing one are
-				// left out of the result.
+				// Any exception while converting an entity is rethrown by the catch below with
+				// this method's name prefixed to the inner message.
 				entityTypesConfig.ForEach(e =>
 				{
 					SerializableEntityTypeConfiguration newEntityTypeConfiguration = e.ToSerializableEntityTypesConfig();
 					retval.Add(newEntityTypeConfiguration);
 				});
 			}
-			catch (Exception)
+			catch (Exception ex)
 			{
+				throw new Exception($"Extensions/ToSerializableEntityTypesConfigs: {Properties.Resources.ErrorDuringConversionOfConfigurationObjects}.\r\n{ex.Message}");
 
 			}
 			return retval;
