@@ -88,8 +88,8 @@ namespace EVBERA.VaultPublisherConfiguration.Services
 		}
 
 		/// <summary>
-		/// Blocks with no timeout until the console exits; standard output is redirected but never
-		/// read.
+		/// Blocks with no timeout until the console exits; standard output is redirected and read
+		/// to the end.
 		/// </summary>
 		private void ProcessingViaAcCoreConsole(string sourceFullFileName)
 		{
@@ -107,6 +107,7 @@ namespace EVBERA.VaultPublisherConfiguration.Services
 					};
 					p.StartInfo = startInfo;
 					p.Start();
+					p.StandardOutput.ReadToEnd();
 					p.WaitForExit();
 				}
 			}
