@@ -398,13 +398,13 @@ namespace EVBERA.VaultPublisherConfiguration.Services
 
         /// <summary>
         /// Compares the resolved revision scheme with the source entity's revision definition, and
-        /// throws on any difference. A null SynchronizeInfo passes without a check.
+        /// throws on any difference. A null SynchronizeInfo or the placeholder id 0 passes without a check.
         /// </summary>
         private void CheckSynchronizable(SynchronizeInfo synchronizeInfo)
         {
             if (synchronizeInfo != null)
             {
-                if (synchronizeInfo.SynchronizeRevisionScheme?.RevisionDefinition?.Id != null)
+                if ((synchronizeInfo.SynchronizeRevisionScheme?.RevisionDefinition?.Id ?? 0) != 0)
                 {
                     if (!synchronizeInfo.SynchronizeRevisionScheme.RevisionDefinition.Id.Equals(
                         synchronizeInfo.SourceEntity.RevisionId))
