@@ -1344,7 +1344,7 @@ namespace EVBERA.VaultPublisherConfiguration.Services
                 fileIteration = vzAcquireFilesResults.FileResults.FirstOrDefault().NewFileIteration;
                 // Checking in with a null stream changes only the classification and hidden flag.
                 // The new iteration is written back so callers use the current version.
-                VPCCore.Connection.FileManager.CheckinFile(fileIteration, setComment, false, DateTime.Now, null, null, false, fileIteration.EntityName, fileClassification, hidden, (Stream)null);
+                fileIteration = VPCCore.Connection.FileManager.CheckinFile(fileIteration, setComment, false, DateTime.Now, null, null, false, fileIteration.EntityName, fileClassification, hidden, (Stream)null);
                 visualizationEntity.VdfEntity = fileIteration;
             }
             catch (Exception ex)
