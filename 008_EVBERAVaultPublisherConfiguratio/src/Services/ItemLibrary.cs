@@ -296,13 +296,13 @@ namespace EVBERA.VaultPublisherConfiguration.Services
 
                 if (itemFileAssociations[0]?.AttmtArray != null)
                 {
-                    HashSet<long> attachedFilesIds = itemFileAssociations.SelectMany(attachment => attachment.AttmtArray.Select(t => t.FileId)).ToHashSet();
+                    HashSet<long> attachedFilesIds = itemFileAssociations.SelectMany(attachment => (attachment?.AttmtArray ?? new Attmt[0]).Select(t => t.FileId)).ToHashSet();
                     if (attachedFilesIds.Any())
                         files = VPCCore.Connection.WebServiceManager.DocumentService.GetFilesByIds(attachedFilesIds.ToArray()).ToList();
 
                     foreach (ItemAttmt attachment in itemFileAssociations)
                     {
-                        foreach (Attmt attmt in attachment.AttmtArray)
+                        foreach (Attmt attmt in attachment?.AttmtArray ?? new Attmt[0])
                         {
                             File file = files.FirstOrDefault(f => f.Id.Equals(attmt.FileId));
                             EntityItem entity = sourceEntities.FirstOrDefault(e => e.IterationId.Equals(attachment.ItemId));
@@ -778,7 +778,7 @@ namespace EVBERA.VaultPublisherConfiguration.Services
                 }
                 if (!fileIds.Any()) return attachmentsToReturn;
 
-                File[] files = VPCCore.Connection.WebServiceManager.DocumentService.GetLatestFilesByIds(fileIds.ToArray());
+                File[] files = VPCCore.Connection.WebServiceManager.DocumentService.GetFilesByIds(fileIds.ToArray());
                 if (files == null) return attachmentsToReturn;
 
                 foreach (File file in files)
