@@ -395,13 +395,12 @@ namespace EVBERA.VaultPublisherConfiguration.Services
                         jp.Val = jp.Val.TrimEnd(new char[] { '|' });
                     }
 
-                    // When the custom job should continue with the published file, EntityId always
-                    // becomes the first published file's id, and PublishingEntityId does so only
-                    // when at least one file was published. With no published files, EntityId
-                    // still takes that path and First() throws.
+                    // When the custom job should continue with the published file, EntityId and
+                    // PublishingEntityId become the first published file's id when at least one
+                    // file was published. With no published files, both keep their values set above.
                     if (tj.ContinueWithTargetEntity)
                     {
-                        if (tp.Name.Equals(PublishersKeyWords.EntityId) || (tp.Name.Equals(PublishersKeyWords.PublishingEntityId) && pr.PublishedFiles?.Count > 0))
+                        if ((tp.Name.Equals(PublishersKeyWords.EntityId) || tp.Name.Equals(PublishersKeyWords.PublishingEntityId)) && pr.PublishedFiles?.Count > 0)
                             jp.Val = pr.PublishedFiles.First().PublishedFile.VdfEntity.EntityIterationId.ToString();
                     }
                 }
