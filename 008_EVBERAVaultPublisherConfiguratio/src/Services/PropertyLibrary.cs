@@ -179,9 +179,9 @@ namespace EVBERA.VaultPublisherConfiguration.Services
                 List<PropertyItemSettingConfiguration> someProp = GetPropertyCollectionByClassId(classId);
                 if (someProp != null && someProp.Any())
                 {
-                    // With the default NA type only entries whose DataType equals NA are returned,
-                    // not every type.
-                    retval = someProp.Where(p => p.DataType.Equals(propertyType)).ToList();
+                    // With the default NA type every entry is returned, regardless of its
+                    // DataType.
+                    retval = someProp.Where(p => propertyType == PropertyTypes.NA || p.DataType.Equals(propertyType)).ToList();
                 }
                 retval = retval.OrderBy(p => p.VdfProperty.DisplayName).ToList();
                 return retval;
