@@ -1848,8 +1848,8 @@ namespace EVBERA.VaultPublisherConfiguration.Services
 
             // Only the first entity type config for File is read here, unlike
             // GetPublishingEntitiesByFileVdfEntity, which walks all of them. publisherConfigNames
-            // is not applied on this path.
-            var moduleConfigs = GetEnabledConfigurationsByEntityClassId(Enums.EntityClassIds.File);
+            // narrows the enabled configurations by name.
+            var moduleConfigs = GetEnabledConfigurationsByEntityClassId(Enums.EntityClassIds.File, publisherConfigNames);
 
             if (!moduleConfigs.Any())
             {
@@ -1952,7 +1952,7 @@ namespace EVBERA.VaultPublisherConfiguration.Services
                 // with a null SourceEntity.
                 var sourceEntity = sourceEntities.FirstOrDefault(ei => ei.IterationId.Equals(associatedEntity.SourceVdfEntity.EntityIterationId));
 
-                retValue.AddRange(validConfigs.Select(config => new PublishingEntity()
+                retValue.AddRange(validConfigs.Where(config => !retValue.Exists(pe => pe.SourceEntity == sourceEntity && pe.PublishModuleType == config.PublishModuleType)).Select(config => new PublishingEntity()
                 {
                     Config = VPCCore.Config,
                     SourceEntity = sourceEntity,
@@ -1993,7 +1993,7 @@ namespace EVBERA.VaultPublisherConfiguration.Services
             return retVal;
         }
 
-        private List<PublishingModuleConfiguration> GetEnabledConfigurationsByEntityClassId(Enums.EntityClassIds entityClassId)
+        private List<PublishingModuleConfiguration> GetEnabledConfigurationsByEntityClassId(Enums.EntityClassIds entityClassId, List<string> publisherConfigNames)
         {
             var config = VPCCore.Config.EntityTypesConfigs.FirstOrDefault(c => c.EntityClassId.Equals(entityClassId));
 
@@ -2002,7 +2002,7 @@ namespace EVBERA.VaultPublisherConfiguration.Services
                 return new List<PublishingModuleConfiguration>();
             }
 
-            return config.GetEnabledBaseEntityConfigs();
+            return config.GetEnabledBaseEntityConfigs().Where(c => publisherConfigNames == null || !publisherConfigNames.Any() || publisherConfigNames.Exists(d => d.Equals(c.DisplayName, StringComparison.InvariantCultureIgnoreCase))).ToList();
         }
 
         private List<long> GetFilePropertyIdsByConfigNamings(List<PublishingModuleConfiguration> configs)
@@ -2188,7 +2188,7 @@ namespace EVBERA.VaultPublisherConfiguration.Services
             var retValue = new List<PublishingEntity>();
 
             // Getting entity module configs
-            var moduleConfigs = GetEnabledConfigurationsByEntityClassId(Enums.EntityClassIds.Item);
+            var moduleConfigs = GetEnabledConfigurationsByEntityClassId(Enums.EntityClassIds.Item, publisherConfigNames);
 
             if (!moduleConfigs.Any())
             {
