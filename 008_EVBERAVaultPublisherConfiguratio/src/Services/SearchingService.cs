@@ -60,10 +60,9 @@ namespace EVBERA.VaultPublisherConfiguration.Services
 			SrchStatus srchStatus = null;
 			try
 			{
-				// The search is paged through the bookmark; the loop ends once the service fills
-				// srchStatus, so a non-null status after the first call means only one call is
-				// made.
-				while (srchStatus == null)
+				// The search is paged through the bookmark; the loop ends once all hits reported
+				// by the service have been fetched or a page comes back empty.
+				while (srchStatus == null || retval.Count < srchStatus.TotalHits)
 				{
 					// The root folder's iteration id scopes the search, and the two true flags are
 					// passed unchanged to the service for every page.
@@ -73,6 +72,7 @@ namespace EVBERA.VaultPublisherConfiguration.Services
 					// caller must pass entitiesCount starting at zero to get the count for this
 					// search alone.
 					totalHits = srchStatus.TotalHits;
+					if (foundFiles == null || foundFiles.Length == 0) break;
 					if (foundFiles != null)
 					{
 						foundFiles.ToList().ForEach(f => retval.Add(new FileIteration(VPCCore.Connection, f)));
@@ -121,11 +121,12 @@ namespace EVBERA.VaultPublisherConfiguration.Services
 			SrchStatus srchStatus = null;
 			try
 			{
-				while (srchStatus == null)
+				while (srchStatus == null || retval.Count < srchStatus.TotalHits)
 				{
 					Item[] foundItems = ((ItemService)VPCCore.Connection.WebServiceManager.ItemService).FindItemRevisionsBySearchConditions(
 						searchConditions.ToArray(), null, true, ref searchBookmark, out srchStatus);
 					totalHits = srchStatus.TotalHits;
+					if (foundItems == null || foundItems.Length == 0) break;
 					if (foundItems != null)
 					{
 						foundItems.ToList().ForEach(i => retval.Add(new ItemRevision(VPCCore.Connection, i)));
