@@ -97,6 +97,11 @@ namespace StandIns.AutoCADCom
 			Application.DocumentManager.MdiActiveDocument = Document;
 			CommandLine.TypeIn(Command);
 		}
+
+		public object GetVariable(string Name)
+		{
+			return Application.GetSystemVariable(Name);
+		}
 	}
 
 	public class AcadLayoutClass : AcadLayout

@@ -28,6 +28,8 @@ namespace EVBERA.AutoCadPublisher
     {
         private AcadApplication lvAutoCadApplication;
 
+        private object lvSecureLoad;
+
         /// <summary>
         /// The core console in the install path passed to SaveBatchScript.
         /// </summary>
@@ -163,6 +165,7 @@ namespace EVBERA.AutoCadPublisher
                 this.AcadDoc.SendCommand($"NEXTFIBERWORLD 0\n");
 
                 // unsigned FAS
+                this.lvSecureLoad = this.AcadDoc.GetVariable("SECURELOAD");
                 this.AcadDoc.SendCommand($"SECURELOAD 0\n");
             }
             catch (Exception ex)
@@ -179,6 +182,11 @@ namespace EVBERA.AutoCadPublisher
                 // OpenFile fails and is rethrown as a wrapped exception.
                 this.AcadDoc.SendCommand($"filedia 1\n");
                 this.AcadDoc.SendCommand($"cmddia 1\n");
+                if (this.lvSecureLoad != null)
+                {
+                    this.AcadDoc.SendCommand($"SECURELOAD {this.lvSecureLoad}\n");
+                    this.lvSecureLoad = null;
+                }
             }
             catch (Exception ex)
             {
@@ -287,10 +295,11 @@ namespace EVBERA.AutoCadPublisher
                     using (var outReader = new StreamReader(coreConsole.StandardOutput.BaseStream, Encoding.Unicode))
                     using (var errReader = new StreamReader(coreConsole.StandardError.BaseStream, Encoding.Unicode))
                     {
-                        // stdout is read to the end before stderr; if the process fills the stderr
-                        // pipe first, both sides can wait on each other.
+                        // stderr is read in the background while stdout is read to the end, so
+                        // neither pipe can fill up and block the process.
+                        var errTask = errReader.ReadToEndAsync();
                         stdOut = outReader.ReadToEnd();
-                        stdErr = errReader.ReadToEnd();
+                        stdErr = errTask.Result;
                     }
 
                     coreConsole.WaitForExit();
@@ -381,7 +390,7 @@ namespace EVBERA.AutoCadPublisher
                         return;
                     }
                     // SCRIPTCALL runs each script in list order inside the open document.
-                    this.AcadDoc.SendCommand($"SCRIPTCALL {s}\n");
+                    this.AcadDoc.SendCommand($"SCRIPTCALL \"{s}\"\n");
                 });
             }
             catch (Exception ex)
@@ -408,7 +417,7 @@ namespace EVBERA.AutoCadPublisher
                 FolderLibrary.LocalFolderAvailable(targetFullFileName, createFolder:true);
 
                 // File may be the same from & to mean
-                if (!sourceFullFileName.Equals(targetFullFileName, System.StringComparison.OrdinalIgnoreCase))
+                if (!sourcePDFFileName.Equals(targetFullFileName, System.StringComparison.OrdinalIgnoreCase))
                 {
                     File.Copy(sourcePDFFileName, targetFullFileName, true);
                 }

@@ -38,5 +38,9 @@ namespace Autodesk.AutoCAD.Interop
 		[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
 		[DispId(63)]
 		void SendCommand([MarshalAs(UnmanagedType.BStr), In] string Command);
+
+		[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
+		[return: MarshalAs(UnmanagedType.Struct)]
+		object GetVariable([MarshalAs(UnmanagedType.BStr), In] string Name);
 	}
 }
