@@ -60,14 +60,14 @@ namespace EVBERA.AutoCadPublisher.Pdf.TrueViewCoreConsole
                 // Escape is sent on standard input, so a prompt left waiting for input does not
                 // block the process until the timeout.
                 PressEscape(acCoreConsoleProcess.StandardInput);
-                // Output is read only after exit. A process that fills the output pipe before
-                // exiting can block and end up killed by the timeout.
+                // Output is read while the process runs, so a full output pipe does not block it.
+                var outTask = acCoreConsoleProcess.StandardOutput.ReadToEndAsync();
                 var exited = acCoreConsoleProcess.WaitForExit(Timeout);
                 string acOut = "";
                 if (exited)
                 {
                     LogDebug("AcCoreConsole process finished.");
-                    acOut = acCoreConsoleProcess.StandardOutput.ReadToEnd();
+                    acOut = outTask.Result;
                     LogDebug($"Console output:\r\n{acOut}");
                 }
                 else
