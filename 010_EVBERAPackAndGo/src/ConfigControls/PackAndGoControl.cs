@@ -1385,7 +1385,7 @@ namespace EVBERA.PackAndGo.ConfigControls
                 // reached several times.
                 foreach (DataGridViewCell dgvCell in this.dgv.SelectedCells)
                 {
-                    if (dgvCell.Selected)
+                    if (dgvCell.RowIndex >= 0 && dgvCell.Selected)
                     {
                         if (this.dgv.Rows[dgvCell.RowIndex].Tag is PackAndGoEntity pe)
                         {
