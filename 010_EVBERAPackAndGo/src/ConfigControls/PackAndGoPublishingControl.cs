@@ -119,15 +119,13 @@ namespace EVBERA.PackAndGo.ConfigControls
                 // Must run before the rules combobox is filled, because it loads
                 // PackAndGoConfigurations and the id lists and folders that name building needs.
                 InitializePropertiesForNaming();
-                // The rules combobox is filled before the path mode and package type combos.
-                // Selecting its first item therefore runs the rule handler while those combos are
-                // still empty, which is why that handler checks Items.Count before touching them.
-                InitializePackAndGoRulesCombobox();
                 // Setting SelectedIndex to 0 in the path mode and package type combos raises their
-                // handlers. Those handlers write the first listed value into PackAndGoConfig,
-                // which by then is the clone of the first rule.
+                // handlers. Those handlers skip writing into PackAndGoConfig while Initializing is set.
                 InitializePathModeCombobox();
                 InitializePackageTypesComboBox();
+                // The rules combobox is filled after the path mode and package type combos, so
+                // selecting its first item shows that rule's values in them.
+                InitializePackAndGoRulesCombobox();
 
                 // Row auto-sizing with wrapping lets the "\r"-separated file lists show as several
                 // lines.
@@ -698,7 +696,7 @@ namespace EVBERA.PackAndGo.ConfigControls
             {
                 var subFolderStructure = GetTargetStructureByName(cbPathModeSetting.Text);
 
-                if (PackAndGoConfig.PublishingOutSetting.FolderStructure != subFolderStructure)
+                if (!Initializing && PackAndGoConfig.PublishingOutSetting.FolderStructure != subFolderStructure)
                 {
                     this.Cursor = WaitCursor;
                     PackAndGoConfig.PublishingOutSetting.FolderStructure = GetTargetStructureByName(cbPathModeSetting.Text);
@@ -763,7 +761,7 @@ namespace EVBERA.PackAndGo.ConfigControls
         {
             try
             {
-                if (cbTypeOfPackage.SelectedItem != null)
+                if (cbTypeOfPackage.SelectedItem != null && !Initializing)
                 {
                     // Turns the shown description back into the enum, so descriptions must
                     // round-trip through ToPackAndGoPackageTypes.
