@@ -38,8 +38,10 @@ namespace EVBERA.PackAndGo
             }
             catch (Exception ex)
             {
-                // A failure is only shown, leaving the lists null; a null settings list makes the
-                // caller's Any check throw.
+                // A failure is shown and leaves the lists empty, so the module offers no settings
+                // and no directions.
+                PublishingModuleSettings = new List<PublishingModuleSetting>();
+                DirectionTypes = new List<PublishingTargetTypes>();
                 Messages.ShowErrorMessageBox(string.Format(Properties.Resources.InitializeErrorInPublishingModuleObjectForAndEntityClass, GetType().Name, MethodBase.GetCurrentMethod().Name, PublishModuleType.GetDescription(), EntityClassId.GetDescription(), ex.Message));
             }
         }
