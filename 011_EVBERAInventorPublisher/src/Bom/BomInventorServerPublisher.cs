@@ -20,6 +20,7 @@ namespace EVBERA.InventorPublisher.Bom
         #region [  Methods   ]
         public override void Publishing()
         {
+            Document document = null;
             try
             {
                 Inventor.NameValueMap options = InvServer.TransientObjects.CreateNameValueMap();
@@ -28,7 +29,7 @@ namespace EVBERA.InventorPublisher.Bom
                 InvPublisherCore.VPCCore.VPLogger.Log(
                              string.Format(Properties.Resources.OpeningDocument, PublishingRequest.SourceFullFileName), System.Diagnostics.TraceLevel.Verbose);
                 // select the part you want to open
-                Document document = InvServer.Documents.OpenWithOptions(PublishingRequest.SourceFullFileName, options, true);
+                document = InvServer.Documents.OpenWithOptions(PublishingRequest.SourceFullFileName, options, true);
 
                 //add export options as map object
                 ExportOptions = InvServer.TransientObjects.CreateNameValueMap();
@@ -39,6 +40,11 @@ namespace EVBERA.InventorPublisher.Bom
             catch (Exception ex)
             {
                 throw new Exception(string.Format("Error in BOM configuration ({0}.{1}): {2}", GetType().Name, MethodInfo.GetCurrentMethod().Name, ex.Message));
+            }
+            finally
+            {
+                if (document != null)
+                    document.Close(true);
             }
         }
         #endregion
