@@ -158,7 +158,7 @@ namespace EVBERA.InventorPublisher.Bom
 
         /// <summary>
         /// Writes a header of column display names and then one line per row. Values are joined
-        /// with ";" and are not quoted, so a value that contains ";" shifts the columns after it.
+        /// with ";", and a value that contains ";", a quote or a line break is quoted.
         /// </summary>
         private void ExportToCsv(BOMView bomView, string fileName)
         {
@@ -189,7 +189,7 @@ namespace EVBERA.InventorPublisher.Bom
             if (!SpecificConfiguration.ExportVirtualComponents && IsVirtualComponent(row))
                 return;
 
-            var values = string.Join(";", SpecificConfiguration.BomColumns.Select(c => GetProperty(row, c.PropertySetGuid, c.PropertyName, c.BomPropertyType)));
+            var values = string.Join(";", SpecificConfiguration.BomColumns.Select(c => EscapeCsvValue(GetProperty(row, c.PropertySetGuid, c.PropertyName, c.BomPropertyType))));
 
             writer.WriteLine(values);
             // Children are written only in the structured level. In first-level mode the BOM
@@ -277,6 +277,15 @@ namespace EVBERA.InventorPublisher.Bom
             return input.Replace(" ", "_");
         }
 
+        private static string EscapeCsvValue(string value)
+        {
+            if (value == null)
+                return string.Empty;
+            if (value.IndexOfAny(new[] { ';', '"', '\r', '\n' }) < 0)
+                return value;
+            return "\"" + value.Replace("\"", "\"\"") + "\"";
+        }
+
         /// <summary>
         /// Only the first component definition is checked; COM collections are 1-based.
         /// </summary>
@@ -353,15 +362,16 @@ namespace EVBERA.InventorPublisher.Bom
             if (row == null)
                 return string.Empty;
 
-            // The document's property set is read first. For a virtual component it is replaced by
+            // The document's property set is read, except for a virtual component, which uses
             // the definition's own property sets, since a virtual component has no separate file.
             // A missing set or property name throws, and the caller turns that into an empty
             // value.
-            Property property = 
-                row.ComponentDefinitions[1].Document.PropertySets[propertySet][propertyName];
+            Property property;
 
             if(row.ComponentDefinitions[1] is VirtualComponentDefinition)
                 property = ((VirtualComponentDefinition)row.ComponentDefinitions[1]).PropertySets[propertySet][propertyName];
+            else
+                property = row.ComponentDefinitions[1].Document.PropertySets[propertySet][propertyName];
 
             dynamic value = property.Value;
             return value?.ToString() ?? "";
