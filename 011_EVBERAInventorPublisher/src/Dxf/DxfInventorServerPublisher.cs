@@ -24,13 +24,14 @@ namespace EVBERA.InventorPublisher.Dxf
         /// </summary>
         public override void Publishing()
         {
+            Document openedDoc = null;
             try
             {
                 InvPublisherCore.UpdatedTempPublishingFullFileNames.Clear();
                 NameValueMap openOptions = InvServer.TransientObjects.CreateNameValueMap();
                 SetModelOpenOptions(ref openOptions, SpecificConfiguration);
                 InvPublisherCore.VPCCore.VPLogger.Log(string.Format(Properties.Resources.OpeningDocument, PublishingRequest.SourceFullFileName), TraceLevel.Verbose);
-                Document openedDoc = InvServer.Documents.OpenWithOptions(PublishingRequest.SourceFullFileName, openOptions, true);
+                openedDoc = InvServer.Documents.OpenWithOptions(PublishingRequest.SourceFullFileName, openOptions, true);
                 IsDocumentSheetMetalPart(openedDoc);
                 UpdateDocumentBySpecificSettings(openedDoc, SpecificConfiguration);
                 // This cast is safe only because the previous check has already confirmed a
@@ -56,9 +57,16 @@ namespace EVBERA.InventorPublisher.Dxf
             }
             catch (Exception ex)
             {
-                // The inner exception is dropped here, and the opened document is not closed by
-                // this method.
+                // The inner exception is dropped here; the opened document is closed in the
+                // finally block below.
                 throw new Exception(string.Format(Properties.Resources.ErrorDuringPublishingDxfFileByInventorServer,GetType().Name, System.Reflection.MethodBase.GetCurrentMethod().Name, ex.Message));
+            }
+            finally
+            {
+                if (openedDoc != null)
+                {
+                    openedDoc.Close(true);
+                }
             }
         }
     }
