@@ -8,11 +8,12 @@ namespace EVBERA.InventorPublisher.Jt
         internal JtInventorServerPublisher(InventorPublisherCore inventorPublisherCore, VaultPublisherConfiguration.PublishingRequest publishingRequest, VaultPublisherConfiguration.CentralConfig.InventorJtSpecificConfiguration specificConfiguration)
             : base(inventorPublisherCore, publishingRequest, specificConfiguration) { }
         /// <summary>
-        /// Publishes a JT model through the headless engine. No finally block is used here, so the
-        /// opened document stays loaded in the engine after the call.
+        /// Publishes a JT model through the headless engine. The opened document is closed in the
+        /// finally block, so it does not stay loaded in the engine after the call.
         /// </summary>
         public override void Publishing()
         {
+            Document invDoc = null;
             try
             {
                 InvPublisherCore.UpdatedTempPublishingFullFileNames.Clear();
@@ -23,9 +24,8 @@ namespace EVBERA.InventorPublisher.Jt
 
                 //Документ на открытие
                 InvPublisherCore.VPCCore.VPLogger.Log(String.Format(Properties.Resources.OpeningDocument, PublishingRequest.SourceFullFileName), System.Diagnostics.TraceLevel.Verbose);
-                // The document is declared inside the try, so nothing after a failure here can
-                // reach it.
-                Document invDoc = InvServer.Documents.OpenWithOptions(PublishingRequest.SourceFullFileName, invInputOptions, true);
+                // The document is declared outside the try, so the finally block can close it.
+                invDoc = InvServer.Documents.OpenWithOptions(PublishingRequest.SourceFullFileName, invInputOptions, true);
                 IsDocumentInventorModel(invDoc);
 
                 //Обновление документа в соответствии с указанными настройками 
@@ -52,6 +52,11 @@ namespace EVBERA.InventorPublisher.Jt
                 // Any failure is wrapped in a single exception. The original stack trace is lost,
                 // and only the inner message survives, as text inside the new message.
                 throw new Exception(String.Format(Properties.Resources.ErrorDuringPublishingJtFileByInventorServer, this.GetType().Name, System.Reflection.MethodBase.GetCurrentMethod().Name, ex.Message));
+            }
+            finally
+            {
+                if (invDoc != null)
+                    invDoc.Close(true);
             }
         }
     }
