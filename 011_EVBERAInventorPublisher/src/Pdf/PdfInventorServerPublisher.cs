@@ -10,10 +10,11 @@ namespace EVBERA.InventorPublisher.Pdf
 
         /// <summary>
         /// Publishes a drawing to PDF through the headless engine. The document is opened with
-        /// OpenWithOptions and is not closed here, and the engine is not quit.
+        /// OpenWithOptions and is closed here when publishing ends, and the engine is not quit.
         /// </summary>
         public override void Publishing()
         {
+            Inventor.Document invDoc = null;
             try
             {
                 // Clears the temporary file names left over from an earlier publish, so that only
@@ -26,7 +27,7 @@ namespace EVBERA.InventorPublisher.Pdf
 
                 //Документ на открытие
                 InvPublisherCore.VPCCore.VPLogger.Log(String.Format(Properties.Resources.OpeningDocument, PublishingRequest.SourceFullFileName), TraceLevel.Verbose);
-                Inventor.Document invDoc = InvServer.Documents.OpenWithOptions(PublishingRequest.SourceFullFileName, invDrawingOpenOptions, true);
+                invDoc = InvServer.Documents.OpenWithOptions(PublishingRequest.SourceFullFileName, invDrawingOpenOptions, true);
                 // This check runs before the cast. Without it, invDrawingDoc could be null when it
                 // reaches UpdateDrawingSheets.
                 IsDocumentInventorDrawing(invDoc);
@@ -60,6 +61,11 @@ namespace EVBERA.InventorPublisher.Pdf
                 // The format string is given three arguments, but only the message at {0} gets the
                 // class name; the method name and the inner text are not used.
                 throw new Exception(String.Format(Properties.Resources.ErrorDuringPublishingPdfFileByInventorServer, this.GetType().Name, System.Reflection.MethodBase.GetCurrentMethod().Name, ex.Message));
+            }
+            finally
+            {
+                if (invDoc != null)
+                    invDoc.Close(true);
             }
         }
     }
