@@ -20,6 +20,7 @@ namespace EVBERA.InventorPublisher.Step
         /// </summary>
         public override void Publishing()
         {
+            Document inventorDoc = null;
             try
             {
                 // Clears results left from a previous request before this one adds any.
@@ -29,8 +30,8 @@ namespace EVBERA.InventorPublisher.Step
                 SetModelOpenOptions(ref docOpenOptions, SpecificConfiguration);
 
                 InvPublisherCore.VPCCore.VPLogger.Log(string.Format(Resources.OpeningDocument, PublishingRequest.SourceFullFileName));
-                // Scoped inside the try, so this document is left open if a later step fails.
-                Document inventorDoc = InvServer.Documents.OpenWithOptions(PublishingRequest.SourceFullFileName, docOpenOptions, true);
+                // Closed in the finally block once publishing ends, whether it succeeds or fails.
+                inventorDoc = InvServer.Documents.OpenWithOptions(PublishingRequest.SourceFullFileName, docOpenOptions, true);
                 IsDocumentInventorModel(inventorDoc);
                 UpdateDocumentBySpecificSettings(inventorDoc, SpecificConfiguration);
 
@@ -52,6 +53,13 @@ namespace EVBERA.InventorPublisher.Step
             {
                 // Wraps only the message, so the original stack trace is lost to callers.
                 throw new Exception(string.Format(Resources.ErrorDuringPublishingStepFileByInventorServer, GetType().Name, MethodBase.GetCurrentMethod().Name, ex.Message));
+            }
+            finally
+            {
+                if (inventorDoc != null)
+                {
+                    inventorDoc.Close(true);
+                }
             }
         }
     }
