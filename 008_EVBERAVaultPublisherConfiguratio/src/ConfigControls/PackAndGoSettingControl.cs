@@ -219,8 +219,10 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
                 var dataGridViewCell = dgv.CurrentCell;
                 // Skips the header row (index -1) and negative column indices.
                 if (dataGridViewCell.ColumnIndex < 0 || dataGridViewCell.ColumnIndex > 2 || dataGridViewCell.RowIndex < 0) { return; }
-                // EditedFormattedValue is the pending value before the cell commits. Anything
-                // other than a boxed true counts as unchecked.
+                // The edit is committed at once, so a second click raises this event again.
+                // Anything other than a boxed true counts as unchecked.
+                if (dgv.IsCurrentCellDirty)
+                    dgv.CommitEdit(DataGridViewDataErrorContexts.Commit);
                 if (dgv.Rows[dataGridViewCell.RowIndex].Cells[dataGridViewCell.ColumnIndex].EditedFormattedValue != null &&
                     dgv.Rows[dataGridViewCell.RowIndex].Cells[dataGridViewCell.ColumnIndex].EditedFormattedValue.Equals(true))
                 { isTrueValue = true; }
