@@ -417,7 +417,7 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
                 // single row.
                 foreach (DataGridViewCell dataGridViewCell in dgv.SelectedCells)
                 {
-                    if (dataGridViewCell.Selected)
+                    if (dataGridViewCell.RowIndex >= 0 && dataGridViewCell.Selected)
                     {
                         if (!(dgv.Rows[dataGridViewCell.RowIndex].Tag is PackAndGoConfiguration pagConfig)) { continue; }
                         // The row is removed first, then List.Remove drops the first list entry

@@ -759,7 +759,7 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
 			{
 				foreach (DataGridViewCell selectedCell in this.dgv.SelectedCells)
 				{
-					if (!selectedCell.Selected)
+					if (selectedCell.RowIndex < 0 || !selectedCell.Selected)
 					{
 						continue;
 					}

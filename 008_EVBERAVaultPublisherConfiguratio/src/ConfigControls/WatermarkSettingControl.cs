@@ -426,7 +426,7 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
                 // row.
                 foreach (DataGridViewCell cell in dgv.SelectedCells)
                 {
-                    if (!cell.Selected) continue;
+                    if (cell.RowIndex < 0 || !cell.Selected) continue;
                     if (!(dgv.Rows[cell.RowIndex].Tag is BaseWatermarkConfiguration wc)) continue;
                     dgv.Rows.RemoveAt(cell.RowIndex);
                     // Removal is by reference. The Tag and the list hold the same instance because

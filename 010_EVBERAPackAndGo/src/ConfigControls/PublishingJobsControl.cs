@@ -339,7 +339,7 @@ namespace EVBERA.PackAndGo.ConfigControls
 			{
 				foreach (DataGridViewCell cell in dgv.SelectedCells)
 				{
-					if (cell.Selected)
+					if (cell.RowIndex >= 0 && cell.Selected)
 					{
 						if (dgv.Rows[cell.RowIndex].Tag is PackAndGoJobRequest record)
 						{
