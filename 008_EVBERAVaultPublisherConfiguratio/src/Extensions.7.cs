@@ -170,10 +170,10 @@ namespace EVBERA.VaultPublisherConfiguration
                 EntityItem entityItemFound = vpcCore.EntityIdentity.GetEntityItemByEntityClassIdAndEntityId(
                     nix.EntityClassId, nix.EntityId, FileIdTypes.IterationId);
 
-                // When the lookup finds nothing, the item keeps its default entity, so a removed
-                // entity does not stop the whole configuration from loading.
+                // When the lookup finds nothing, the item keeps no entity, so a removed entity does
+                // not stop the whole configuration from loading.
                 if (entityItemFound?.VdfEntity != null)
-                    retval.EntityName.EntityItem.VdfEntity = entityItemFound.VdfEntity;
+                    retval.EntityName.EntityItem = entityItemFound;
 
                 // The property is resolved in the same entity class as the entity, and the same
                 // Value is used for both the entity and the property value.
@@ -183,6 +183,7 @@ namespace EVBERA.VaultPublisherConfiguration
                         vpcCore.VaultPropertiesServices.GetPropertyItemByEntityClassIdAndId(
                             nix.EntityClassId,
                             nix.PropertyId);
+                    retval.EntityName.Property = retval.PropertyProjectName.Property;
 
                     retval.PropertyProjectName.EntityClassId = nix.EntityClassId;
                     retval.PropertyProjectName.PropertyValue = nix.Value;
