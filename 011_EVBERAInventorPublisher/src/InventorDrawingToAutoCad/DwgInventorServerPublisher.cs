@@ -22,6 +22,7 @@ namespace EVBERA.InventorPublisher.InventorDrawingToAutoCad
         /// </summary>
         public override void Publishing()
         {
+            Document openedDoc = null;
             try
             {
                 InvPublisherCore.UpdatedTempPublishingFullFileNames.Clear();
@@ -31,7 +32,7 @@ namespace EVBERA.InventorPublisher.InventorDrawingToAutoCad
                 NameValueMap openOptions = InvServer.TransientObjects.CreateNameValueMap();
                 SetDrawingOpenOptions(ref openOptions, SpecificConfiguration);
                 InvPublisherCore.VPCCore.VPLogger.Log(string.Format(Properties.Resources.OpeningDocument, PublishingRequest.SourceFullFileName), System.Diagnostics.TraceLevel.Verbose);
-                Document openedDoc = InvServer.Documents.OpenWithOptions(PublishingRequest.SourceFullFileName, openOptions, true);
+                openedDoc = InvServer.Documents.OpenWithOptions(PublishingRequest.SourceFullFileName, openOptions, true);
                 IsDocumentInventorDrawing(openedDoc);
                 var drawingDocumentApp = openedDoc as DrawingDocument;
                 UpdateDocumentBySpecificSettings(openedDoc, SpecificConfiguration);
@@ -55,6 +56,13 @@ namespace EVBERA.InventorPublisher.InventorDrawingToAutoCad
             catch (Exception ex)
             {
                 throw new Exception(string.Format(Properties.Resources.ErrorDuringPublishingDwgFileByInventorServer, GetType().Name, System.Reflection.MethodBase.GetCurrentMethod().Name, ex.Message),ex);
+            }
+            finally
+            {
+                if (openedDoc != null)
+                {
+                    openedDoc.Close(true);
+                }
             }
         }
     }

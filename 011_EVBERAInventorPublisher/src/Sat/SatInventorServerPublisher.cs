@@ -14,8 +14,7 @@ namespace EVBERA.InventorPublisher.Sat
     public class SatInventorServerPublisher : SatPublisher
     {
         /// <summary>
-        /// Server variant of SAT export; the document is not closed and the server is not quit
-        /// here.
+        /// Server variant of SAT export; the document is closed and the server is not quit here.
         /// </summary>
         public SatInventorServerPublisher(InventorPublisherCore inventorPublisherCore, PublishingRequest publishingRequest, InventorSatSpecificConfiguration specificConfiguration) : base(inventorPublisherCore, publishingRequest, specificConfiguration) { }
 
@@ -24,6 +23,7 @@ namespace EVBERA.InventorPublisher.Sat
         /// </summary>
         public override void Publishing()
         {
+            Document inventorDoc = null;
             try
             {
                 // Previous request results are removed before this export begins.
@@ -33,9 +33,8 @@ namespace EVBERA.InventorPublisher.Sat
                 SetModelOpenOptions(ref docOpenOptions, SpecificConfiguration);
 
                 InvPublisherCore.VPCCore.VPLogger.Log(string.Format(Resources.OpeningDocument, PublishingRequest.SourceFullFileName));
-                // Declared inside the try, so a failure after opening leaves this document open on
-                // the server.
-                Document inventorDoc = InvServer.Documents.OpenWithOptions(PublishingRequest.SourceFullFileName, docOpenOptions, true);
+                // Closed in the finally block once publishing ends, whether it succeeds or fails.
+                inventorDoc = InvServer.Documents.OpenWithOptions(PublishingRequest.SourceFullFileName, docOpenOptions, true);
                 IsDocumentInventorModel(inventorDoc);
                 UpdateDocumentBySpecificSettings(inventorDoc, SpecificConfiguration);
 
@@ -57,6 +56,13 @@ namespace EVBERA.InventorPublisher.Sat
             {
                 // Only the message of the caught exception is kept in the rethrown one.
                 throw new Exception(string.Format(Resources.ErrorDuringPublishingSatFileByInventorServer, GetType().Name, MethodBase.GetCurrentMethod().Name, ex.Message));
+            }
+            finally
+            {
+                if (inventorDoc != null)
+                {
+                    inventorDoc.Close(true);
+                }
             }
         }
     }

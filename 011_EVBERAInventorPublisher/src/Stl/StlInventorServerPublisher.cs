@@ -8,8 +8,8 @@ using Inventor;
 namespace EVBERA.InventorPublisher.Stl
 {
     /// <summary>
-    /// Server variant of STL export; unlike the desktop variant it neither closes the document nor
-    /// quits the host, leaving the server process running between requests.
+    /// Server variant of STL export; unlike the desktop variant it does not quit the host, leaving
+    /// the server process running between requests.
     /// </summary>
     internal class StlInventorServerPublisher : StlPublisher
     {
@@ -20,6 +20,7 @@ namespace EVBERA.InventorPublisher.Stl
         /// </summary>
         public override void Publishing()
         {
+            Document inventorDoc = null;
             try
             {
                 // Emptied first so file names from an earlier request are not returned with this
@@ -30,9 +31,8 @@ namespace EVBERA.InventorPublisher.Stl
                 SetModelOpenOptions(ref docOpenOptions, SpecificConfiguration);
 
                 InvPublisherCore.VPCCore.VPLogger.Log(string.Format(Resources.OpeningDocument, PublishingRequest.SourceFullFileName));
-                // Local to the try block, so nothing closes this document when any later step
-                // throws.
-                Document inventorDoc = InvServer.Documents.OpenWithOptions(PublishingRequest.SourceFullFileName, docOpenOptions, true);
+                // Closed in the finally block once publishing ends, whether it succeeds or fails.
+                inventorDoc = InvServer.Documents.OpenWithOptions(PublishingRequest.SourceFullFileName, docOpenOptions, true);
                 IsDocumentInventorModel(inventorDoc);
                 UpdateDocumentBySpecificSettings(inventorDoc, SpecificConfiguration);
 
@@ -55,6 +55,13 @@ namespace EVBERA.InventorPublisher.Stl
             {
                 // Only the inner message is kept; the inner exception is not attached.
                 throw new Exception(string.Format(Resources.ErrorDuringPublishingStlFileByInventorServer, GetType().Name, MethodBase.GetCurrentMethod().Name, ex.Message));
+            }
+            finally
+            {
+                if (inventorDoc != null)
+                {
+                    inventorDoc.Close(true);
+                }
             }
         }
     }
