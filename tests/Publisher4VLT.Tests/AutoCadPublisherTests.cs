@@ -62,10 +62,13 @@ namespace Publisher4VLT.Tests
 			var config = Pdf(AutoCadPublishingApplications.AutoCad, AutoCadPublishRanges.Layouts);
 			((AutoCadPdfSpecificConfiguration)config.BaseSpecificConfig).StyleSheetName = "monochrome.ctb";
 			string target = Path.Combine(folder, "out", "House.pdf");
+			Autodesk.AutoCAD.ApplicationServices.Application.SetSystemVariable("SECURELOAD", 2);
 
 			Publish(config, target);
 
 			Assert.Equal(new[] { "Plan", "Detail" }, PdfLayouts(target));
+			// the secure load that the publisher turns off for its scripts is set back
+			Assert.Equal((short)2, Autodesk.AutoCAD.ApplicationServices.Application.GetSystemVariable("SECURELOAD"));
 			string plan = PdfText(target).Split(new[] { "Layout: Detail" }, StringSplitOptions.None)[0];
 			Assert.Contains(@"Paper: ISO_A1_\(594.00_x_841.00_MM\)", plan);
 			Assert.Contains("Plot style table: monochrome.ctb", plan);

@@ -119,14 +119,24 @@ namespace Publisher4VLT.Tests
         }
 
         [Fact]
-        public void AModuleIsRefusedUnderTheNameOfAModuleOfAnotherType()
+        public void AModuleIsRefusedUnderTheNameOfAnotherModuleOfAnyType()
         {
             PublisherConfigurationCore core = NewCore();
             core.Config.EntityTypesConfigs[0].InventorDxfs.Add(new InventorDxfConfiguration { Id = 1, DisplayName = "Drawings" });
+            core.Config.EntityTypesConfigs[0].InventorPdfs.Add(new InventorPdfConfiguration { Id = 2, DisplayName = "Sheets" });
             var pdf = new InventorPdfConfiguration { Id = 1, DisplayName = "drawings", TargetPublicationConfig = new PublishingOutSettingConfiguration { RootPath = store } };
             var settings = new SettingsControl(core, pdf, EntityClassIds.File);
             Assert.False(settings.ValidateValues());
             Assert.Contains("must be unique", settings.ResultItems.Single().Message);
+            pdf.DisplayName = "sheets";
+            Assert.False(new SettingsControl(core, pdf, EntityClassIds.File).ValidateValues());
+        }
+
+        [Fact]
+        public void TheStlSettingsKeepASavedBrepResolution()
+        {
+            var stl = new InventorStlSpecificSettingControl(NewCore(), new InventorStlSpecificConfiguration());
+            Assert.Equal(StlResolution.BREP, ((InventorStlSpecificConfiguration)stl.GetValues()).Resolution);
         }
 
         [Fact]

@@ -94,6 +94,21 @@ namespace Publisher4VLT.Tests
         }
 
         [Fact]
+        public void EntityNamingsWithAndWithoutTheirEntityAreSavedAndReadBack()
+        {
+            PublisherConfigurationCore core = NewCore();
+            var pdf = new InventorPdfConfiguration { Id = 1, DisplayName = "PDF", TargetPublicationConfig = new PublishingOutSettingConfiguration() };
+            EntityItem root = core.EntityIdentity.GetEntityItemByEntityClassIdAndEntityId(EntityClassIds.Folder, core.Connection.WebServiceManager.DocumentService.GetFolderRoot().Id);
+            pdf.PublishingFileNameSettings.Name.Add(new NamingItem { NamingType = NamingTypes.ByEntityPropInstance });
+            pdf.PublishingFileNameSettings.Name.Add(new NamingItem { NamingType = NamingTypes.ByEntityPropInstance, EntityName = new EntityNamingItem { EntityItem = root } });
+            core.Config.EntityTypesConfigs[0].InventorPdfs.Add(pdf);
+            core.CentralConfigurationIOServices.SaveConfiguration(core.Config);
+
+            List<NamingItem> read = NewCore().Config.EntityTypesConfigs[0].InventorPdfs.Single().PublishingFileNameSettings.Name;
+            Assert.Equal(new[] { null, "$" }, read.Select(n => n.EntityName.EntityItem?.VdfEntity.EntityName));
+        }
+
+        [Fact]
         public void JobTypeNamesAreDistinctAndMapBackToTheirJobTypes()
         {
             var jobTypes = Enum.GetValues(typeof(PublishingJobTypes)).Cast<PublishingJobTypes>().Where(t => t.JobTypeToString() != string.Empty).ToList();

@@ -249,7 +249,7 @@ namespace Publisher4VLT.Tests
 
 		private string Gearbox() => Document("Gearbox.iam", DesignTracking + ".Part Number=GB-100",
 			"BomRow=1;2;Shaft.ipt", "BomRow." + DesignTracking + ".Part Number=SH-1",
-			"BomRow=2;1;Housing.iam", "BomRow." + DesignTracking + ".Part Number=HS-1",
+			"BomRow=2;1;Housing.iam", "BomRow." + DesignTracking + ".Part Number=HS;1",
 			"BomRow=2.1;4;Bolt.ipt", "BomRow." + DesignTracking + ".Part Number=B-8",
 			"BomRow=3;1;", "BomRow." + DesignTracking + ".Part Number=GREASE");
 
@@ -271,7 +271,7 @@ namespace Publisher4VLT.Tests
 
 			string output = Publish(config, Gearbox(), new InventorServerApplication(), ".csv").Single();
 
-			Assert.Equal(new[] { "Item;Part Number;Qty Total", "1;SH-1;2", "2;HS-1;1", "2-1;B-8;4" }, File.ReadAllLines(output));
+			Assert.Equal(new[] { "Item;Part Number;Qty Total", "1;SH-1;2", "2;\"HS;1\";1", "2-1;B-8;4" }, File.ReadAllLines(output));
 		}
 
 		[Fact]
