@@ -214,7 +214,7 @@ namespace AutoCadCommandsExtension
                     // 1 and end 3 publish the second to fourth sheets.
                     int i = 0;
                     List<Layout> layouts = new List<Layout>();
-                    foreach (Layout item in GetLayoutsWithoutModel((DBDictionary)db.LayoutDictionaryId.GetObject(OpenMode.ForRead), tr))
+                    foreach (Layout item in GetLayoutsInTabOrder((DBDictionary)db.LayoutDictionaryId.GetObject(OpenMode.ForRead), tr))
                     {
                         // If start is greater than end, no sheet is selected, no DSD is written
                         // and nothing is published.
@@ -238,10 +238,10 @@ namespace AutoCadCommandsExtension
             finally { Application.SetSystemVariable("BACKGROUNDPLOT", Backgroundplot); }
         }
         /// <summary>
-        /// Despite the name, every layout including Model is returned, sorted by tab order; Model
+        /// Every layout including Model is returned, sorted by tab order; Model
         /// normally has tab order 0, so index 0 is model space.
         /// </summary>
-        static List<Layout> GetLayoutsWithoutModel(DBDictionary layoutDictUnsorted, Transaction tr)
+        static List<Layout> GetLayoutsInTabOrder(DBDictionary layoutDictUnsorted, Transaction tr)
         {
             List<Layout> layouts = new List<Layout>();
             List<Layout> layoutsWithModel = new List<Layout>();
