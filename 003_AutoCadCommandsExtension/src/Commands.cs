@@ -243,7 +243,6 @@ namespace AutoCadCommandsExtension
         /// </summary>
         static List<Layout> GetLayoutsInTabOrder(DBDictionary layoutDictUnsorted, Transaction tr)
         {
-            List<Layout> layouts = new List<Layout>();
             List<Layout> layoutsWithModel = new List<Layout>();
             foreach (DBDictionaryEntry item in layoutDictUnsorted)
             {

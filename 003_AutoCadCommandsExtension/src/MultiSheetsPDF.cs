@@ -106,7 +106,6 @@ namespace AutoCadCommandsExtension
 
         private void PostProcessDSD(IEnumerable<Layout> layouts)
         {
-            var dsdPath = this.dsdFile;
             var sb = new StringBuilder();
             sb.AppendLine("[DWF6Version]");
             sb.AppendLine("Ver=1");
@@ -160,7 +159,7 @@ namespace AutoCadCommandsExtension
             sb.AppendLine("3DDWFOptions=0 0");
             
             // The file is written in UTF-16 so non-ASCII drawing and sheet names survive.
-            File.WriteAllText(dsdPath, sb.ToString(), Encoding.Unicode);
+            File.WriteAllText(this.dsdFile, sb.ToString(), Encoding.Unicode);
         }
 
         private static class PathHelper
