@@ -109,8 +109,6 @@ namespace EVBERA.FilePathBuilder
 
 		private static string GetFlatListPath(string publishRoot)
 		{
-			string result = string.Empty;
-
 			try
 			{
 				CheckPublishRoot(publishRoot);
@@ -124,8 +122,6 @@ namespace EVBERA.FilePathBuilder
 		}
 		private static string GetFolderHirearchyPath(string publishRoot, string path)
 		{
-			string result = string.Empty;
-
 			try
 			{
 				CheckPublishRoot(publishRoot);
@@ -214,7 +210,6 @@ namespace EVBERA.FilePathBuilder
 		/// </summary>
 		private static string GetX_XX_XX_XXPath(string publishRoot, string fileName)
 		{
-			string resultPath = string.Empty;
 			List<string> pathListString = new List<string>();
 
 			pathListString.Add(publishRoot);
@@ -240,9 +235,7 @@ namespace EVBERA.FilePathBuilder
 				pathListString.Add(fileNameWithoutExtension.Substring(8, 2));
 			}
 
-			resultPath = Path.Combine(pathListString.ToArray());
-
-			return resultPath;
+			return Path.Combine(pathListString.ToArray());
 		}
 		/// <summary>
 		/// Lengths are checked on the original name, which has the same length as the cleaned one
