@@ -86,9 +86,9 @@ namespace EVBERA.OfficePublisher
             return obj.GetType().InvokeMember(sProperty, BindingFlags.GetProperty, null, obj, null);
         }
 
-        internal object InvokeMethod(object obj, string sProperty, object[] oParam)
+        internal object InvokeMethod(object obj, string sMethod, object[] oParam)
         {
-            return obj.GetType().InvokeMember(sProperty, BindingFlags.InvokeMethod, null, obj, oParam);
+            return obj.GetType().InvokeMember(sMethod, BindingFlags.InvokeMethod, null, obj, oParam);
         }
 
         /// <summary>

@@ -140,8 +140,8 @@ namespace EVBERA.OfficePublisher
                         }
 
                         // The active sheet and its used range are read again for every target.
-                        var as1 = GetProperty(WorkBook, "ActiveSheet");
-                        var usedRange = GetProperty(as1, "UsedRange");
+                        var activeSheet = GetProperty(WorkBook, "ActiveSheet");
+                        var usedRange = GetProperty(activeSheet, "UsedRange");
                         var columns = GetProperty(usedRange, "Columns");
 
                         // Count comes back as a COM value, so it is converted to int before the
@@ -153,7 +153,7 @@ namespace EVBERA.OfficePublisher
                         else
                         {
                             //Скрываем лишние столбцы по области печати
-                            var pageSetup = GetProperty(as1, "PageSetup");
+                            var pageSetup = GetProperty(activeSheet, "PageSetup");
                             // The previous print area is read here.
                             var printArea = GetProperty(pageSetup, "PrintArea");
 
