@@ -105,7 +105,7 @@ namespace EVBERA.VaultPublisherConfiguration.Services
             // A fresh set of lifecycle objects is built for every category. BehaviorAssignmentType
             // and EntityAssignment are set per category, so sharing objects would let one category
             // overwrite another.
-            List<VaultLifecycle> tmp = new List<VaultLifecycle>();
+            List<VaultLifecycle> allLifecycles = new List<VaultLifecycle>();
             LfCycDefs?.ForEach(lfCycDef =>
             {
                 VaultLifecycle vaultLifecycle = new VaultLifecycle
@@ -113,7 +113,7 @@ namespace EVBERA.VaultPublisherConfiguration.Services
                     LifecycleDefinition = lfCycDef,
                     LifecycleStates = GetLifecycleStates(lfCycDef)
                 };
-                tmp.Add(vaultLifecycle);
+                allLifecycles.Add(vaultLifecycle);
             });
 
 
@@ -123,7 +123,7 @@ namespace EVBERA.VaultPublisherConfiguration.Services
                 {
                     // Behaviours whose id matches no loaded lifecycle definition are skipped.
                     VaultLifecycle vaultLifecycle =
-                        tmp.FirstOrDefault(l => l.LifecycleDefinition.Id.Equals(bhv.Id));
+                        allLifecycles.FirstOrDefault(l => l.LifecycleDefinition.Id.Equals(bhv.Id));
                     if (vaultLifecycle != null)
                     {
                         vaultLifecycle.BehaviorAssignmentType = bhv.AssignTyp.ConvertToBehaviorAssignmentTypes();
@@ -179,7 +179,7 @@ namespace EVBERA.VaultPublisherConfiguration.Services
             List<VaultRevisionScheme> retval = new List<VaultRevisionScheme>();
             // Built fresh per category for the same reason as the lifecycle list: assignment data
             // is set on these objects.
-            List<VaultRevisionScheme> tmp = new List<VaultRevisionScheme>();
+            List<VaultRevisionScheme> allRevisionSchemes = new List<VaultRevisionScheme>();
             RevDefInfos?.RevDefArray?.ToList().ForEach(r =>
             {
                 VaultRevisionScheme vrs =
@@ -190,23 +190,23 @@ namespace EVBERA.VaultPublisherConfiguration.Services
                                     SecondaryRevision = GetRevisionSequence(r.SecSchmId),
                                     TertiaryRevision = GetRevisionSequence(r.TerSchmId)
                                 };
-                tmp.Add(vrs);
+                allRevisionSchemes.Add(vrs);
             });
             if (bhvArray != null)
             {
                 foreach (Bhv bhv in bhvArray)
                 {
                     // Behaviours whose id matches no loaded revision definition are skipped.
-                    VaultRevisionScheme v = tmp.FirstOrDefault(l => l.RevisionDefinition.Id.Equals(bhv.Id));
-                    if (v != null)
+                    VaultRevisionScheme revisionScheme = allRevisionSchemes.FirstOrDefault(l => l.RevisionDefinition.Id.Equals(bhv.Id));
+                    if (revisionScheme != null)
                     {
-                        v.BehaviorAssignmentType = bhv.AssignTyp.ConvertToBehaviorAssignmentTypes();
+                        revisionScheme.BehaviorAssignmentType = bhv.AssignTyp.ConvertToBehaviorAssignmentTypes();
                         if (bhv.EntClassIdArray != null) bhv.EntClassIdArray.ToList().ForEach(
                             e =>
                             {
-                                v.EntityAssignment.Add(e.ToEntityClassIdByVaultClassId());
+                                revisionScheme.EntityAssignment.Add(e.ToEntityClassIdByVaultClassId());
                             });
-                        retval.Add(v);
+                        retval.Add(revisionScheme);
 
                     }
                 }

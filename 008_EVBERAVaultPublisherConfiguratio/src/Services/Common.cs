@@ -99,15 +99,15 @@ namespace EVBERA.VaultPublisherConfiguration.Services
                 return values;
 
             // Split operation
-            string[] str = stringValue.Split(new char[] { '|', ',', ';' }, StringSplitOptions.RemoveEmptyEntries);
+            string[] parts = stringValue.Split(new char[] { '|', ',', ';' }, StringSplitOptions.RemoveEmptyEntries);
 
-            if (str != null)
+            if (parts != null)
             {
-                for (int i = 0; i < str.Length; i++)
+                for (int i = 0; i < parts.Length; i++)
                 {
                     // Values are lower-cased and trimmed, so callers compare them
                     // case-insensitively. An entry of only spaces survives as an empty string.
-                    values.Add(str[i].ToLower().Trim());
+                    values.Add(parts[i].ToLower().Trim());
                 }
             }
 

@@ -19,32 +19,32 @@ namespace EVBERA.VaultPublisherConfiguration.Services
             if (value == null)
                 return false;
 
-            string str = value.ToString().Trim();
-            if (str.Length == 0)
+            string text = value.ToString().Trim();
+            if (text.Length == 0)
                 return false;
 
-            if (str.Equals("False", StringComparison.InvariantCultureIgnoreCase))
+            if (text.Equals("False", StringComparison.InvariantCultureIgnoreCase))
                 return false;
-            if (str.Equals("N", StringComparison.InvariantCultureIgnoreCase))
+            if (text.Equals("N", StringComparison.InvariantCultureIgnoreCase))
                 return false;
-            if (str.Equals("Ne", StringComparison.InvariantCultureIgnoreCase))
+            if (text.Equals("Ne", StringComparison.InvariantCultureIgnoreCase))
                 return false;
-            if (str.Equals("No", StringComparison.InvariantCultureIgnoreCase))
+            if (text.Equals("No", StringComparison.InvariantCultureIgnoreCase))
                 return false;
 
-            if (str.Equals("True", StringComparison.InvariantCultureIgnoreCase))
+            if (text.Equals("True", StringComparison.InvariantCultureIgnoreCase))
                 return true;
-            if (str.Equals("A", StringComparison.InvariantCultureIgnoreCase))
+            if (text.Equals("A", StringComparison.InvariantCultureIgnoreCase))
                 return true;
-            if (str.Equals("Ano", StringComparison.InvariantCultureIgnoreCase))
+            if (text.Equals("Ano", StringComparison.InvariantCultureIgnoreCase))
                 return true;
-            if (str.Equals("Y", StringComparison.InvariantCultureIgnoreCase))
+            if (text.Equals("Y", StringComparison.InvariantCultureIgnoreCase))
                 return true;
-            if (str.Equals("Yes", StringComparison.InvariantCultureIgnoreCase))
+            if (text.Equals("Yes", StringComparison.InvariantCultureIgnoreCase))
                 return true;
 
             int numVal = 0;
-            result = int.TryParse(str, out numVal) && (numVal > 0);
+            result = int.TryParse(text, out numVal) && (numVal > 0);
 
             return result;
         }

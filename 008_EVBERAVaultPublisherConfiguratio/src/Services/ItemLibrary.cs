@@ -94,7 +94,7 @@ namespace EVBERA.VaultPublisherConfiguration.Services
                 if (vdfEntity == null)
                     throw new Exception(Properties.Resources.ItemsIsNull);
 
-                HashSet<long> tmp = new HashSet<long> { vdfEntity.EntityIterationId };
+                HashSet<long> itemIds = new HashSet<long> { vdfEntity.EntityIterationId };
                 HashSet<EntityItem> retval = new HashSet<EntityItem>();
                 if (associationsLevels == null)
                     associationsLevels = new EntityAssociationsLevelsConfig { PerentAssociationLevel = AssociationLevels.NoAssociations, ChildAssociationLevel = AssociationLevels.NoAssociations }; ;
@@ -104,7 +104,7 @@ namespace EVBERA.VaultPublisherConfiguration.Services
                     if (itemChildAssociations != null)
                         itemChildAssociations.ToList().ForEach(ia =>
                         {
-                            tmp.Add(ia.CldItemID);
+                            itemIds.Add(ia.CldItemID);
                         });
                 }
                 if (associationsLevels.PerentAssociationLevel != AssociationLevels.NoAssociations)
@@ -120,13 +120,13 @@ namespace EVBERA.VaultPublisherConfiguration.Services
                         if (itemAssociationArray != null)
                             itemAssociationArray.ToList().ForEach(ia =>
                             {
-                                tmp.Add(ia.ParItemID);
+                                itemIds.Add(ia.ParItemID);
                             });
                     }
                 }
-                if (tmp.Any())
+                if (itemIds.Any())
                 {
-                    IDictionary<long, ItemRevision> itemAssociates = VPCCore.Connection.ItemManager.GetItemsByIterationId(tmp);
+                    IDictionary<long, ItemRevision> itemAssociates = VPCCore.Connection.ItemManager.GetItemsByIterationId(itemIds);
                     if (itemAssociates != null)
                         itemAssociates.ToList().ForEach(fi =>
                         {
@@ -169,7 +169,7 @@ namespace EVBERA.VaultPublisherConfiguration.Services
                     associationsLevels = new EntityAssociationsLevelsConfig { PerentAssociationLevel = AssociationLevels.NoAssociations, ChildAssociationLevel = AssociationLevels.NoAssociations }; ;
 
                 List<EntityItem> retval = new List<EntityItem> { new EntityItem(vdfEntity) };
-                List<long> tmp = new List<long> { vdfEntity.EntityIterationId };
+                List<long> itemIds = new List<long> { vdfEntity.EntityIterationId };
 
                 if (associationsLevels.ChildAssociationLevel != AssociationLevels.NoAssociations)
                 {
@@ -177,8 +177,8 @@ namespace EVBERA.VaultPublisherConfiguration.Services
                     if (itemChildAssociations != null)
                         itemChildAssociations.ToList().ForEach(ia =>
                         {
-                            if (!tmp.Exists(id => id.Equals(ia.CldItemID)))
-                                tmp.Add(ia.CldItemID);
+                            if (!itemIds.Exists(id => id.Equals(ia.CldItemID)))
+                                itemIds.Add(ia.CldItemID);
                         });
                 }
                 if (associationsLevels.PerentAssociationLevel != AssociationLevels.NoAssociations)
@@ -194,14 +194,14 @@ namespace EVBERA.VaultPublisherConfiguration.Services
                         if (itemAssociationArray != null)
                             itemAssociationArray.ToList().ForEach(ia =>
                             {
-                                if (!tmp.Exists(id => id.Equals(ia.ParItemID)))
-                                    tmp.Add(ia.ParItemID);
+                                if (!itemIds.Exists(id => id.Equals(ia.ParItemID)))
+                                    itemIds.Add(ia.ParItemID);
                             });
                     }
                 }
-                if (tmp.Any())
+                if (itemIds.Any())
                 {
-                    IDictionary<long, ItemRevision> itemAssociates = VPCCore.Connection.ItemManager.GetItemsByIterationId(tmp);
+                    IDictionary<long, ItemRevision> itemAssociates = VPCCore.Connection.ItemManager.GetItemsByIterationId(itemIds);
                     if (itemAssociates != null && itemAssociates.Any())
                     {
                         foreach (KeyValuePair<long, ItemRevision> fi in itemAssociates)
@@ -994,8 +994,8 @@ namespace EVBERA.VaultPublisherConfiguration.Services
                         PublishFile publicFile = publishFiles.Find(p => p.TargetType == PublishingTargetTypes.PublishingIntoVault);
                         if (!string.IsNullOrWhiteSpace(publicFile.FullFileName))
                         {
-                            string tmp = publicFile.FullFileName.Replace("/", "\\");
-                            pubFileName = Path.GetFileName(tmp);
+                            string publishedFullFileName = publicFile.FullFileName.Replace("/", "\\");
+                            pubFileName = Path.GetFileName(publishedFullFileName);
                         }
                     }
 

@@ -51,49 +51,49 @@ namespace EVBERA.VaultPublisherConfiguration.Services
 
         public string LoadConfig(string systemModuleName)
         {
-            bool flag = true;
-            int num = 0;
+            bool readNextPart = true;
+            int partIndex = 0;
             string vaultOptionBaseName = GetVaultOptionBaseName(systemModuleName);
             StringBuilder stringBuilder = new StringBuilder();
             // Reads parts 0, 1, 2 and so on until the first empty or whitespace option; a missing
             // middle part cuts off everything after it.
-            while (flag)
+            while (readNextPart)
             {
-                string vaultOption = VPCCore.Connection.WebServiceManager.KnowledgeVaultService.GetVaultOption(string.Format("{0}{1}", vaultOptionBaseName, num));
+                string vaultOption = VPCCore.Connection.WebServiceManager.KnowledgeVaultService.GetVaultOption(string.Format("{0}{1}", vaultOptionBaseName, partIndex));
                 if (!string.IsNullOrWhiteSpace(vaultOption))
                 {
                     _ = stringBuilder.Append(vaultOption);
                 }
                 else
                 {
-                    flag = false;
+                    readNextPart = false;
                 }
-                num++;
+                partIndex++;
             }
             return stringBuilder.ToString();
         }
 
         private Dictionary<string, string> ParseStringVaultOptionsToDictionary(string vaultOptionBaseName, string options)
         {
-            int num = 0;
+            int partIndex = 0;
             Dictionary<string, string> dictionary = new Dictionary<string, string>();
             // Chunks are 3990 characters each; a 9000-character config becomes parts 0 and 1 at
             // 3990, part 2 at 1020, and part 3 set to null.
             while (options.Length > VaultOptionLengthLimit)
             {
-                dictionary.Add(string.Format("{0}{1}", vaultOptionBaseName, num), options.Substring(0, VaultOptionLengthLimit));
+                dictionary.Add(string.Format("{0}{1}", vaultOptionBaseName, partIndex), options.Substring(0, VaultOptionLengthLimit));
                 options = options.Substring(VaultOptionLengthLimit);
-                num++;
+                partIndex++;
             }
             // An empty config adds no chunk, so only part 0 is written, as null.
             if (options != string.Empty)
             {
-                dictionary.Add(string.Format("{0}{1}", vaultOptionBaseName, num), options);
-                num++;
+                dictionary.Add(string.Format("{0}{1}", vaultOptionBaseName, partIndex), options);
+                partIndex++;
             }
             // A null value is always added under the index after the last chunk, so saving clears
             // one stale option left by a longer earlier config and LoadConfig stops there.
-            dictionary.Add(string.Format("{0}{1}", vaultOptionBaseName, num), null);
+            dictionary.Add(string.Format("{0}{1}", vaultOptionBaseName, partIndex), null);
             return dictionary;
         }
 

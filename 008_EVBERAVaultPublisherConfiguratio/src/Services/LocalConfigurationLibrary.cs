@@ -175,9 +175,9 @@ namespace EVBERA.VaultPublisherConfiguration.Services
 
         internal static string GetServerName(string serverName)
         {
-            int num = serverName.LastIndexOf('/');
-            int num2 = serverName.LastIndexOf('\\');
-            serverName = ((num > num2) ? serverName.Substring(num + 1) : serverName.Substring(num2 + 1));
+            int lastSlashIndex = serverName.LastIndexOf('/');
+            int lastBackslashIndex = serverName.LastIndexOf('\\');
+            serverName = ((lastSlashIndex > lastBackslashIndex) ? serverName.Substring(lastSlashIndex + 1) : serverName.Substring(lastBackslashIndex + 1));
             return serverName.Replace(":", "_");
         }
 

@@ -539,11 +539,11 @@ namespace EVBERA.VaultPublisherConfiguration.Services
 
                 return propDict;
             }
-            catch (Exception ff)
+            catch (Exception ex)
             {
                 // Only the message is kept; the original exception type and stack trace are not
                 // carried over.
-                throw new Exception(ff.Message);
+                throw new Exception(ex.Message);
             }
         }
 

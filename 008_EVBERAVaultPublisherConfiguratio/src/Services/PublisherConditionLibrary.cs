@@ -883,12 +883,12 @@ namespace EVBERA.VaultPublisherConfiguration.Services
             }
             // NumberStyles.Any also accepts currency symbols, exponents and parentheses for
             // negatives. For example, "(3)" parses as -3.
-            if (!Double.TryParse(result, System.Globalization.NumberStyles.Any, CultureInfo.InvariantCulture, out double num))
+            if (!Double.TryParse(result, System.Globalization.NumberStyles.Any, CultureInfo.InvariantCulture, out double number))
             {
                 throw new ArgumentException(String.Format(Properties.Resources.IsNotCorrectNumberFormatInPropertyInVault,
                     ci.PropItem));
             }
-            return num;
+            return number;
         }
 
         /// <summary>

@@ -1218,20 +1218,20 @@ namespace EVBERA.VaultPublisherConfiguration.Services
             VPCCore.VPLogger.Log(Properties.Resources.EntityPublishableCheck, TraceLevel.Verbose);
 
             bool isEntityPublishable = false;
-            bool isEntity2Publishable = true;
+            bool isPublishingEntityPublishable = true;
 
             // Define the publishability of the source entity
-            bool isEntity1Publishable = VPCCore.PublishingConditionServices.IsEntityPublishable(sourceEntityItem, pmc);
+            bool isSourceEntityPublishable = VPCCore.PublishingConditionServices.IsEntityPublishable(sourceEntityItem, pmc);
 
             // If the publishable item is not in the same revision as the check item, then checking the publishability of the publishable item.
             if (sourceEntityItem.VdfEntity.EntityIterationId != publishingEntityItem?.VdfEntity.EntityIterationId)
             {
                 // Check the publishability of the second entity
-                isEntity2Publishable = VPCCore.PublishingConditionServices.IsEntityPublishable(publishingEntityItem, pmc);
+                isPublishingEntityPublishable = VPCCore.PublishingConditionServices.IsEntityPublishable(publishingEntityItem, pmc);
             }
 
             // If both entities are publishable, then the comparison state is correct, and the entity is publishable
-            if (isEntity1Publishable & isEntity2Publishable)
+            if (isSourceEntityPublishable & isPublishingEntityPublishable)
             {
                 VPCCore.VPLogger.Log(Properties.Resources.EntityPublishableCheckWasSuccessful, TraceLevel.Verbose);
                 isEntityPublishable = true;
@@ -1655,8 +1655,8 @@ namespace EVBERA.VaultPublisherConfiguration.Services
             var foundObjects = commnet.Split(new[] { "," }, StringSplitOptions.RemoveEmptyEntries);
             if (foundObjects != null && foundObjects.Any())
             {
-                var list = foundObjects.ToList();
-                var index = list.FindIndex(i => i.Contains("Iteration ID:"));
+                var commentParts = foundObjects.ToList();
+                var index = commentParts.FindIndex(i => i.Contains("Iteration ID:"));
                 if (index > -1)
                 {
                     retVal = long.Parse(foundObjects[index].Split(new[] { ":" }, StringSplitOptions.RemoveEmptyEntries)[1].Trim().TrimStart('[').TrimEnd(']'));
@@ -2256,7 +2256,7 @@ namespace EVBERA.VaultPublisherConfiguration.Services
 
         private List<EntityItem> GetAssociatedFilesByPublishableConfigs(List<EntityItem> files, List<PublishingModuleConfiguration> configs)
         {
-            var list2 = new List<EntityItem>();
+            var publishableFiles = new List<EntityItem>();
             foreach (EntityItem file in files)
             {
                 foreach (var config in configs)
@@ -2272,23 +2272,23 @@ namespace EVBERA.VaultPublisherConfiguration.Services
                     }
 
                     //Check exclusion of duplicates
-                    if (!list2.Exists(f => f.IterationId.Equals(file.IterationId) && f.ItemFileLink.Equals(file.ItemFileLink) && f.SourceVdfEntity.EntityIterationId.Equals(file.SourceVdfEntity.EntityIterationId)))
+                    if (!publishableFiles.Exists(f => f.IterationId.Equals(file.IterationId) && f.ItemFileLink.Equals(file.ItemFileLink) && f.SourceVdfEntity.EntityIterationId.Equals(file.SourceVdfEntity.EntityIterationId)))
                     {
-                        list2.Add(file);
+                        publishableFiles.Add(file);
                     }
                 }
             }
 
-            return list2;
+            return publishableFiles;
         }
 
         private bool IsEntityHasCorrectItemFileLinkByConfig(Enums.PublishModuleTypes publishModuleType, EntityItem sourceEntity)
         {
-            Autodesk.Connectivity.WebServices.ItemFileLnkTypOpt i = GetItemFileLinkTypOption(publishModuleType);
+            Autodesk.Connectivity.WebServices.ItemFileLnkTypOpt allowedLinkTypes = GetItemFileLinkTypOption(publishModuleType);
             // The file's own link type must be fully contained in the module's allowed mask. For
             // example, a Secondary link passes for InventorRaster (Primary|PrimarySub|Secondary)
             // but fails for OfficePdf (Primary|PrimarySub).
-            return (i & Extensions.ToItemFileLnkTypOpt(sourceEntity.ItemFileLink)) == Extensions.ToItemFileLnkTypOpt(sourceEntity.ItemFileLink);
+            return (allowedLinkTypes & Extensions.ToItemFileLnkTypOpt(sourceEntity.ItemFileLink)) == Extensions.ToItemFileLnkTypOpt(sourceEntity.ItemFileLink);
         }
 
         private List<EntityItem> GetAssociatedFilesByPublishableConfigs2(List<EntityItem> files, List<PublishingModuleConfiguration> publishableConfigs)
