@@ -39,18 +39,18 @@ namespace EVBERA.VaultPublisherConfiguration
         {
             // Text matching no description, such as a label from another UI language, falls back
             // to NA rather than throwing.
-            var a = Enums.PublishToVaultTargetPathTypes.NA;
+            var result = Enums.PublishToVaultTargetPathTypes.NA;
             // A null value throws NullReferenceException here; an empty string falls through to
             // NA.
             if (value.Equals(
                     Enums.PublishToVaultTargetPathTypes.ToTheSameFolder.GetDescription(),
                     StringComparison.OrdinalIgnoreCase))
-                a = Enums.PublishToVaultTargetPathTypes.ToTheSameFolder;
+                result = Enums.PublishToVaultTargetPathTypes.ToTheSameFolder;
             else if (value.Equals(
                          Enums.PublishToVaultTargetPathTypes.FolderSelection.GetDescription(),
                          StringComparison.OrdinalIgnoreCase))
-                a = Enums.PublishToVaultTargetPathTypes.FolderSelection;
-            return a;
+                result = Enums.PublishToVaultTargetPathTypes.FolderSelection;
+            return result;
         }
 
 
@@ -88,28 +88,28 @@ namespace EVBERA.VaultPublisherConfiguration
         public static Enums.SupportedLanguages ToSupportedLanguages(this string value)
         {
             // Unlike the other parsers, unmatched text yields ByDefautl rather than an NA member.
-            var a = Enums.SupportedLanguages.ByDefautl;
+            var result = Enums.SupportedLanguages.ByDefautl;
             // The comparison ignores case, so two language descriptions differing only in case
             // would always resolve to the first one listed.
             if (value.Equals(Enums.SupportedLanguages.ByDefautl.GetDescription(),
                     StringComparison.OrdinalIgnoreCase))
-                a = Enums.SupportedLanguages.ByDefautl;
+                result = Enums.SupportedLanguages.ByDefautl;
             else if (value.Equals(Enums.SupportedLanguages.Cz.GetDescription(),
                          StringComparison.OrdinalIgnoreCase))
-                a = Enums.SupportedLanguages.Cz;
+                result = Enums.SupportedLanguages.Cz;
             else if (value.Equals(Enums.SupportedLanguages.En.GetDescription(),
                          StringComparison.OrdinalIgnoreCase))
-                a = Enums.SupportedLanguages.En;
+                result = Enums.SupportedLanguages.En;
             else if (value.Equals(Enums.SupportedLanguages.Es.GetDescription(),
                          StringComparison.OrdinalIgnoreCase))
-                a = Enums.SupportedLanguages.Es;
+                result = Enums.SupportedLanguages.Es;
             else if (value.Equals(Enums.SupportedLanguages.Fr.GetDescription(),
                          StringComparison.OrdinalIgnoreCase))
-                a = Enums.SupportedLanguages.Fr;
+                result = Enums.SupportedLanguages.Fr;
             else if (value.Equals(Enums.SupportedLanguages.Pl.GetDescription(),
                          StringComparison.OrdinalIgnoreCase))
-                a = Enums.SupportedLanguages.Pl;
-            return a;
+                result = Enums.SupportedLanguages.Pl;
+            return result;
         }
 
         /// <summary>
@@ -139,18 +139,18 @@ namespace EVBERA.VaultPublisherConfiguration
         /// <returns></returns>
         public static Enums.CustomProcessEventTypes ToCustomProcessEventTypes(this string value)
         {
-            var a = Enums.CustomProcessEventTypes.NA;
+            var result = Enums.CustomProcessEventTypes.NA;
             // Both checks always run, so if the two descriptions ever became equal the later one,
             // AfterPublishing, would win.
             if (value.Equals(
                     Enums.CustomProcessEventTypes.AfterCopiedToTargetFolder.GetDescription(),
                     StringComparison.OrdinalIgnoreCase))
-                a = Enums.CustomProcessEventTypes.AfterCopiedToTargetFolder;
+                result = Enums.CustomProcessEventTypes.AfterCopiedToTargetFolder;
             if (value.Equals(Enums.CustomProcessEventTypes.AfterPublishing.GetDescription(),
                     StringComparison.OrdinalIgnoreCase))
-                a = Enums.CustomProcessEventTypes.AfterPublishing;
+                result = Enums.CustomProcessEventTypes.AfterPublishing;
             // NA is never matched on its own description; it is only the fallback.
-            return a;
+            return result;
         }
 
         /// <summary>
@@ -184,17 +184,17 @@ namespace EVBERA.VaultPublisherConfiguration
         /// <returns></returns>
         public static Enums.BehaviorAssignmentTypes ToBehaviorAssignmentTypes(this string value)
         {
-            var a = Enums.BehaviorAssignmentTypes.NA;
+            var result = Enums.BehaviorAssignmentTypes.NA;
             if (value.Equals(Enums.BehaviorAssignmentTypes.Assignable.GetDescription(),
                     StringComparison.OrdinalIgnoreCase))
-                a = Enums.BehaviorAssignmentTypes.Assignable;
+                result = Enums.BehaviorAssignmentTypes.Assignable;
             else if (value.Equals(Enums.BehaviorAssignmentTypes.Default.GetDescription(),
                          StringComparison.OrdinalIgnoreCase))
-                a = Enums.BehaviorAssignmentTypes.Default;
+                result = Enums.BehaviorAssignmentTypes.Default;
             else if (value.Equals(Enums.BehaviorAssignmentTypes.Disabled.GetDescription(),
                          StringComparison.OrdinalIgnoreCase))
-                a = Enums.BehaviorAssignmentTypes.Disabled;
-            return a;
+                result = Enums.BehaviorAssignmentTypes.Disabled;
+            return result;
         }
 
 
@@ -253,11 +253,11 @@ namespace EVBERA.VaultPublisherConfiguration
         {
             // With only two members, any text that is not the SetItemPermission description,
             // including empty text, becomes the synchronization type.
-            var a = Enums.SynchronizationOrSetItemPermitionTypes.SynchronizationByCategoryLifecycleRevision;
+            var result = Enums.SynchronizationOrSetItemPermitionTypes.SynchronizationByCategoryLifecycleRevision;
             if (value.Equals(Enums.SynchronizationOrSetItemPermitionTypes.SetItemPermission.GetDescription(),
                     StringComparison.OrdinalIgnoreCase))
-                a = Enums.SynchronizationOrSetItemPermitionTypes.SetItemPermission;
-            return a;
+                result = Enums.SynchronizationOrSetItemPermitionTypes.SetItemPermission;
+            return result;
         }
 
 

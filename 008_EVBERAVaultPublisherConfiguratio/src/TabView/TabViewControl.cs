@@ -229,9 +229,9 @@ namespace EVBERA.VaultPublisherConfiguration.TabView
             get
             {
                 // This returns an empty text while tbEntityInfo does not exist yet.
-                string s = string.Empty;
-                if (tbEntityInfo != null) s = tbEntityInfo.Text;
-                return s;
+                string text = string.Empty;
+                if (tbEntityInfo != null) text = tbEntityInfo.Text;
+                return text;
             }
             set { tbEntityInfo.Text = value; }
         }
