@@ -116,8 +116,8 @@ namespace EVBERA.VaultPublisherConfiguration.LocalConfig
 				}
 				// The module name "VaultPublisher" must match the one SaveLocalConfig uses, or
 				// saved settings are never found.
-				string senderConfig = LocalConfigurationLibrary.Load("VaultPublisher", serverName, vault);
-				SerializableLocalConfiguration config = ser.Deserialize(senderConfig);
+				string serializedConfig = LocalConfigurationLibrary.Load("VaultPublisher", serverName, vault);
+				SerializableLocalConfiguration config = ser.Deserialize(serializedConfig);
 				// Exceptions here are swallowed. A conversion that fails midway leaves the lists
 				// it already cleared or partly refilled.
 				ConvertSerializedConfigToLocalConfig(config);

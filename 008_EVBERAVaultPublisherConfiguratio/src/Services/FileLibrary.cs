@@ -876,18 +876,18 @@ namespace EVBERA.VaultPublisherConfiguration.Services
             string retval = string.Empty;
             if (publishingFiles != null && publishingFiles.Any())
             {
-                StringBuilder sbFastTiles = new StringBuilder();
+                StringBuilder publishedFileNames = new StringBuilder();
                 for (int i = 0; i < publishingFiles.Count; i++)
                 {
                     // Names are joined with " | ", so two files give "A.pdf | B.dwf".
-                    sbFastTiles.Append(publishingFiles[i].PublishedFile.Name);
+                    publishedFileNames.Append(publishingFiles[i].PublishedFile.Name);
                     if (publishingFiles.Count - 1 > i)
                     {
-                        sbFastTiles.Append(" | ");
+                        publishedFileNames.Append(" | ");
                     }
                 }
                 // The wording switches to "files" when more than one file is published.
-                retval = "Attachments modified by '" + PublisherConfigurationCore.AppNameStatic + "'. Added attachment with published " + ((publishingFiles.Count > 1 ? "files" : "file")) + ": " + sbFastTiles.ToString() + " ";
+                retval = "Attachments modified by '" + PublisherConfigurationCore.AppNameStatic + "'. Added attachment with published " + ((publishingFiles.Count > 1 ? "files" : "file")) + ": " + publishedFileNames.ToString() + " ";
             }
             return retval;
         }

@@ -540,14 +540,14 @@ namespace EVBERA.VaultPublisherConfiguration.Services
 
                 if (files == null || files.Length == 0) return retval;
 
-                List<long> masaterIds = new List<long>();
+                List<long> fileIds = new List<long>();
                 for (int i = 0; i < files.Length; i++)
-                    masaterIds.Add(files[i].CldFileId);
+                    fileIds.Add(files[i].CldFileId);
 
-                if (!masaterIds.Any())
+                if (!fileIds.Any())
                     return retval;
 
-                retval = VPCCore.Connection.WebServiceManager.DocumentService.GetFilesByIds(masaterIds.ToArray()).ToList();
+                retval = VPCCore.Connection.WebServiceManager.DocumentService.GetFilesByIds(fileIds.ToArray()).ToList();
                 return retval;
             }
             catch (Exception e)
@@ -706,7 +706,7 @@ namespace EVBERA.VaultPublisherConfiguration.Services
         private void AddFileAsItemAttach(EntityItem sourceEntity, List<PublishFile> publishedFiles)
         {
             Item[] items = null;
-            bool anyThrows = false;
+            bool committed = false;
             try
             {
                 List<Attmt> attachments = GetItemattachmentsWithoutPublishedFiles(sourceEntity, publishedFiles);
@@ -724,7 +724,7 @@ namespace EVBERA.VaultPublisherConfiguration.Services
                 VPCCore.Connection.WebServiceManager.ItemService.UpdateAttachments(item.RevId, attachments.ToArray());
                 VPCCore.VPLogger.Log("Commit item '" + item.ItemNum + "'.", System.Diagnostics.TraceLevel.Verbose);
                 VPCCore.Connection.WebServiceManager.ItemService.UpdateAndCommitItems(new Item[] { item });
-                anyThrows = true;
+                committed = true;
             }
             catch (Exception e)
             {
@@ -736,7 +736,7 @@ namespace EVBERA.VaultPublisherConfiguration.Services
             }
             finally
             {
-                if (!anyThrows && items != null && items.Any())
+                if (!committed && items != null && items.Any())
                 {
                     List<long> ids = new List<long>();
                     items.ToList().ForEach(e =>

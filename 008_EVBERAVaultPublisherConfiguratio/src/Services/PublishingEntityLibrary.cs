@@ -396,8 +396,8 @@ namespace EVBERA.VaultPublisherConfiguration.Services
         {
             // 5. Check file existence into vault for publishing into vault
             // Get entities for all
-            var entities = publishedFiles.Select(pf => pf.FullFileName).ToList();
-            var entityItems = VPCCore.FileServices.GetPublishedEntityItemsByFullFileNames(entities);
+            var fullFileNames = publishedFiles.Select(pf => pf.FullFileName).ToList();
+            var entityItems = VPCCore.FileServices.GetPublishedEntityItemsByFullFileNames(fullFileNames);
             foreach (var pf in publishedFiles)
             {
                 var fileName = Path.GetFileName(pf.FullFileName);
@@ -557,9 +557,9 @@ namespace EVBERA.VaultPublisherConfiguration.Services
                             {
                                 if (!pr.IsEntityPublishableByPublishingConditions)
                                 {
-                                    var writer = string.Format(Properties.Resources.EntityDoesNotMeetThePublishingConditionsByConfiguration, pr.PublishingEntityItem, pr.PublishingSettingConfig.DisplayName);
-                                    Results.AddResult(pe.SourceEntity.VdfEntity, writer, Enums.Results.Info, null);
-                                    VPCCore.VPLogger.Log(writer, System.Diagnostics.TraceLevel.Verbose);
+                                    var message = string.Format(Properties.Resources.EntityDoesNotMeetThePublishingConditionsByConfiguration, pr.PublishingEntityItem, pr.PublishingSettingConfig.DisplayName);
+                                    Results.AddResult(pe.SourceEntity.VdfEntity, message, Enums.Results.Info, null);
+                                    VPCCore.VPLogger.Log(message, System.Diagnostics.TraceLevel.Verbose);
                                     return;
                                 }
 
@@ -651,9 +651,9 @@ namespace EVBERA.VaultPublisherConfiguration.Services
                                 {
                                     if (!pr.IsEntityPublishableByPublishingConditions)
                                     {
-                                        var writer = string.Format(Properties.Resources.EntityDoesNotMeetThePublishingConditionsByConfiguration, pr.PublishingEntityItem, pr.PublishingSettingConfig.DisplayName);
-                                        Results.AddResult(pe.SourceEntity.VdfEntity, writer, Enums.Results.Info, null);
-                                        VPCCore.VPLogger.Log(writer, System.Diagnostics.TraceLevel.Verbose);
+                                        var message = string.Format(Properties.Resources.EntityDoesNotMeetThePublishingConditionsByConfiguration, pr.PublishingEntityItem, pr.PublishingSettingConfig.DisplayName);
+                                        Results.AddResult(pe.SourceEntity.VdfEntity, message, Enums.Results.Info, null);
+                                        VPCCore.VPLogger.Log(message, System.Diagnostics.TraceLevel.Verbose);
                                         return;
                                     }
 
@@ -1027,19 +1027,19 @@ namespace EVBERA.VaultPublisherConfiguration.Services
         /// <returns>Returns a file extension</returns>
         private static string GetRightExtension(PublishingModuleConfiguration pmc, PublishingRequest pr)
         {
-            var shortExtObtaining = pmc.PublishingFileNameSettings;
+            var fileNameSettings = pmc.PublishingFileNameSettings;
             var isShortExtReqiered = true;
             string retExtension = null;
 
             // If the naming is not configured, then the default naming is used, so the short extension is always necessary.
-            if (shortExtObtaining.Name.Count == 0)
+            if (fileNameSettings.Name.Count == 0)
             {
                 isShortExtReqiered = true;
             }
             else
             {
                 //Define a full or short extension by configuration naming.
-                foreach (var nItem in shortExtObtaining.Name)
+                foreach (var nItem in fileNameSettings.Name)
                 {
                     if (nItem.NamingType == Enums.NamingTypes.ByVaultProperty && nItem.PropertyProjectName.Property.VdfProperty.IsSystem)
                     {
