@@ -73,7 +73,7 @@ namespace EVBERA.VaultPublisherConfiguration
                         return (T)Enum.GetValues(t).GetValue(0);
                     var selected = SelectedItem as EnumComboItem;
                     if (selected != null)
-                        return (T)selected.Value;
+                        return selected.Value;
                     return (T)Enum.GetValues(t).GetValue(0);
                 }
                 set

@@ -66,7 +66,7 @@ namespace EVBERA.VaultPublisherConfiguration.Services
 				{
 					// The root folder's iteration id scopes the search, and the two true flags are
 					// passed unchanged to the service for every page.
-					File[] foundFiles = ((DocumentService)VPCCore.Connection.WebServiceManager.DocumentService).FindFilesBySearchConditions(
+					File[] foundFiles = VPCCore.Connection.WebServiceManager.DocumentService.FindFilesBySearchConditions(
 						searchConditions.ToArray(), null, new long[] { vaultRootFolder.EntityIterationId }, true, true, ref searchBookmark, out srchStatus);
 					// TotalHits is overwritten on each call, while entitiesCount is added to, so a
 					// caller must pass entitiesCount starting at zero to get the count for this
@@ -100,7 +100,7 @@ namespace EVBERA.VaultPublisherConfiguration.Services
 				if (vaultRootFolder == null) return retval;
 				while (srchStatus == null)
 				{
-					Autodesk.Connectivity.WebServices.Folder[] foundFolders = ((DocumentService)VPCCore.Connection.WebServiceManager.DocumentService).FindFoldersBySearchConditions(
+					Autodesk.Connectivity.WebServices.Folder[] foundFolders = VPCCore.Connection.WebServiceManager.DocumentService.FindFoldersBySearchConditions(
 						searchConditions.ToArray(), null, new long[] { vaultRootFolder.Id }, true, ref searchBookmark, out srchStatus);
 					totalHits = srchStatus.TotalHits;
 					// Found folders are only counted and never added to the returned list.
@@ -123,7 +123,7 @@ namespace EVBERA.VaultPublisherConfiguration.Services
 			{
 				while (srchStatus == null || retval.Count < srchStatus.TotalHits)
 				{
-					Item[] foundItems = ((ItemService)VPCCore.Connection.WebServiceManager.ItemService).FindItemRevisionsBySearchConditions(
+					Item[] foundItems = VPCCore.Connection.WebServiceManager.ItemService.FindItemRevisionsBySearchConditions(
 						searchConditions.ToArray(), null, true, ref searchBookmark, out srchStatus);
 					totalHits = srchStatus.TotalHits;
 					if (foundItems == null || foundItems.Length == 0) break;
@@ -150,7 +150,7 @@ namespace EVBERA.VaultPublisherConfiguration.Services
 			{
 				while (srchStatus == null)
 				{
-					CustEnt[] foundCustEnts = ((CustomEntityService)VPCCore.Connection.WebServiceManager.CustomEntityService).FindCustomEntitiesBySearchConditions(
+					CustEnt[] foundCustEnts = VPCCore.Connection.WebServiceManager.CustomEntityService.FindCustomEntitiesBySearchConditions(
 						searchConditions.ToArray(), null, ref searchBookmark, out srchStatus);
 					totalHits = srchStatus.TotalHits;
 					// Found custom entities are only counted and never added to the returned list.
