@@ -404,8 +404,7 @@ namespace EVBERA.VaultPublisherConfiguration
                 // migratedTime at DateTime.MinValue, and the history entry is still created with
                 // that value.
                 DateTime.TryParse(config.MigratedTime, out migratedTime);
-                var retval = new HistoryOfMigrationConfig(config.Name, migratedTime);
-                return retval;
+                return new HistoryOfMigrationConfig(config.Name, migratedTime);
             }
             catch (Exception e)
             {

@@ -186,12 +186,11 @@ namespace EVBERA.VaultPublisherConfiguration
                 // MigratedTime is stored as a short date string in the current culture, so the
                 // time of day is dropped and the text depends on the culture in which it was
                 // saved.
-                var serializableHistoryOfMigrationConfig = new SerializableHistoryOfMigrationConfiguration()
+                return new SerializableHistoryOfMigrationConfiguration()
                 {
                     Name = config.Name,
                     MigratedTime = config.MigratedTime.ToShortDateString()
                 };
-                return serializableHistoryOfMigrationConfig;
             }
             catch (Exception ex)
             {

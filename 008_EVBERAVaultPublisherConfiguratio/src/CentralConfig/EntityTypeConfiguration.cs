@@ -121,7 +121,6 @@ namespace EVBERA.VaultPublisherConfiguration.CentralConfig
         private List<PublishingModuleConfiguration> GetAllPublishingModuleConfigurations()
         {
             var retval = new List<PublishingModuleConfiguration>();
-            var properties = this.GetType().GetProperties();
 
             retval.AddRange(AutoCadDwgs);
             retval.AddRange(AutoCadPdfs);

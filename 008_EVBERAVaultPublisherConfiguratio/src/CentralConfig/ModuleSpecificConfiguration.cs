@@ -55,8 +55,7 @@ namespace EVBERA.VaultPublisherConfiguration.CentralConfig
 			{
 				// Built from the enum description of RasterFormat with a leading dot added, so the
 				// description must hold the bare extension without a dot.
-				string extensionRaster = string.Format(".{0}", RasterFormat.GetDescription());
-				return extensionRaster;
+				return string.Format(".{0}", RasterFormat.GetDescription());
 			}
 		}
 
@@ -143,8 +142,7 @@ namespace EVBERA.VaultPublisherConfiguration.CentralConfig
 			{
 				// Always empty; a caller that appends this to a file name leaves the name
 				// unchanged.
-				string extensionRaster = "";
-				return extensionRaster;
+				return "";
 			}
 		}
 	}

@@ -208,9 +208,7 @@ namespace EVBERA.VaultPublisherConfiguration.Services
                     throw new Exception(string.Format(VaultPublisherConfiguration.Properties.Resources.UnableToGetVdfEntityFromIterationId, entityId));
                 }
                 // Gets vdf entity
-                EntityItem entityItem = new EntityItem(vdfCO);
-
-                return entityItem;
+                return new EntityItem(vdfCO);
             }
             catch (Exception ex)
             {
