@@ -205,7 +205,7 @@ namespace EVBERA.VaultPublisherConfiguration.ViewPublishedFile
             {
                 // Ignores header clicks (row -1), the icon column (index 0) and any button but the
                 // left one.
-                if (e.RowIndex < 0 || e.ColumnIndex <= 0 || e.Button != MouseButtons.Left)
+                if (e.RowIndex < 0 || e.ColumnIndex <= dgvIconColumn.Index || e.Button != MouseButtons.Left)
                 {
                     return;
                 }
