@@ -142,9 +142,8 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
 					}
 				}
 			}
-			catch (Exception exception1)
+			catch (Exception exception)
 			{
-				Exception exception = exception1;
 				// Only the inner message is carried into the new exception. The button handlers
 				// show that text in a message box.
 				throw new Exception(string.Format(Resources.PublishingSettingControl_UnableAddNewConfigurationSetting, base.GetType().Name, MethodBase.GetCurrentMethod().Name, exception.Message));
@@ -172,9 +171,8 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
 				this.dgv.Rows.Add(height);
 				this.SetGridRowColors(height, pmc);
 			}
-			catch (Exception exception1)
+			catch (Exception exception)
 			{
-				Exception exception = exception1;
 				throw new Exception(string.Format(Resources.CommonControls_AddNewRowToDataGridError, base.GetType().Name, MethodBase.GetCurrentMethod().Name, exception.Message));
 			}
 		}
@@ -185,9 +183,8 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
 			{
 				this.CopyPublishSettings();
 			}
-			catch (Exception exception1)
+			catch (Exception exception)
 			{
-				Exception exception = exception1;
 				Messages.ShowErrorMessageBox(exception.Message, "", MessageBoxButtons.OK);
 			}
 		}
@@ -198,9 +195,8 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
 			{
 				this.EditPublishSettings();
 			}
-			catch (Exception exception1)
+			catch (Exception exception)
 			{
-				Exception exception = exception1;
 				Messages.ShowErrorMessageBox(exception.Message, "", MessageBoxButtons.OK);
 			}
 		}
@@ -211,9 +207,8 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
 			{
 				this.AddPublishSettings();
 			}
-			catch (Exception exception1)
+			catch (Exception exception)
 			{
-				Exception exception = exception1;
 				Messages.ShowErrorMessageBox(exception.Message, "", MessageBoxButtons.OK);
 			}
 		}
@@ -224,9 +219,8 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
 			{
 				this.RemovePublishSettings();
 			}
-			catch (Exception exception1)
+			catch (Exception exception)
 			{
-				Exception exception = exception1;
 				Messages.ShowErrorMessageBox(exception.Message, "", MessageBoxButtons.OK);
 			}
 		}
@@ -256,9 +250,8 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
 					}
 				}
 			}
-			catch (Exception exception1)
+			catch (Exception exception)
 			{
-				Exception exception = exception1;
 				throw new Exception(string.Format(Resources.CopyPublishingConfigurationError, base.GetType().Name, MethodBase.GetCurrentMethod().Name, exception.Message));
 			}
 		}
@@ -301,9 +294,8 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
 					}
 				}
 			}
-			catch (Exception exception1)
+			catch (Exception exception)
 			{
-				Exception exception = exception1;
 				Messages.ShowErrorMessageBox(string.Format(Resources.PublishingSettingControl_ErrorDuringModifyCheckedValueForPublishingConfiguration, this.GetType().Name, MethodBase.GetCurrentMethod().Name, exception.Message), "", MessageBoxButtons.OK);
 			}
 		}
@@ -319,9 +311,8 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
 					this.dgv.ClearSelection();
 				}
 			}
-			catch (Exception exception1)
+			catch (Exception exception)
 			{
-				Exception exception = exception1;
 				Messages.ShowErrorMessageBox(string.Format(Resources.ErrorDuringUnselectRows, this.GetType().Name, MethodBase.GetCurrentMethod().Name, exception.Message), this.DisplayName, MessageBoxButtons.OK);
 			}
 		}
@@ -332,9 +323,8 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
 			{
 				this.EditPublishSettings();
 			}
-			catch (Exception exception1)
+			catch (Exception exception)
 			{
-				Exception exception = exception1;
 				Messages.ShowErrorMessageBox(exception.Message, "", MessageBoxButtons.OK);
 			}
 		}
@@ -352,9 +342,8 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
 					this.ConfigurationCountsChanged(this, e);
 				}
 			}
-			catch (Exception exception1)
+			catch (Exception exception)
 			{
-				Exception exception = exception1;
 				Messages.ShowErrorMessageBox(exception.Message, "", MessageBoxButtons.OK);
 			}
 		}
@@ -370,9 +359,8 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
 					this.ConfigurationCountsChanged(this, e);
 				}
 			}
-			catch (Exception exception1)
+			catch (Exception exception)
 			{
-				Exception exception = exception1;
 				Messages.ShowErrorMessageBox(exception.Message, "", MessageBoxButtons.OK);
 			}
 		}
@@ -384,9 +372,8 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
 				// Edit, Copy and Remove are enabled only while a row is selected.
 				this.SetControls(base.VPCCore.Utils.GetSelectRowIndex(this.dgv) >= 0);
 			}
-			catch (Exception exception1)
+			catch (Exception exception)
 			{
-				Exception exception = exception1;
 				Messages.ShowErrorMessageBox(string.Format(Resources.ErrorDuringSelectRow, this.GetType().Name, MethodBase.GetCurrentMethod().Name, exception.Message), this.DisplayName, MessageBoxButtons.OK);
 			}
 		}
@@ -458,9 +445,8 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
 					}
 				}
 			}
-			catch (Exception exception1)
+			catch (Exception exception)
 			{
-				Exception exception = exception1;
 				throw new Exception(string.Format(Resources.PublishingSettingControl_UnableEditConfigurationSetting, base.GetType().Name, MethodBase.GetCurrentMethod().Name, exception.Message));
 			}
 		}
@@ -626,9 +612,8 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
 				}
 				return publishingModuleConfiguration;
 			}
-			catch (Exception exception1)
+			catch (Exception exception)
 			{
-				Exception exception = exception1;
 				throw new Exception(string.Format(Resources.PublishingSettingControl_ErrorWhileObtainingNewConfiguration, base.GetType().Name, MethodBase.GetCurrentMethod().Name, this.PublishModule, exception.Message));
 			}
 		}
@@ -726,9 +711,8 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
 				this.DisplayName = Resources.PublishingSettingControl_DisplayName;
 				this.BaseControl = this;
 			}
-			catch (Exception exception1)
+			catch (Exception exception)
 			{
-				Exception exception = exception1;
 				Messages.ShowErrorMessageBox(string.Format(Resources.CommonControls_InitializeComponents, this.DisplayName, exception.Message), "", MessageBoxButtons.OK);
 			}
 		}
@@ -746,9 +730,8 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
 				this.SetControls(false);
 				this.SetTextInControl();
 			}
-			catch (Exception exception1)
+			catch (Exception exception)
 			{
-				Exception exception = exception1;
 				Messages.ShowErrorMessageBox(exception.Message, "", MessageBoxButtons.OK);
 			}
 		}
@@ -770,9 +753,8 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
 					this.dgv.Rows.RemoveAt(selectedCell.RowIndex);
 				}
 			}
-			catch (Exception exception1)
+			catch (Exception exception)
 			{
-				Exception exception = exception1;
 				throw new Exception(string.Format(Resources.PublishingSettingControl_UnableRemoveConfigurationSetting, base.GetType().Name, MethodBase.GetCurrentMethod().Name, exception.Message));
 			}
 		}
@@ -785,9 +767,8 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
 				this.btnRemove.Enabled = enable;
 				this.btnCopy.Enabled = enable;
 			}
-			catch (Exception exception1)
+			catch (Exception exception)
 			{
-				Exception exception = exception1;
 				throw new Exception(string.Format(Resources.CommonControl_UnableEnableOrDisableControls, this.GetType().Name, MethodBase.GetCurrentMethod().Name, this.DisplayName, exception.Message));
 			}
 		}
@@ -828,9 +809,8 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
 				dgvUpdate.Rows[index].Cells[this.dgvConfigNameColumn.Index].Value = pmc.DisplayName;
 				this.SetGridRowColors(dgvUpdate.Rows[index], pmc);
 			}
-			catch (Exception exception1)
+			catch (Exception exception)
 			{
-				Exception exception = exception1;
 				throw new Exception(string.Format(Resources.PublishingSettingControl_ErrorDuringUpdateDatagridRow, new object[] { this.GetType().Name, MethodBase.GetCurrentMethod().Name, index, exception.Message }));
 			}
 		}
@@ -846,9 +826,8 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
 			{
 				config = this.Config;
 			}
-			catch (Exception exception1)
+			catch (Exception exception)
 			{
-				Exception exception = exception1;
 				throw new Exception(string.Format(Resources.CommonControls_UnableGetValues, this.DisplayName, base.GetType().Name, MethodBase.GetCurrentMethod().Name, exception.Message));
 			}
 			return config;
@@ -864,9 +843,8 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
 				int num = this.Config.FindIndex((EVBERA.VaultPublisherConfiguration.CentralConfig.PublishingModuleConfiguration t) => t.Id.Equals(pmcNew.Id));
 				this.Config[num] = pmcNew;
 			}
-			catch (Exception exception1)
+			catch (Exception exception)
 			{
-				Exception exception = exception1;
 				throw new Exception(string.Format(Resources.PublishingSettingControl_ErrorDuringUpdateListOfConfigurationSettings, base.GetType().Name, MethodBase.GetCurrentMethod().Name, exception.Message));
 			}
 		}
@@ -882,9 +860,8 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
 					config.ForEach(new Action<EVBERA.VaultPublisherConfiguration.CentralConfig.PublishingModuleConfiguration>(this.AddRow));
 				}
 			}
-			catch (Exception exception1)
+			catch (Exception exception)
 			{
-				Exception exception = exception1;
 				Messages.ShowErrorMessageBox(string.Format(Resources.CommonControls_UpdateValuesBySaveConfig, new object[] { base.GetType().Name, MethodBase.GetCurrentMethod().Name, this.DisplayName, exception.Message }), "", MessageBoxButtons.OK);
 			}
 		}
@@ -896,9 +873,8 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
 			{
 				retval = true;
 			}
-			catch (Exception exception1)
+			catch (Exception exception)
 			{
-				Exception exception = exception1;
 				throw new Exception(string.Format(Resources.CommonControls_UnableValidateValues, base.GetType().Name, MethodBase.GetCurrentMethod().Name, this.DisplayName, exception.Message));
 			}
 			return retval;
