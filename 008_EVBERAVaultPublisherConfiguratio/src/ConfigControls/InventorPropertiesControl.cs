@@ -110,7 +110,7 @@ public partial class InventorPropertiesControl : BaseConfigControl
             {
                 for (int i = 0; i < one.PropertySyncs.Length; i++)
                 {
-                    this.cbInventorProperties.Items.Add((object)one.PropertySyncs[i]);
+                    this.cbInventorProperties.Items.Add(one.PropertySyncs[i]);
                 }
             }
 

@@ -126,10 +126,10 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
 				};
 				// The form is disposed when the block ends. The dialog's values are therefore read
 				// inside it, while the form still exists.
-				using (EVBERA.VaultPublisherConfiguration.Forms.StandardForm standardForm1 = standardForm)
+				using (standardForm)
 				{
 					// Cancel or close leaves Config and the grid unchanged.
-					if (standardForm1.ShowDialog() != DialogResult.OK)
+					if (standardForm.ShowDialog() != DialogResult.OK)
 					{
 						return;
 					}
@@ -418,9 +418,9 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
 						{
 							FormIcon = IconManager.Configuration
 						};
-						using (EVBERA.VaultPublisherConfiguration.Forms.StandardForm standardForm1 = standardForm)
+						using (standardForm)
 						{
-							if (standardForm1.ShowDialog() != DialogResult.OK)
+							if (standardForm.ShowDialog() != DialogResult.OK)
 							{
 								return;
 							}
@@ -469,14 +469,12 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
 					}
 				});
 			}
-			int num = retval;
-			retval = num + 1;
+			retval++;
 			return retval;
 		}
 
 		private EVBERA.VaultPublisherConfiguration.CentralConfig.PublishingModuleConfiguration GetNewBasePublishingModuleConfig()
 		{
-			EVBERA.VaultPublisherConfiguration.CentralConfig.PublishingModuleConfiguration basePublishingModuleConfiguration;
 			EVBERA.VaultPublisherConfiguration.CentralConfig.PublishingModuleConfiguration publishingModuleConfiguration = null;
 			try
 			{
@@ -486,122 +484,102 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
 				{
 					case EVBERA.VaultPublisherConfiguration.Enums.PublishModuleTypes.CopyNativeFiles:
 					{
-						basePublishingModuleConfiguration = new EVBERA.VaultPublisherConfiguration.CentralConfig.CopyNativeFilesConfiguration();
-						publishingModuleConfiguration = basePublishingModuleConfiguration;
+						publishingModuleConfiguration = new EVBERA.VaultPublisherConfiguration.CentralConfig.CopyNativeFilesConfiguration();
 						break;
 					}
 					case EVBERA.VaultPublisherConfiguration.Enums.PublishModuleTypes.Eplan:
 					{
-						basePublishingModuleConfiguration = new EVBERA.VaultPublisherConfiguration.CentralConfig.EplanConfiguration();
-						publishingModuleConfiguration = basePublishingModuleConfiguration;
+						publishingModuleConfiguration = new EVBERA.VaultPublisherConfiguration.CentralConfig.EplanConfiguration();
 						break;
 					}
 					case EVBERA.VaultPublisherConfiguration.Enums.PublishModuleTypes.UpdateVisualization:
 					{
-						basePublishingModuleConfiguration = new EVBERA.VaultPublisherConfiguration.CentralConfig.UpdateVisualizationConfiguration();
-						publishingModuleConfiguration = basePublishingModuleConfiguration;
+						publishingModuleConfiguration = new EVBERA.VaultPublisherConfiguration.CentralConfig.UpdateVisualizationConfiguration();
 						break;
 					}
 					case EVBERA.VaultPublisherConfiguration.Enums.PublishModuleTypes.AutoCadPdf:
 					{
-						basePublishingModuleConfiguration = new EVBERA.VaultPublisherConfiguration.CentralConfig.AutoCadPdfConfiguration();
-						publishingModuleConfiguration = basePublishingModuleConfiguration;
+						publishingModuleConfiguration = new EVBERA.VaultPublisherConfiguration.CentralConfig.AutoCadPdfConfiguration();
 						break;
 					}
 					case EVBERA.VaultPublisherConfiguration.Enums.PublishModuleTypes.AutoCadDwg:
 					{
-						basePublishingModuleConfiguration = new EVBERA.VaultPublisherConfiguration.CentralConfig.AutoCadDwgConfiguration();
-						publishingModuleConfiguration = basePublishingModuleConfiguration;
+						publishingModuleConfiguration = new EVBERA.VaultPublisherConfiguration.CentralConfig.AutoCadDwgConfiguration();
 						break;
 					}
 					case EVBERA.VaultPublisherConfiguration.Enums.PublishModuleTypes.AutoCadRaster:
 					{
-						basePublishingModuleConfiguration = new EVBERA.VaultPublisherConfiguration.CentralConfig.AutoCadRasterConfiguration();
-						publishingModuleConfiguration = basePublishingModuleConfiguration;
+						publishingModuleConfiguration = new EVBERA.VaultPublisherConfiguration.CentralConfig.AutoCadRasterConfiguration();
 						break;
 					}
 					case EVBERA.VaultPublisherConfiguration.Enums.PublishModuleTypes.InventorPdf:
 					{
-						basePublishingModuleConfiguration = new EVBERA.VaultPublisherConfiguration.CentralConfig.InventorPdfConfiguration();
-						publishingModuleConfiguration = basePublishingModuleConfiguration;
+						publishingModuleConfiguration = new EVBERA.VaultPublisherConfiguration.CentralConfig.InventorPdfConfiguration();
 						break;
 					}
 					case EVBERA.VaultPublisherConfiguration.Enums.PublishModuleTypes.InventorDxf:
 					{
-						basePublishingModuleConfiguration = new EVBERA.VaultPublisherConfiguration.CentralConfig.InventorDxfConfiguration();
-						publishingModuleConfiguration = basePublishingModuleConfiguration;
+						publishingModuleConfiguration = new EVBERA.VaultPublisherConfiguration.CentralConfig.InventorDxfConfiguration();
 						break;
 					}
 					case EVBERA.VaultPublisherConfiguration.Enums.PublishModuleTypes.OfficePdf:
 					{
-						basePublishingModuleConfiguration = new EVBERA.VaultPublisherConfiguration.CentralConfig.OfficePdfConfiguration();
-						publishingModuleConfiguration = basePublishingModuleConfiguration;
+						publishingModuleConfiguration = new EVBERA.VaultPublisherConfiguration.CentralConfig.OfficePdfConfiguration();
 						break;
 					}
 					case EVBERA.VaultPublisherConfiguration.Enums.PublishModuleTypes.InventorStep:
 					{
-						basePublishingModuleConfiguration = new EVBERA.VaultPublisherConfiguration.CentralConfig.InventorStepConfiguration();
-						publishingModuleConfiguration = basePublishingModuleConfiguration;
+						publishingModuleConfiguration = new EVBERA.VaultPublisherConfiguration.CentralConfig.InventorStepConfiguration();
 						break;
 					}
 					case EVBERA.VaultPublisherConfiguration.Enums.PublishModuleTypes.InventorSat:
 					{
-						basePublishingModuleConfiguration = new EVBERA.VaultPublisherConfiguration.CentralConfig.InventorSatConfiguration();
-						publishingModuleConfiguration = basePublishingModuleConfiguration;
+						publishingModuleConfiguration = new EVBERA.VaultPublisherConfiguration.CentralConfig.InventorSatConfiguration();
 						break;
 					}
 					case EVBERA.VaultPublisherConfiguration.Enums.PublishModuleTypes.InventorDrawingToAutoCad:
 					{
-						basePublishingModuleConfiguration = new EVBERA.VaultPublisherConfiguration.CentralConfig.InventorDrawingToAutoCadConfiguration();
-						publishingModuleConfiguration = basePublishingModuleConfiguration;
+						publishingModuleConfiguration = new EVBERA.VaultPublisherConfiguration.CentralConfig.InventorDrawingToAutoCadConfiguration();
 						break;
 					}
 					case EVBERA.VaultPublisherConfiguration.Enums.PublishModuleTypes.InventorGeo:
 					{
-						basePublishingModuleConfiguration = new EVBERA.VaultPublisherConfiguration.CentralConfig.InventorGeoConfiguration();
-						publishingModuleConfiguration = basePublishingModuleConfiguration;
+						publishingModuleConfiguration = new EVBERA.VaultPublisherConfiguration.CentralConfig.InventorGeoConfiguration();
 						break;
 					}
 					case EVBERA.VaultPublisherConfiguration.Enums.PublishModuleTypes.InventorStl:
 					{
-						basePublishingModuleConfiguration = new EVBERA.VaultPublisherConfiguration.CentralConfig.InventorStlConfiguration();
-						publishingModuleConfiguration = basePublishingModuleConfiguration;
+						publishingModuleConfiguration = new EVBERA.VaultPublisherConfiguration.CentralConfig.InventorStlConfiguration();
 						break;
 					}
 					case EVBERA.VaultPublisherConfiguration.Enums.PublishModuleTypes.InventorJt:
 					{
-						basePublishingModuleConfiguration = new EVBERA.VaultPublisherConfiguration.CentralConfig.InventorJtConfiguration();
-						publishingModuleConfiguration = basePublishingModuleConfiguration;
+						publishingModuleConfiguration = new EVBERA.VaultPublisherConfiguration.CentralConfig.InventorJtConfiguration();
 						break;
 					}
 					case EVBERA.VaultPublisherConfiguration.Enums.PublishModuleTypes.InventorBom:
 					{
-						basePublishingModuleConfiguration = new EVBERA.VaultPublisherConfiguration.CentralConfig.InventorBomConfiguration();
-						publishingModuleConfiguration = basePublishingModuleConfiguration;
+						publishingModuleConfiguration = new EVBERA.VaultPublisherConfiguration.CentralConfig.InventorBomConfiguration();
 						break;
 					}
 					case EVBERA.VaultPublisherConfiguration.Enums.PublishModuleTypes.Inventor3dPdf:
 					{
-						basePublishingModuleConfiguration = new EVBERA.VaultPublisherConfiguration.CentralConfig.Inventor3dPdfConfiguration();
-						publishingModuleConfiguration = basePublishingModuleConfiguration;
+						publishingModuleConfiguration = new EVBERA.VaultPublisherConfiguration.CentralConfig.Inventor3dPdfConfiguration();
 						break;
 					}
 					case EVBERA.VaultPublisherConfiguration.Enums.PublishModuleTypes.InventorRaster:
 					{
-						basePublishingModuleConfiguration = new EVBERA.VaultPublisherConfiguration.CentralConfig.InventorRasterConfiguration();
-						publishingModuleConfiguration = basePublishingModuleConfiguration;
+						publishingModuleConfiguration = new EVBERA.VaultPublisherConfiguration.CentralConfig.InventorRasterConfiguration();
 						break;
 					}
 					case EVBERA.VaultPublisherConfiguration.Enums.PublishModuleTypes.PublishingThumbnail:
 					{
-						basePublishingModuleConfiguration = new EVBERA.VaultPublisherConfiguration.CentralConfig.ThumbnailConfiguration();
-						publishingModuleConfiguration = basePublishingModuleConfiguration;
+						publishingModuleConfiguration = new EVBERA.VaultPublisherConfiguration.CentralConfig.ThumbnailConfiguration();
 						break;
 					}
 					case EVBERA.VaultPublisherConfiguration.Enums.PublishModuleTypes.PublishingVisualization:
 					{
-						basePublishingModuleConfiguration = new EVBERA.VaultPublisherConfiguration.CentralConfig.PublishingVisualizationConfiguration();
-						publishingModuleConfiguration = basePublishingModuleConfiguration;
+						publishingModuleConfiguration = new EVBERA.VaultPublisherConfiguration.CentralConfig.PublishingVisualizationConfiguration();
 						break;
 					}
 					case EVBERA.VaultPublisherConfiguration.Enums.PublishModuleTypes.NA:

@@ -248,7 +248,7 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
                 this.SelectedPublishingTargetSettingCtrl = this.GetSettingControl(this.SelectedPublishingTargetType);
                 if (this.SelectedPublishingTargetSettingCtrl != null)
                 {
-                    var spsc = (Control)this.SelectedPublishingTargetSettingCtrl;
+                    var spsc = this.SelectedPublishingTargetSettingCtrl;
                     spsc.Dock = DockStyle.Fill;
                     spsc.Padding = new Padding(0);
                     spsc.Margin = new Padding(0);
