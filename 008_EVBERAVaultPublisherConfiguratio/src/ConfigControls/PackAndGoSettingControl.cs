@@ -230,7 +230,7 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
                 if (!(dgv.Rows[dataGridViewCell.RowIndex].Tag is PackAndGoConfiguration pagConfig)) { return; }
                 // Only the enable column changes the rule. The object is shared with the working
                 // list, so no list update is needed.
-                if (dataGridViewCell.ColumnIndex == 0) { pagConfig.Enable = isTrueValue; }
+                if (dataGridViewCell.ColumnIndex == dgvEnableColumn.Index) { pagConfig.Enable = isTrueValue; }
 
                 // Writing Value pushes the pending check state into the cell.
                 dgv.Rows[dataGridViewCell.RowIndex].Cells[dataGridViewCell.ColumnIndex].Value = isTrueValue;

@@ -216,7 +216,7 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
                         {
                             int p;
                             // Negative numbers parse here. ValidateValues is what rejects them.
-                            if (Int32.TryParse(this.dgv.Rows[i].Cells[1].Value.ToString(), out p))
+                            if (Int32.TryParse(this.dgv.Rows[i].Cells[this.dgvPriorityColumn.Index].Value.ToString(), out p))
                                 jobs.Add(new PublisherJobItem(jobName, p));
                             else
                             {

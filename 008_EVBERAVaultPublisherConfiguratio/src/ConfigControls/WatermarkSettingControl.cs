@@ -235,9 +235,7 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
 
                 if (!(dgv.Rows[curCell.RowIndex].Tag is BaseWatermarkConfiguration wc)) return;
 
-                // Index 0 is the enable column because it is the first column added in
-                // InitializeComponent.
-                if (curCell.ColumnIndex == 0)
+                if (curCell.ColumnIndex == dgvEnableColumn.Index)
                     wc.Enable = check;
 
                 dgv.Rows[curCell.RowIndex].Cells[curCell.ColumnIndex].Value = check;
