@@ -106,11 +106,11 @@ public partial class InventorPropertiesControl : BaseConfigControl
 
             // Clearing first keeps a repeated call from adding every entry twice.
             this.cbInventorProperties.Items.Clear();
-            foreach (InventorPropertyInfoCollection one in inventorDefaultPropertyInfoCollections.PropertySyncCollections)
+            foreach (InventorPropertyInfoCollection propertyCollection in inventorDefaultPropertyInfoCollections.PropertySyncCollections)
             {
-                for (int i = 0; i < one.PropertySyncs.Length; i++)
+                for (int i = 0; i < propertyCollection.PropertySyncs.Length; i++)
                 {
-                    this.cbInventorProperties.Items.Add(one.PropertySyncs[i]);
+                    this.cbInventorProperties.Items.Add(propertyCollection.PropertySyncs[i]);
                 }
             }
 

@@ -233,7 +233,7 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
 
                 TempSpecificConfig.RasterPublicationMethod = cbRasterPublicationMethod.SelectedItem.ToString().ToRasterPublicationMethods();
                 // True only for PdfMethod.
-                bool addInvModel = TempSpecificConfig.RasterPublicationMethod == RasterPublicationMethods.PdfMethod;
+                bool addInventorServer = TempSpecificConfig.RasterPublicationMethod == RasterPublicationMethods.PdfMethod;
 
                 InventorPublishingApplications publishingApplication = ((BaseInventorSpecificConfiguration)CommonSpecificConfigurationCtrl.GetValues()).InventorPublishingApplication;
 
@@ -250,7 +250,7 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
                 }
 
                 //***Executed***
-                CommonSpecificConfigurationCtrl.UpdatePublishingApplicationsList(addInvModel, true, TempSpecificConfig.InventorPublishingApplication);
+                CommonSpecificConfigurationCtrl.UpdatePublishingApplicationsList(addInventorServer, true, TempSpecificConfig.InventorPublishingApplication);
                 // Model is offered only for BitmapMethod. This call comes last, so the document
                 // list it leaves is what remains after this handler.
                 UpdateDocumentTypeList(isBitmapMethod, true, TempSpecificConfig.SourceDocumentType);

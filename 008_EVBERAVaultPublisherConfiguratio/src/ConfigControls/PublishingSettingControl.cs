@@ -157,19 +157,19 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
 				// The row's Tag is the config object itself, the same reference held in Config.
 				// Changing tag fields, as the checkbox handler does, changes the list entry
 				// directly.
-				DataGridViewRow height = new DataGridViewRow()
+				DataGridViewRow row = new DataGridViewRow()
 				{
 					Height = base.VPCCore.Utils.DataGridRowHeight,
 					Tag = pmc
 				};
 				// Cells must be added in column order, checkbox first and then name, to match
 				// dgvCheckColumn and dgvConfigNameColumn.
-				height.Cells.Add(new DataGridViewCheckBoxCell());
-				height.Cells.Add(new DataGridViewTextBoxCell());
-				height.Cells[this.dgvCheckColumn.Index].Value = pmc.Enable;
-				height.Cells[this.dgvConfigNameColumn.Index].Value = pmc.DisplayName;
-				this.dgv.Rows.Add(height);
-				this.SetGridRowColors(height, pmc);
+				row.Cells.Add(new DataGridViewCheckBoxCell());
+				row.Cells.Add(new DataGridViewTextBoxCell());
+				row.Cells[this.dgvCheckColumn.Index].Value = pmc.Enable;
+				row.Cells[this.dgvConfigNameColumn.Index].Value = pmc.DisplayName;
+				this.dgv.Rows.Add(row);
+				this.SetGridRowColors(row, pmc);
 			}
 			catch (Exception exception)
 			{
@@ -258,7 +258,7 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
 
 		private void DataGridView_CellContentClick(object sender, DataGridViewCellEventArgs e)
 		{
-			bool flag = false;
+			bool isChecked = false;
 			try
 			{
 				if (e.RowIndex < 0)
@@ -272,7 +272,7 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
 					// other than true counts as unchecked.
 					if (this.dgv.Rows[e.RowIndex].Cells[e.ColumnIndex].EditedFormattedValue != null && this.dgv.Rows[e.RowIndex].Cells[e.ColumnIndex].EditedFormattedValue.Equals(true))
 					{
-						flag = true;
+						isChecked = true;
 					}
 					if (!(this.dgv.Rows[e.RowIndex].Tag is EVBERA.VaultPublisherConfiguration.CentralConfig.PublishingModuleConfiguration tag))
 					{
@@ -280,10 +280,10 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
 					}
 					else
 					{
-						tag.Enable = flag;
+						tag.Enable = isChecked;
 						// The checked state is written back to Value so the committed cell matches
 						// the config's Enable flag.
-						this.dgv.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = flag;
+						this.dgv.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = isChecked;
 						this.SetGridRowColors(this.dgv.Rows[e.RowIndex], tag);
 						// Toggling Enable changes the enabled count, so listeners are told even
 						// though no row was added or removed.
@@ -818,8 +818,8 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
 				// Entries are matched by Id, which the edit path copies from the original. If no
 				// entry has that Id, FindIndex returns -1, the assignment throws, and the error is
 				// rethrown with the resource message.
-				int num = this.Config.FindIndex((EVBERA.VaultPublisherConfiguration.CentralConfig.PublishingModuleConfiguration t) => t.Id.Equals(pmcNew.Id));
-				this.Config[num] = pmcNew;
+				int index = this.Config.FindIndex((EVBERA.VaultPublisherConfiguration.CentralConfig.PublishingModuleConfiguration t) => t.Id.Equals(pmcNew.Id));
+				this.Config[index] = pmcNew;
 			}
 			catch (Exception exception)
 			{

@@ -248,14 +248,14 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
                 this.SelectedPublishingTargetSettingCtrl = this.GetSettingControl(this.SelectedPublishingTargetType);
                 if (this.SelectedPublishingTargetSettingCtrl != null)
                 {
-                    var spsc = this.SelectedPublishingTargetSettingCtrl;
-                    spsc.Dock = DockStyle.Fill;
-                    spsc.Padding = new Padding(0);
-                    spsc.Margin = new Padding(0);
+                    var settingControl = this.SelectedPublishingTargetSettingCtrl;
+                    settingControl.Dock = DockStyle.Fill;
+                    settingControl.Padding = new Padding(0);
+                    settingControl.Margin = new Padding(0);
 
                     // This places the control in column 0, row 2, below the type group in row 0
                     // and the file-name group in row 1.
-                    this.tlpMain.Controls.Add(spsc, 0, 2);
+                    this.tlpMain.Controls.Add(settingControl, 0, 2);
                 }
 
                 // Naming files from a parameter applies only when publishing out of the vault.

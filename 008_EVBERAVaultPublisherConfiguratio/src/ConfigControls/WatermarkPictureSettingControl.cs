@@ -601,14 +601,14 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
         {
             try
             {
-                // The dialog works on the current Formats list, and the result is read back from p
+                // The dialog works on the current Formats list, and the result is read back from the control
                 // only after OK.
-                var p = new SettingFormatControls(VPCCore, Formats)
+                var settingFormatControl = new SettingFormatControls(VPCCore, Formats)
                 {
                     Dock = DockStyle.Fill
                 };
 
-                using (var f = new StandardForm(VPCCore, p, false))
+                using (var f = new StandardForm(VPCCore, settingFormatControl, false))
                 {
                     f.FormIcon = IconManager.Configuration;
 
@@ -616,7 +616,7 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
                     {
                         // Formats is replaced only on OK. Cancel leaves both the list and the
                         // combo untouched.
-                        Formats = p.GetValues() as List<PaperFormat>;
+                        Formats = settingFormatControl.GetValues() as List<PaperFormat>;
 
                         UpdateFormatsValuesCombobox();
 

@@ -407,8 +407,8 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
             {
                 // An id with no match gives -1, and the indexer then throws. The first matching
                 // entry is the one replaced.
-                var arIndex = WatermarkConfigs.FindIndex(a => a.Id.Equals(wc.Id));
-                WatermarkConfigs[arIndex] = wc;
+                var index = WatermarkConfigs.FindIndex(a => a.Id.Equals(wc.Id));
+                WatermarkConfigs[index] = wc;
             }
             catch (Exception ex)
             {
