@@ -201,7 +201,7 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
 			}
 		}
 
-		private void ButtonPublishPathAndName_Click(object sender, EventArgs e)
+		private void ButtonAdd_Click(object sender, EventArgs e)
 		{
 			try
 			{
@@ -666,7 +666,7 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
 			resources.ApplyResources(this.btnAdd, "btnAdd");
 			this.btnAdd.Name = "btnAdd";
 			this.btnAdd.UseVisualStyleBackColor = true;
-			this.btnAdd.Click += new EventHandler(this.ButtonPublishPathAndName_Click);
+			this.btnAdd.Click += new EventHandler(this.ButtonAdd_Click);
 			resources.ApplyResources(this, "$this");
 			base.AutoScaleMode = AutoScaleMode.Dpi;
 			base.Controls.Add(this.gbPublishSettings);

@@ -503,7 +503,7 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
         /// </summary>
         /// <param name="sender">Obj sender.</param>
         /// <param name="e">Args.</param>
-        private void NumericUpDownSpecificLocationAxisYValueChangedLocationAxisYValueChanged(
+        private void NumericUpDownSpecificLocationAxisY_ValueChanged(
             object sender,
             EventArgs e)
         {
@@ -1041,7 +1041,7 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
             0,
             0});
             this.nudSpecificLocationAxisY.Name = "nudSpecificLocationAxisY";
-            this.nudSpecificLocationAxisY.ValueChanged += new EventHandler(this.NumericUpDownSpecificLocationAxisYValueChangedLocationAxisYValueChanged);
+            this.nudSpecificLocationAxisY.ValueChanged += new EventHandler(this.NumericUpDownSpecificLocationAxisY_ValueChanged);
             // 
             // nudSpecificLocationRotation
             // 

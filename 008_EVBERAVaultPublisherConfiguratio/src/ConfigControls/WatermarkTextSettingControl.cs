@@ -602,7 +602,7 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
 			}
 		}
 
-		private void NumericUpDownSpecificLocationAxisYValueChangedLocationAxisYValueChanged(object sender, EventArgs e)
+		private void NumericUpDownSpecificLocationAxisY_ValueChanged(object sender, EventArgs e)
 		{
 			try
 			{
@@ -970,7 +970,7 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
 			0,
 			0});
 			this.nudSpecificLocationAxisY.Name = "nudSpecificLocationAxisY";
-			this.nudSpecificLocationAxisY.ValueChanged += new EventHandler(this.NumericUpDownSpecificLocationAxisYValueChangedLocationAxisYValueChanged);
+			this.nudSpecificLocationAxisY.ValueChanged += new EventHandler(this.NumericUpDownSpecificLocationAxisY_ValueChanged);
 			// 
 			// nudSpecificLocationRotation
 			// 
