@@ -29,7 +29,7 @@ namespace EVBERA.AutoCadPublisher.Dwg
 			{
 				// The steps run in a fixed order with waits between them. The finally block closes
 				// the file even when a step fails.
-				var process = GetAutoCadApplicationProcesses(PublishingRequest);
+				var scriptFullFileNames = GetAutoCadApplicationProcesses(PublishingRequest);
 
 				OpenFile(PublishingRequest.SourceFullFileName);
 				Waiting(TimeOut);
@@ -40,7 +40,7 @@ namespace EVBERA.AutoCadPublisher.Dwg
 				LoadNetLibrary();
 				Waiting(TimeOut / 10);
 
-				RunAutoCadScript(process);
+				RunAutoCadScript(scriptFullFileNames);
 				Waiting(TimeOut / 10);
 				
 				PublishingRequest.TempPublishingFullFileNames.ForEach(delegate (string targetFullFileName)

@@ -28,9 +28,8 @@ namespace EVBERA.AutoCadPublisher.Pdf
         {
             try
             {
-                // The running AutoCAD processes are captured before the file is opened, so the
-                // script step can tell which processes are new.
-                List<string> existingProcesses = GetAutoCadApplicationProcesses(PublishingRequest);
+                // The paths of the enabled custom AutoCAD scripts (.scr) of the configuration.
+                List<string> scriptFullFileNames = GetAutoCadApplicationProcesses(PublishingRequest);
                 OpenFile(PublishingRequest.SourceFullFileName);
                 // The order matters: the system variables, the extension library and the
                 // stylesheet must all be in place before the script runs and any publish command
@@ -43,7 +42,7 @@ namespace EVBERA.AutoCadPublisher.Pdf
                 Waiting(TimeOut / 10);
                 SetStyleSheet(SpecificConfiguration.StyleSheetName);
                 Waiting(TimeOut / 10);
-                RunAutoCadScript(existingProcesses);
+                RunAutoCadScript(scriptFullFileNames);
                 Waiting(TimeOut / 10);
 
                 // Each target publishes again and waits the full timeout. With three targets, that
