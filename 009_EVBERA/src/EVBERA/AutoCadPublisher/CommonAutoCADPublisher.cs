@@ -361,10 +361,10 @@ namespace EVBERA.AutoCadPublisher
 
                 if (localByName != null)
                 {
-                    foreach (Process p1 in localByName)
+                    foreach (Process process in localByName)
                     {
-                        p1.Kill();
-                        p1.WaitForExit();
+                        process.Kill();
+                        process.WaitForExit();
                     }
                 }
             }
@@ -460,10 +460,10 @@ namespace EVBERA.AutoCadPublisher
 
                     if (localByName != null)
                     {
-                        foreach (Process p1 in localByName)
+                        foreach (Process process in localByName)
                         {
-                            p1.Kill();
-                            p1.WaitForExit();
+                            process.Kill();
+                            process.WaitForExit();
                         }
                     }
                 }

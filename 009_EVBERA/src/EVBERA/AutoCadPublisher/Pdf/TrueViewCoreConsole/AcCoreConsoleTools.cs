@@ -192,21 +192,21 @@ namespace EVBERA.AutoCadPublisher.Pdf.TrueViewCoreConsole
             var questionCmdFound = false;
             var layoutsStarted = false;
 
-            foreach (string str in outLines)
+            foreach (string line in outLines)
             {
                 // These marker checks run before the collection step, so a layout name ending with
                 // "?" or "_Y" is taken as a marker and dropped.
-                if (str.EndsWith("_PLOT"))
+                if (line.EndsWith("_PLOT"))
                 {
                     plotCmdFound = true;
                     continue;
                 }
-                if (str.EndsWith("_Y"))
+                if (line.EndsWith("_Y"))
                 {
                     yCmdFound = true;
                     continue;
                 }
-                if (str.EndsWith("?"))
+                if (line.EndsWith("?"))
                 {
                     questionCmdFound = true;
                     continue;
@@ -216,18 +216,18 @@ namespace EVBERA.AutoCadPublisher.Pdf.TrueViewCoreConsole
                 {
                     if (!layoutsStarted)
                     {
-                        if (!String.IsNullOrEmpty(str))
+                        if (!String.IsNullOrEmpty(line))
                         {
                             layoutsStarted = true;
                         }
                     }
                     else
                     {
-                        if (string.IsNullOrEmpty(str))
+                        if (string.IsNullOrEmpty(line))
                         {
                             break;
                         }
-                        layouts.Add(str);
+                        layouts.Add(line);
                     }
                 }
             }

@@ -49,7 +49,7 @@ namespace EVBERA.AutoCadPublisher.Pdf.TrueViewCoreConsole
             dsd = new StringBuilder();
 
             //при указании обычного адреса без двойных обратных слэшей скрипт работает неправильно
-            string dwgFileWithDoubleBackslashes = AcCoreConsoleTools.PathHelper.GetSafePath(dwgFile);
+            string safeDwgFile = AcCoreConsoleTools.PathHelper.GetSafePath(dwgFile);
 
             //пишем версию DWF
             dsd.AppendLine("[DWF6Version]");
@@ -71,7 +71,7 @@ namespace EVBERA.AutoCadPublisher.Pdf.TrueViewCoreConsole
                 // The sheet name is the output file name without its extension, a dash and the
                 // layout. For example, "Plan.pdf" with layout "A1" gives [DWF6Sheet:Plan-A1].
                 dsd.AppendLine("[DWF6Sheet:" + sheetName + "]");
-                dsd.AppendLine("DWG=" + dwgFileWithDoubleBackslashes);
+                dsd.AppendLine("DWG=" + safeDwgFile);
                 dsd.AppendLine("Layout=" + layout);
                 dsd.AppendLine("Setup=");
                 // Takes the path as it was passed in, unlike the DWG key above, which gets the

@@ -42,7 +42,7 @@ namespace EVBERA.AutoCadPublisher.Pdf.TrueViewCoreConsole
 
             //проверка входных параметров
             var dwgFile = PublishingRequest.SourceFullFileName;
-            var accoresoleexefile = Path.Combine(SpecificConfiguration.AutoCadInstallPath, "accoreconsole.exe");
+            var acCoreConsoleExe = Path.Combine(SpecificConfiguration.AutoCadInstallPath, "accoreconsole.exe");
             // Only the first temporary file name is used.
             var tempOutputFullFileName = PublishingRequest.TempPublishingFullFileNames.FirstOrDefault();
             if (File.Exists(dwgFile) == false)
@@ -51,11 +51,11 @@ namespace EVBERA.AutoCadPublisher.Pdf.TrueViewCoreConsole
                 this.LogError($"{error} '{dwgFile}'");
                 throw new FileNotFoundException(error, dwgFile);
             }
-            if (File.Exists(accoresoleexefile) == false)
+            if (File.Exists(acCoreConsoleExe) == false)
             {
                 string error = "AcCoreConsole not found.";
-                this.LogError($"{error} '{accoresoleexefile}'");
-                throw new FileNotFoundException(error, accoresoleexefile);
+                this.LogError($"{error} '{acCoreConsoleExe}'");
+                throw new FileNotFoundException(error, acCoreConsoleExe);
             }
             // An empty name raises FileNotFoundException with that empty name as the file name.
             if (string.IsNullOrEmpty(tempOutputFullFileName))
@@ -67,7 +67,7 @@ namespace EVBERA.AutoCadPublisher.Pdf.TrueViewCoreConsole
             this.LogDebug("Successfully checked inputs.");
 
 
-            var acCoreConsoleTools = new AcCoreConsoleTools(accoresoleexefile) { Logger = this.logger };
+            var acCoreConsoleTools = new AcCoreConsoleTools(acCoreConsoleExe) { Logger = this.logger };
 
             // If no layout is selected, the method returns without output and without an error.
             var layoutsToPublish = GetLayoutsToPublish(acCoreConsoleTools, dwgFile);
