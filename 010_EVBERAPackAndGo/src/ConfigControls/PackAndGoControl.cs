@@ -343,13 +343,13 @@ namespace EVBERA.PackAndGo.ConfigControls
                 // The header row (index -1), the check column (index 0) and non-left buttons are
                 // ignored. A click on the check column is already handled by CellContentClick, so
                 // it is not toggled a second time here.
-                if (e.RowIndex < 0 || e.ColumnIndex <= 0 || e.Button != MouseButtons.Left)
+                if (e.RowIndex < 0 || e.ColumnIndex <= this.dgvCheckColumn.Index || e.Button != MouseButtons.Left)
                 {
                     return;
                 }
 
                 // The last argument only appears in the error message.
-                this.ChangeCheckedDataGridRow(e.RowIndex, e.ColumnIndex, 0);
+                this.ChangeCheckedDataGridRow(e.RowIndex, e.ColumnIndex, this.dgvCheckColumn.Index);
             }
             catch (Exception e1)
             {
@@ -366,9 +366,9 @@ namespace EVBERA.PackAndGo.ConfigControls
             {
                 // Only the check column toggles on a content click, and header clicks (row -1) are
                 // ignored.
-                if (e.ColumnIndex == 0 && e.RowIndex >= 0)
+                if (e.ColumnIndex == this.dgvCheckColumn.Index && e.RowIndex >= 0)
                 {
-                    this.ChangeCheckedDataGridRow(e.RowIndex, e.ColumnIndex, 0);
+                    this.ChangeCheckedDataGridRow(e.RowIndex, e.ColumnIndex, this.dgvCheckColumn.Index);
                 }
             }
             catch (Exception e1)

@@ -182,13 +182,13 @@ namespace EVBERA.PackAndGo.ConfigControls
 			try
 			{
 				// Avoid click on disabled cell
-				if (e.RowIndex < 0 || e.ColumnIndex <= 0 || e.Button != MouseButtons.Left)
+				if (e.RowIndex < 0 || e.ColumnIndex <= dgvCheckColumn.Index || e.Button != MouseButtons.Left)
 				{
 					return;
 				}
 
 				// Change check value
-				ChangeCheckedDataGridRow(e.RowIndex, e.ColumnIndex, 0);
+				ChangeCheckedDataGridRow(e.RowIndex, e.ColumnIndex, dgvCheckColumn.Index);
 			}
 			catch (Exception ex)
 			{
@@ -200,11 +200,10 @@ namespace EVBERA.PackAndGo.ConfigControls
 		{
 			try
 			{
-				// 0 is the check column only while it stays first in the designer's column order.
-				if (e.ColumnIndex == 0 && e.RowIndex >= 0)
+				if (e.ColumnIndex == dgvCheckColumn.Index && e.RowIndex >= 0)
 				{
 					// Change check value
-					ChangeCheckedDataGridRow(e.RowIndex, e.ColumnIndex, 0);
+					ChangeCheckedDataGridRow(e.RowIndex, e.ColumnIndex, dgvCheckColumn.Index);
 				}
 			}
 			catch (Exception ex)
