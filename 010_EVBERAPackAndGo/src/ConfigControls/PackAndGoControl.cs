@@ -1030,8 +1030,8 @@ namespace EVBERA.PackAndGo.ConfigControls
                     this.ResultItems.Add(new ResultItem(this.DisplayName, Properties.Resources.HaveNotBeenCheckedAnyPublishingConfigurationInModule, Results.Error, null));
                 }
 
-                // Any result item above zero fails the check.
-                return !this.ResultItems.Exists(ri => ri.Result > 0);
+                // Any result item above Success fails the check.
+                return !this.ResultItems.Exists(ri => ri.Result > Results.Success);
             }
             catch (Exception e)
             {

@@ -1115,8 +1115,8 @@ namespace EVBERA.PackAndGo.ConfigControls
                     }
                 }
 
-                // Validation passes only when no result has a numeric value above zero.
-                return !ResultItems.Exists(ri => (int)ri.Result > 0);
+                // Validation passes only when no result is above Success.
+                return !ResultItems.Exists(ri => ri.Result > Results.Success);
             }
             catch (Exception ex)
             {

@@ -149,7 +149,7 @@ namespace EVBERA.PackAndGo.ConfigControls
                 PubModule.EnablePublishing = EnablePublishingModule;
 
                 // This must run before the direction update. Otherwise it would re-enable the
-                // table after a direction of 0 had disabled it.
+                // table after a direction of NA had disabled it.
                 SetControlsByCheckedPublishingModule();
                 SetControlsByChangeDirectionType();
 
@@ -165,9 +165,9 @@ namespace EVBERA.PackAndGo.ConfigControls
         {
             try
             {
-                // Falls back to 0 when nothing is selected, which later disables the settings
+                // Falls back to NA when nothing is selected, which later disables the settings
                 // table.
-                SelectedPublishingDirectionType = 0;
+                SelectedPublishingDirectionType = PublishingTargetTypes.NA;
                 if (cbPreferSourceData.SelectedItem != null)
                 {
                     // Maps the displayed description back to its enum value. This relies on the
@@ -216,10 +216,10 @@ namespace EVBERA.PackAndGo.ConfigControls
             if (!EnablePublishingModule)
                 return;
 
-            // A direction of 0 means nothing is selected, so the whole settings table is disabled.
-            // A non-zero value never re-enables the table here; only
+            // A direction of NA means nothing is selected, so the whole settings table is disabled.
+            // Any other value never re-enables the table here; only
             // SetControlsByCheckedPublishingModule does.
-            if (SelectedPublishingDirectionType == 0)
+            if (SelectedPublishingDirectionType == PublishingTargetTypes.NA)
             {
                 tlpConfigs.Enabled = false;
             }
@@ -240,8 +240,8 @@ namespace EVBERA.PackAndGo.ConfigControls
         {
             try
             {
-                // A module type of 0 keeps the group box text from the resources.
-                if (PubModule != null && PubModule.PublishModuleType != 0)
+                // A module type of NA keeps the group box text from the resources.
+                if (PubModule != null && PubModule.PublishModuleType != PublishModuleTypes.NA)
                 {
                     gbPublishingModule.Text = DisplayName;
                 }
