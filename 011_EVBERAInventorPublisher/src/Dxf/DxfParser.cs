@@ -46,7 +46,7 @@ namespace EVBERA.InventorPublisher.Dxf
                 // 14 - Lines windings
                 string[] bodySettings = new string[15];
 
-                string incorrectOperationFormat = "";
+                string optionString = "";
 
                 // the string of invisible layer names
                 string invisibleLayersList = "";
@@ -75,11 +75,11 @@ namespace EVBERA.InventorPublisher.Dxf
                             bodySettings[0] = line;
                             break;
                         }
-                        else if (string.IsNullOrWhiteSpace(incorrectOperationFormat))
+                        else if (string.IsNullOrWhiteSpace(optionString))
                         {
                             // Seeds the result with the format prefix from the first line that is
                             // not the header; every later option is appended as "&Name=Value".
-                            incorrectOperationFormat = "FLAT PATTERN DXF?";
+                            optionString = "FLAT PATTERN DXF?";
                         }
 
                         // inicialization of selection area from which optional can be recorded
@@ -133,22 +133,22 @@ namespace EVBERA.InventorPublisher.Dxf
                                         switch (value)
                                         {
                                             case "AutoCAD 2013":
-                                                incorrectOperationFormat += "&AcadVersion=2013";
+                                                optionString += "&AcadVersion=2013";
                                                 break;
                                             case "AutoCAD 2010":
-                                                incorrectOperationFormat += "&AcadVersion=2010";
+                                                optionString += "&AcadVersion=2010";
                                                 break;
                                             case "AutoCAD 2007":
-                                                incorrectOperationFormat += "&AcadVersion=2007";
+                                                optionString += "&AcadVersion=2007";
                                                 break;
                                             case "AutoCAD 2004":
-                                                incorrectOperationFormat += "&AcadVersion=2004";
+                                                optionString += "&AcadVersion=2004";
                                                 break;
                                             case "AutoCAD 2000":
-                                                incorrectOperationFormat += "&AcadVersion=2000";
+                                                optionString += "&AcadVersion=2000";
                                                 break;
                                             case "R12":
-                                                incorrectOperationFormat += "&AcadVersion=R12";
+                                                optionString += "&AcadVersion=R12";
                                                 break;
                                         }
                                         break;
@@ -258,19 +258,19 @@ namespace EVBERA.InventorPublisher.Dxf
                                     // The yes/no value becomes "TRUE" or "FALSE"; for example "
                                     // Yes " gives "&RebaseGeometry=TRUE".
                                     case "REBASE GEOMETRY":
-                                        incorrectOperationFormat += "&RebaseGeometry=" + value.Trim().ToLower().Equals("yes").ToString().ToUpper();
+                                        optionString += "&RebaseGeometry=" + value.Trim().ToLower().Equals("yes").ToString().ToUpper();
                                         break;
                                     case "GROUP GEOMETRY":
-                                        incorrectOperationFormat += "&MergeProfilesIntoPolyline=" + value.Trim().ToLower().Equals("yes").ToString().ToUpper();
+                                        optionString += "&MergeProfilesIntoPolyline=" + value.Trim().ToLower().Equals("yes").ToString().ToUpper();
                                         break;
                                     case "REPLACE SPLINE":
-                                        incorrectOperationFormat += "&SimplifySplines=" + value.Trim().ToLower().Equals("yes").ToString().ToUpper();
+                                        optionString += "&SimplifySplines=" + value.Trim().ToLower().Equals("yes").ToString().ToUpper();
                                         break;
                                     // The stored tolerance is divided by 10, and the decimal
                                     // separator is normalised to the current culture; for example
                                     // "0,5" gives 0.05, written as "0.05" under a dot culture.
                                     case "CHORD_TOLERANCE":
-                                        incorrectOperationFormat += "&SplineTolerance=" + (ToDouble(value) / 10).ToString().Replace(",", ".").
+                                        optionString += "&SplineTolerance=" + (ToDouble(value) / 10).ToString().Replace(",", ".").
                                             Replace(".", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);
                                         break;
                                 }
@@ -288,7 +288,7 @@ namespace EVBERA.InventorPublisher.Dxf
                     // nothing.
                     if (!string.IsNullOrEmpty(setBodyOption))
                     {
-                        incorrectOperationFormat += setBodyOption;
+                        optionString += setBodyOption;
                     }
                 }
 
@@ -296,21 +296,21 @@ namespace EVBERA.InventorPublisher.Dxf
                 // "&InvisibleLayers=IV_TANGENT;IV_BEND;".
                 if (invisibleLayersList.Length > 0)
                 {
-                    incorrectOperationFormat += "&InvisibleLayers=" + invisibleLayersList;
+                    optionString += "&InvisibleLayers=" + invisibleLayersList;
                 }
 
                 // The file name is wrapped in single quotes and is added only when both the flag
                 // and the name are set.
                 if (useCustomizeFile && customizedFile.Length > 0)
                 {
-                    incorrectOperationFormat += string.Format("&CustomizeFilename='{0}'", customizedFile);
+                    optionString += string.Format("&CustomizeFilename='{0}'", customizedFile);
                 }
 
                 #endregion
 
                 // Removes the "&" placed directly after the "?" prefix, so the first option reads
                 // "?Name=Value".
-                return incorrectOperationFormat.Replace("?&", "?");
+                return optionString.Replace("?&", "?");
             }
             catch (Exception ex)
             {
@@ -335,14 +335,14 @@ namespace EVBERA.InventorPublisher.Dxf
                 string[] split = iniKeyValue.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
                 if (split.Length >= 4)
                 {
-                    int iError = split[0].IndexOf(":");
-                    if (iError != -1)
+                    int colonIndex = split[0].IndexOf(":");
+                    if (colonIndex != -1)
                     {
                         // A layer that ends in ":visibility=off" is only added to the invisible
                         // list and produces no layer options.
                         if ((split[0]).ToLower().EndsWith(":visibility=off"))  // Hide the default layers
                         {
-                            string invisibleLayerName = (split[0]).Substring(0, iError) + ";";
+                            string invisibleLayerName = (split[0]).Substring(0, colonIndex) + ";";
                             // The comparison ignores case and includes the trailing ';', so the
                             // same name given twice is listed once.
                             if (!invisibleLayersList.ToUpper().Contains(invisibleLayerName.ToUpper()))
@@ -352,7 +352,7 @@ namespace EVBERA.InventorPublisher.Dxf
                         }
                         else
                         {
-                            resultStr += string.Format("&{0}={1}", cfgLayerName, split[0].Substring(0, iError));
+                            resultStr += string.Format("&{0}={1}", cfgLayerName, split[0].Substring(0, colonIndex));
                             resultStr += string.Format("&{0}{1}", cfgLayerName, split[2].Replace(",", ".").Replace(".", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator));
                             // Commas in the fourth field become ';' inside the option value.
                             resultStr += string.Format("&{0}{1}", cfgLayerName, split[3].Replace(",", ";"));
@@ -385,7 +385,7 @@ namespace EVBERA.InventorPublisher.Dxf
             if (string.IsNullOrEmpty(sValue))
                 return 0;
 
-            bool isDone = false;
+            bool decimalSeparatorFound = false;
             // Starts as "0" so an empty or sign-only prefix still converts, for example "-"
             // becomes "-0", which is 0.
             string doubleStr = "0";
@@ -412,11 +412,11 @@ namespace EVBERA.InventorPublisher.Dxf
                     case ",":
                     case ".":
 
-                        if (isDone)
+                        if (decimalSeparatorFound)
                             iskonec = true;
                         else
                         {
-                            isDone = true;
+                            decimalSeparatorFound = true;
                             doubleStr += NumberFormatInfo.CurrentInfo.NumberDecimalSeparator;
                         }
 

@@ -124,9 +124,9 @@ namespace EVBERA.InventorPublisher.Raster
                     var temporaryFileName = Path.Combine(Path.GetDirectoryName(fileName), string.Format("{0}_TMP{1}", Path.GetFileNameWithoutExtension(fileName), Path.GetExtension(fileName)));
                     //следующие 5 строк определяют размеры картинки, соответствующей странице в PDF - они обеспечивают получение растра с исходными размерами
                     var isPortrait = pdf.Pages[i].Height >= pdf.Pages[i].Width;
-                    var height = isPortrait ? SpecificConfiguration.Resolution.Height : SpecificConfiguration.Resolution.Width;
-                    var width = isPortrait ? SpecificConfiguration.Resolution.Width : SpecificConfiguration.Resolution.Height;
-                    var pageInformation = new PdfPageSpecification(fileName, temporaryFileName, height, width);
+                    var width = isPortrait ? SpecificConfiguration.Resolution.Height : SpecificConfiguration.Resolution.Width;
+                    var height = isPortrait ? SpecificConfiguration.Resolution.Width : SpecificConfiguration.Resolution.Height;
+                    var pageInformation = new PdfPageSpecification(fileName, temporaryFileName, width, height);
                     pdfPageSpecifications.Add(pageInformation);
                 }
                 pdf.Close();
@@ -268,7 +268,7 @@ namespace EVBERA.InventorPublisher.Raster
         internal Size GetNewSizeByConfigAndOrientation(Size size)
         {
             // Portrait and square images take the configured Height as their width. This is the
-            // opposite of the swap used for PDF pages, so the configured Width is expected to be
+            // same swap as for PDF pages, so the configured Width is expected to be
             // the larger side.
             if (size.Width <= size.Height)
             {
