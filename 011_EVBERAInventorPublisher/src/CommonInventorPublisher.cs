@@ -43,22 +43,22 @@ namespace EVBERA.InventorPublisher
         /// <exception cref="System.Exception"></exception>
         internal Inventor.Application GetInventorApplication()
         {
-            Inventor.Application lvInvApp = null;
+            Inventor.Application inventorApp = null;
 
             try
             {
                 // Passing false always asks the server for a new instance and never attaches to a
                 // running one.
-                lvInvApp = new InventorApplicationServer(false).GetInventor;
+                inventorApp = new InventorApplicationServer(false).GetInventor;
 
-                if (lvInvApp == null || lvInvApp.Ready == false)
+                if (inventorApp == null || inventorApp.Ready == false)
                 {
                     throw new Exception(Resources.ConnectionToInventorFailedApplicationNotFoundOrIsNotReady);
                 }
                 // Silent operation is forced here even though the server starts with silent mode
                 // off, so dialogs do not block unattended publishing.
-                lvInvApp.SilentOperation = true;
-                return lvInvApp;
+                inventorApp.SilentOperation = true;
+                return inventorApp;
             }
             catch (Exception ex)
             {
@@ -217,12 +217,12 @@ namespace EVBERA.InventorPublisher
             }
             // The cast result is only read after the type check below, so it is never null when
             // its ComponentDefinition is used.
-            var document2 = document as PartDocument;
+            var partDocument = document as PartDocument;
             if (!(document is PartDocument))
             {
                 throw new NotSupportedException(string.Format(Resources.TheDocumentIsNotInventorPart, document.DisplayName));
             }
-            if (!(document2.ComponentDefinition is SheetMetalComponentDefinition))
+            if (!(partDocument.ComponentDefinition is SheetMetalComponentDefinition))
             {
                 // A plain Exception, not NotSupportedException, tells a part that is not sheet
                 // metal apart from a non-part document.

@@ -41,10 +41,10 @@ namespace EVBERA.InventorPublisher.Raster
                 // step.
                 InventorPdfSpecificConfiguration pdfSpecificConfiguration = GetPdfSpecificConfiguration();
                 
-                var infInventorServerPublisher = new Pdf.PdfInventorServerPublisher(InvPublisherCore, PublishingRequest, pdfSpecificConfiguration);
+                var pdfInventorServerPublisher = new Pdf.PdfInventorServerPublisher(InvPublisherCore, PublishingRequest, pdfSpecificConfiguration);
                 // The PDF must be written before conversion, because ConvertPdf2RasterImage works
                 // on the PDF produced here.
-                infInventorServerPublisher.Publishing();
+                pdfInventorServerPublisher.Publishing();
                 
                 ConvertPdf2RasterImage();
             }

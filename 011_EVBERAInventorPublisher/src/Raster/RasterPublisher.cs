@@ -146,13 +146,13 @@ namespace EVBERA.InventorPublisher.Raster
                 {
                     throw new ArgumentException(string.Format(Resources.ThePdfFileDoesNotExist, pdfName));
                 }
-                var temp = PdfSharp.Pdf.IO.PdfReader.Open(pdfName);
+                var pdfDocument = PdfSharp.Pdf.IO.PdfReader.Open(pdfName);
                 // PDFs older than version 1.4 are raised to 1.4 in memory only; the document is
                 // closed without being saved.
-                if (temp.Version < 14)
-                    temp.Version = 14;
+                if (pdfDocument.Version < 14)
+                    pdfDocument.Version = 14;
 
-                return temp;
+                return pdfDocument;
             }
             catch (Exception ex)
             {
