@@ -387,16 +387,8 @@ namespace EVBERA.InventorPublisher
         {
             get
             {
-                Inventor.InventorServer invServer = null;
-
                 // Null when there is no core or the stored object is not an InventorServer.
-                var invp = this.InvPublisherCore?.InventorServerObject as Inventor.InventorServer;
-                if (invp != null)
-                {
-                  invServer = invp;
-                }
-
-                return invServer;
+                return this.InvPublisherCore?.InventorServerObject as Inventor.InventorServer;
             }
         }
 

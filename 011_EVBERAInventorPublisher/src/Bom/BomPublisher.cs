@@ -201,7 +201,7 @@ namespace EVBERA.InventorPublisher.Bom
 
                 // The level argument is passed down the recursion but never written, so nesting
                 // depth does not appear in the CSV.
-                foreach (BOMRow childRow in row.ChildRows.Cast<BOMRow>())
+                foreach (BOMRow childRow in row.ChildRows)
                 {
                     ExportBOMRowToCsv(childRow, writer, level + 1);
                 }

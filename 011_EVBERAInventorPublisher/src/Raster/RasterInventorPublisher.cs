@@ -429,7 +429,6 @@ namespace EVBERA.InventorPublisher.Raster
 		/// </summary>
 		private string GetTempFileName(string targetFileName)
 		{
-			var fileName = string.Empty;
 			var extension = Path.GetExtension(targetFileName);
 			var fn = Path.GetFileNameWithoutExtension(targetFileName);
 			return Path.Combine(Path.GetDirectoryName(targetFileName), string.Format("{0}_TmpRaster{1}", fn, extension));
