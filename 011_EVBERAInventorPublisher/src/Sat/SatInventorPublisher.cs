@@ -48,8 +48,8 @@ namespace EVBERA.InventorPublisher.Sat
                 SetExportOptions();
 
                 DataMedium dataMedium = InvApp.TransientObjects.CreateDataMedium();
-                NameValueMap openOptions = InvApp.TransientObjects.CreateNameValueMap();
-                ExecutePublishingByTranslator(translator, PublishingRequest, inventorDoc, context, ExportOptions, dataMedium, openOptions);
+                NameValueMap ruleArgs = InvApp.TransientObjects.CreateNameValueMap();
+                ExecutePublishingByTranslator(translator, PublishingRequest, inventorDoc, context, ExportOptions, dataMedium, ruleArgs);
             }
             catch (Exception ex)
             {

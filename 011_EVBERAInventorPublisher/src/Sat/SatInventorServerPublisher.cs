@@ -49,7 +49,7 @@ namespace EVBERA.InventorPublisher.Sat
 
                 DataMedium dataMedium = InvServer.TransientObjects.CreateDataMedium();
 
-                // Null stands in for the open-options map that the desktop variant creates empty.
+                // Null stands in for the rule-arguments map that the desktop variant creates empty.
                 ExecutePublishingByTranslator(translator, PublishingRequest, inventorDoc, context, ExportOptions, dataMedium, null);
             }
             catch (Exception ex)

@@ -47,10 +47,10 @@ namespace EVBERA.InventorPublisher.Step
                 SetExportOptions();
 
                 DataMedium dataMedium = InvApp.TransientObjects.CreateDataMedium();
-                // An empty map is passed as open options; no entries are added to it.
-                NameValueMap openOptions = InvApp.TransientObjects.CreateNameValueMap();
+                // An empty map is passed as the rule arguments; no entries are added to it.
+                NameValueMap ruleArgs = InvApp.TransientObjects.CreateNameValueMap();
 
-                ExecutePublishingByTranslator(translator, PublishingRequest, inventorDoc, context, ExportOptions, dataMedium, openOptions);
+                ExecutePublishingByTranslator(translator, PublishingRequest, inventorDoc, context, ExportOptions, dataMedium, ruleArgs);
             }
             catch (Exception ex)
             {

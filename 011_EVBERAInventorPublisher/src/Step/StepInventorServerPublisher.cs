@@ -46,7 +46,7 @@ namespace EVBERA.InventorPublisher.Step
 
                 DataMedium dataMedium = InvServer.TransientObjects.CreateDataMedium();
                 
-                // The server call receives null instead of an open-options map.
+                // The server call receives null instead of a rule-arguments map.
                 ExecutePublishingByTranslator(translator, PublishingRequest, inventorDoc, context, ExportOptions, dataMedium, null);
             }
             catch (Exception ex)

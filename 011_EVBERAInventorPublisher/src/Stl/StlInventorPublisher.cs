@@ -50,9 +50,9 @@ namespace EVBERA.InventorPublisher.Stl
                 SetExportOptions();
 
                 DataMedium dataMedium = InvApp.TransientObjects.CreateDataMedium();
-                NameValueMap openOptions = InvApp.TransientObjects.CreateNameValueMap();
+                NameValueMap ruleArgs = InvApp.TransientObjects.CreateNameValueMap();
 
-                ExecutePublishingByTranslator(translator, PublishingRequest, inventorDoc, context, ExportOptions, dataMedium, openOptions);
+                ExecutePublishingByTranslator(translator, PublishingRequest, inventorDoc, context, ExportOptions, dataMedium, ruleArgs);
             }
             catch (Exception ex)
             {

@@ -47,7 +47,7 @@ namespace EVBERA.InventorPublisher.Stl
 
                 DataMedium dataMedium = InvServer.TransientObjects.CreateDataMedium();
                 
-                // Null is passed for the open options here, whereas the desktop variant passes an
+                // Null is passed for the rule arguments here, whereas the desktop variant passes an
                 // empty map.
                 ExecutePublishingByTranslator(translator, PublishingRequest, inventorDoc, context, ExportOptions, dataMedium, null);
             }
