@@ -73,11 +73,8 @@ namespace EVBERA.VaultPublisherConfiguration.Services
 					// search alone.
 					totalHits = srchStatus.TotalHits;
 					if (foundFiles == null || foundFiles.Length == 0) break;
-					if (foundFiles != null)
-					{
-						foundFiles.ToList().ForEach(f => retval.Add(new FileIteration(VPCCore.Connection, f)));
-						entitiesCount += foundFiles.Length;
-					}
+					foundFiles.ToList().ForEach(f => retval.Add(new FileIteration(VPCCore.Connection, f)));
+					entitiesCount += foundFiles.Length;
 				}
 				return retval;
 			}
@@ -127,11 +124,8 @@ namespace EVBERA.VaultPublisherConfiguration.Services
 						searchConditions.ToArray(), null, true, ref searchBookmark, out srchStatus);
 					totalHits = srchStatus.TotalHits;
 					if (foundItems == null || foundItems.Length == 0) break;
-					if (foundItems != null)
-					{
-						foundItems.ToList().ForEach(i => retval.Add(new ItemRevision(VPCCore.Connection, i)));
-						entitiesCount += foundItems.Length;
-					}
+					foundItems.ToList().ForEach(i => retval.Add(new ItemRevision(VPCCore.Connection, i)));
+					entitiesCount += foundItems.Length;
 				}
 				return retval;
 			}
