@@ -92,14 +92,19 @@ namespace EVBERA.OfficePublisher
         }
 
         /// <summary>
-        /// Kills every process with the given name and waits for each to exit; any error is
-        /// swallowed so cleanup never throws.
+        /// The ids of the application's processes that ran before this publisher created its own.
+        /// </summary>
+        internal int[] ProcessIdsBefore { get; set; } = new int[0];
+
+        /// <summary>
+        /// Kills every process with the given name that ProcessIdsBefore does not hold, and waits
+        /// for each to exit; any error is swallowed so cleanup never throws.
         /// </summary>
         internal void KillProcesses(string applicationName)
         {
             try
             {
-                var prs = Process.GetProcessesByName(applicationName);
+                var prs = Process.GetProcessesByName(applicationName).Where(p => !ProcessIdsBefore.Contains(p.Id));
                 if (prs != null)
                 {
                     foreach (Process pr in prs)

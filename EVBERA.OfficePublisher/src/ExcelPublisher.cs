@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using EVBERA.OfficePublisher.Properties;
 
@@ -57,8 +59,8 @@ namespace EVBERA.OfficePublisher
                 }
                 catch (Exception ex)
                 {
-                    // This ends every process named "Excel" on the machine, not just the one
-                    // created here.
+                    // This ends the processes named "Excel" that were started after the ids
+                    // were taken in GetApplication, and spares those that ran before.
                     KillProcesses("Excel");
                 }
             }
@@ -76,6 +78,7 @@ namespace EVBERA.OfficePublisher
             {
                 //Создаем приложение
                 var excelType = GetTypeFromProgID(ExcelApplicationProgId);
+                ProcessIdsBefore = Process.GetProcessesByName("Excel").Select(p => p.Id).ToArray();
                 OfficeApplication = Activator.CreateInstance(excelType);
 
                 // Visibility is set only after creation, so the application starts with its own

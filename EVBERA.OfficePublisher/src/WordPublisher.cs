@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using EVBERA.OfficePublisher.Properties;
 
@@ -43,7 +45,8 @@ namespace EVBERA.OfficePublisher
                 }
                 catch (Exception ex)
                 {
-                    // This ends every process named "WinWord" on the machine.
+                    // This ends the processes named "WinWord" that were started after the ids
+                    // were taken in GetApplication.
                     KillProcesses("WinWord");
                 }
             }
@@ -57,6 +60,7 @@ namespace EVBERA.OfficePublisher
             {
                 //Создаем приложение
                 var wordType = GetTypeFromProgID(WordApplicationProgId);
+                ProcessIdsBefore = Process.GetProcessesByName("WinWord").Select(p => p.Id).ToArray();
                 OfficeApplication = Activator.CreateInstance(wordType);
 
                 SetProperty(OfficeApplication, "visible", VisibleApplication);
