@@ -228,6 +228,23 @@ namespace Publisher4VLT.Tests
 			}
 		}
 
+		[Fact]
+		public void Raster_ByBitmap_RendersEachSheetOfTheRangeActivatedWithoutUpdatingIt()
+		{
+			var config = new InventorRasterConfiguration();
+			var raster = (InventorRasterSpecificConfiguration)config.BaseSpecificConfig;
+			(raster.InventorPublishingApplication, raster.RasterPublicationMethod, raster.UpdateInventorDocumentType, raster.PublishingRange, raster.PublishFromPage, raster.PublishToPage)
+				= (InventorPublishingApplications.Inventor, RasterPublicationMethods.BitmapMethod, UpdateInventorDocumentTypes.DeferUpdate, InventorDrawingPublishRanges.SheetRange, 2, 3);
+			string drawing = Document("AB-300.idw", "Sheet=Front;42;29.7", "Sheet=Side;42;29.7", "Sheet=Top;42;29.7");
+
+			List<string> outputs = Publish(config, drawing, null, "_2.png", "_3.png");
+
+			Assert.All(outputs, output => Assert.True(File.Exists(output), output));
+			Assert.NotEqual(File.ReadAllBytes(outputs[0]), File.ReadAllBytes(outputs[1]));
+			raster.PublishingRange = InventorDrawingPublishRanges.CurrentSheet;
+			Assert.True(File.Exists(Publish(config, drawing, null, ".png").Single()));
+		}
+
 		public static IEnumerable<object[]> ModelTranslations => new[]
 		{
 			new object[] { new InventorSatConfiguration(), ".sat", "@8 ACIS 7.0" },

@@ -129,14 +129,14 @@ namespace EVBERA.InventorPublisher.Raster
 			var endSheetNumber = GetEndSheetNumber(drawing);//rule end
 			SetDrawingForExport(drawing);
 			var ruleArgs = InvApp.TransientObjects.CreateNameValueMap();
-			// The end number is exclusive. For ActiveSheet the start and end are equal, so the
-			// loop body does not run; for PageRange 2 to 4 the values are 1 and 3, which covers
-			// sheets 2 and 3.
+			// The end number is exclusive. For the current sheet the end is one past the start;
+			// for PageRange 2 to 4 the values are 1 and 4, which covers sheets 2 to 4.
 			for (int i = startSheetNumber; i < endSheetNumber; i++)
 			{
+				// Each sheet is activated, because the bitmap shows the active sheet.
+				drawing.Sheets[i + 1].Activate();
 				if (SpecificConfiguration.UpdateInventorDocumentType == UpdateInventorDocumentTypes.UpdateDocuments)
 				{
-					drawing.Sheets[i + 1].Activate();
 					drawing.Sheets[i + 1].Update();
 				}
 				// TempPublishingFullFileNames holds a name for each sheet of the range, the first
@@ -191,12 +191,12 @@ namespace EVBERA.InventorPublisher.Raster
 					break;
 				case InventorDrawingPublishRanges.CurrentSheet:
 					{
-						endSheetNumber = GetSheetNumberBySheetName(drawing, drawing.ActiveSheet.Name);
+						endSheetNumber = GetSheetNumberBySheetName(drawing, drawing.ActiveSheet.Name) + 1;
 						break;
 					}
 				case InventorDrawingPublishRanges.SheetRange:
 					{
-						endSheetNumber = SpecificConfiguration.PublishToPage - 1;
+						endSheetNumber = SpecificConfiguration.PublishToPage;
 						break;
 					}
 				default:

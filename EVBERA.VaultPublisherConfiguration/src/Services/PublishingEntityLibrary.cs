@@ -1083,11 +1083,10 @@ namespace EVBERA.VaultPublisherConfiguration.Services
             inventorApprenticeServices.OpenDocument(VPCCore.FileServices.DownloadFileEntity(pr.PublishingEntityItem, Path.Combine(FolderLibrary.GetRootTempFolder, pr.PublishingEntityItem.VdfEntity.EntityName)));
             List<DrawingSheetName> sheets = inventorApprenticeServices.GetSheetNames(Enums.SheetNameExtensions.NumberOfSheet);
             inventorApprenticeServices.CloseApprenticeServer();
-            // A raster range runs from its first page up to, not including, its last, as the
-            // bitmap raster prints it.
+            // A raster range runs from its first page to its last, as the bitmap raster prints it.
             if (pr.PublishingSettingConfig.BaseSpecificConfig is InventorRasterSpecificConfiguration raster && raster.PublishingRange == Enums.InventorDrawingPublishRanges.SheetRange)
             {
-                sheets = sheets.FindAll(s => s.ListNumber >= raster.PublishFromPage && s.ListNumber < raster.PublishToPage);
+                sheets = sheets.FindAll(s => s.ListNumber >= raster.PublishFromPage && s.ListNumber <= raster.PublishToPage);
             }
 
             // Sheet names are made unique as the DWG publisher names its sheets.
