@@ -96,10 +96,12 @@ namespace Publisher4VLT.Tests
 		{
 			Assert.Equal(new[] { "Model" }, PublishedLayouts(Pdf(AutoCadPublishingApplications.TrueViewCoreConsole, AutoCadPublishRanges.Model)));
 			Assert.Equal(new[] { "Plan", "Detail" }, PublishedLayouts(Pdf(AutoCadPublishingApplications.TrueViewCoreConsole, AutoCadPublishRanges.Layouts)));
-			// pages without Model: skip From, take To less From
-			Assert.Equal(new[] { "Detail" }, PublishedLayouts(Pdf(AutoCadPublishingApplications.TrueViewCoreConsole, AutoCadPublishRanges.CustomLayoutSelection, 1, 2)));
-			// a From beyond the layouts publishes nothing
-			Assert.Null(PublishedLayouts(Pdf(AutoCadPublishingApplications.TrueViewCoreConsole, AutoCadPublishRanges.Layouts, 3, 3)));
+			// pages without Model, counted from 1, both bounds included
+			Assert.Equal(new[] { "Plan", "Detail" }, PublishedLayouts(Pdf(AutoCadPublishingApplications.TrueViewCoreConsole, AutoCadPublishRanges.CustomLayoutSelection, 1, 2)));
+			Assert.Equal(new[] { "Plan" }, PublishedLayouts(Pdf(AutoCadPublishingApplications.TrueViewCoreConsole, AutoCadPublishRanges.CustomLayoutSelection)));
+			// a From beyond the layouts publishes nothing in a custom selection, and is not read by the other ranges
+			Assert.Null(PublishedLayouts(Pdf(AutoCadPublishingApplications.TrueViewCoreConsole, AutoCadPublishRanges.CustomLayoutSelection, 3, 3)));
+			Assert.Equal(new[] { "Model" }, PublishedLayouts(Pdf(AutoCadPublishingApplications.TrueViewCoreConsole, AutoCadPublishRanges.Model, 3, 3)));
 		}
 
 		[Fact]

@@ -104,8 +104,8 @@ namespace EVBERA.AutoCadPublisher.Pdf.TrueViewCoreConsole
         }
 
         /// <summary>
-        /// Selects layouts by PublishRange. The skip bound is checked against the full list from
-        /// the drawing, with "Model" included.
+        /// Selects layouts by PublishRange. For a custom selection, the first page is checked
+        /// against the full list from the drawing, with "Model" included.
         /// </summary>
         private string[] GetLayoutsToPublish(AcCoreConsoleTools acCoreConsoleTools, string dwgFile)
         {
@@ -114,8 +114,8 @@ namespace EVBERA.AutoCadPublisher.Pdf.TrueViewCoreConsole
             string[] layouts = acCoreConsoleTools.GetLayouts(dwgFile);
             int skip = SpecificConfiguration.PublishFromPage;
             int take = SpecificConfiguration.PublishToPage;
-            // A skip outside the list returns nothing, whatever the range mode.
-            if (skip < 0 || skip >= layouts.Length)
+            // A custom selection that starts outside the list returns nothing.
+            if (SpecificConfiguration.PublishRange == Enums.AutoCadPublishRanges.CustomLayoutSelection && (skip < 0 || skip >= layouts.Length))
             {
                 return Array.Empty<string>();
             }
@@ -139,10 +139,10 @@ namespace EVBERA.AutoCadPublisher.Pdf.TrueViewCoreConsole
                     selectedLayouts = layouts.Where(x => x != "Model").ToArray();
                     break;
                 case Enums.AutoCadPublishRanges.CustomLayoutSelection:
-                    // Pages are counted without "Model". The method skips skip layouts and then
-                    // takes take minus skip. For example, Model,A,B,C,D with skip 1 and take 3
-                    // gives B,C. A count of zero or less gives an empty result.
-                    selectedLayouts = layouts.Where(x => x != "Model").ToArray().Skip(skip).Take(take - skip).ToArray();
+                    // Pages are counted from 1 without "Model", both bounds included. For example,
+                    // Model,A,B,C,D with pages 1 to 3 gives A,B,C. A last page before the first
+                    // gives an empty result.
+                    selectedLayouts = layouts.Where(x => x != "Model").ToArray().Skip(skip - 1).Take(take - skip + 1).ToArray();
                     break;
                 // Leaves the selection empty, so nothing is published in this mode.
                 case Enums.AutoCadPublishRanges.NA:
