@@ -226,6 +226,12 @@ namespace Publisher4VLT.Tests
 			{
 				Assert.Equal(new Size(800, 600), image.Size);
 			}
+			// the resized image is written in the configured format
+			raster.RasterFormat = SupportedRasterFormats.BMP;
+			using (var image = new Bitmap(Publish(config, Document("Gearbox.iam"), null, ".bmp").Single()))
+			{
+				Assert.Equal(System.Drawing.Imaging.ImageFormat.Bmp, image.RawFormat);
+			}
 		}
 
 		[Fact]

@@ -190,36 +190,48 @@ namespace EVBERA.InventorPublisher.Raster
         internal void PostProcessSettings(string targetFileName, string fileName, bool resizeAvailable = false)
         {
             Image image = new Bitmap(fileName);
-            if (resizeAvailable)
+            try
             {
-                // Resizing and bordering each create a new bitmap, and the image they replace is
-                // not disposed here.
-                image = ResizeRaster(image, false);
-            }
-            if (SpecificConfiguration.Offset > 0)
-            {
-                image = AddBorder(image, SpecificConfiguration.Offset);
-            }
-            if (SpecificConfiguration.EnableBlackAndWhiteConversion)
-            {
-                image = ConvertBitmapToBlackAndWhite(image);
-            }
-            if (SpecificConfiguration.RasterFormat.GetDescription().Equals("jpg"))
-            {
-                var myImageCodecInfo = ImageCodecInfo.GetImageEncoders().FirstOrDefault(c => c.FilenameExtension.ToLower().Contains(string.Format(".{0}", SpecificConfiguration.RasterFormat.GetDescription())));
-                // The JPEG quality goes through a long because the Quality encoder parameter is
-                // created from a long value here.
-                var qualityEncoderParameterValue = long.Parse(SpecificConfiguration.JepgQuality.ToString());
-                var myEncoderParameters = new EncoderParameters(1);
-                myEncoderParameters.Param[0] = new EncoderParameter(Encoder.Quality, qualityEncoderParameterValue);
+                if (resizeAvailable)
+                {
+                    // Resizing and bordering each create a new bitmap, and the image they replace
+                    // is disposed, which also frees the file it was loaded from.
+                    var resized = ResizeRaster(image, false);
+                    image.Dispose();
+                    image = resized;
+                }
+                if (SpecificConfiguration.Offset > 0)
+                {
+                    var bordered = AddBorder(image, SpecificConfiguration.Offset);
+                    image.Dispose();
+                    image = bordered;
+                }
+                if (SpecificConfiguration.EnableBlackAndWhiteConversion)
+                {
+                    image = ConvertBitmapToBlackAndWhite(image);
+                }
+                if (SpecificConfiguration.RasterFormat.GetDescription().Equals("jpg"))
+                {
+                    var myImageCodecInfo = ImageCodecInfo.GetImageEncoders().FirstOrDefault(c => c.FilenameExtension.ToLower().Contains(string.Format(".{0}", SpecificConfiguration.RasterFormat.GetDescription())));
+                    // The JPEG quality goes through a long because the Quality encoder parameter is
+                    // created from a long value here.
+                    var qualityEncoderParameterValue = long.Parse(SpecificConfiguration.JepgQuality.ToString());
+                    var myEncoderParameters = new EncoderParameters(1);
+                    myEncoderParameters.Param[0] = new EncoderParameter(Encoder.Quality, qualityEncoderParameterValue);
 
-                image.Save(targetFileName, myImageCodecInfo, myEncoderParameters);
+                    image.Save(targetFileName, myImageCodecInfo, myEncoderParameters);
+                }
+                else
+                {
+                    // The encoder of the configured format, since a new bitmap would otherwise be
+                    // saved as PNG whatever the extension.
+                    image.Save(targetFileName, ImageCodecInfo.GetImageEncoders().First(c => c.FilenameExtension.ToLower().Contains(SpecificConfiguration.GetRasterExtension)), null);
+                }
             }
-            else
+            finally
             {
-                image.Save(targetFileName);
+                image.Dispose();
             }
-            image.Dispose();
         }
         /// <summary>
         /// This changes the bitmap in place and returns the same object. It uses a plain RGB
