@@ -140,6 +140,19 @@ namespace Publisher4VLT.Tests
         }
 
         [Fact]
+        public void TheWatermarkTextKeepsItsSavedColorAndTakesAColorPickedByName()
+        {
+            var config = new WatermarkTextConfiguration { Color = new ColorItem(System.Drawing.Color.Red) };
+            var control = new WatermarkTextSettingControl(NewCore(), config, new List<PaperFormat>(), EntityClassIds.File);
+            Assert.Equal("Red", ((WatermarkTextConfiguration)control.GetValues()).Color.ToString());
+
+            // the plain names follow the color items
+            var colors = (ComboBox)control.Controls.Find("cbColors", true).Single();
+            colors.SelectedIndex = colors.Items.Count - 1;
+            Assert.Equal(colors.Items[colors.Items.Count - 1], ((WatermarkTextConfiguration)control.GetValues()).Color.ToString());
+        }
+
+        [Fact]
         public void AnItemModuleWithTheItemAndFileRulesOfTheItemTabQueuesAJobForTheItem()
         {
             VaultStore.SetEdition("Professional");

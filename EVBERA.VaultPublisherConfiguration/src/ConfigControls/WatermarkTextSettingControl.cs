@@ -285,7 +285,8 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
 					this.chbItalic.Checked = this.Config.Italic;
 					this.chbUnderline.Checked = this.Config.Underline;
 
-					this.cbColors.SelectedItem = this.Config.Color;
+					// Found by name, since the list holds other instances of the color items.
+					this.cbColors.SelectedIndex = this.cbColors.FindStringExact(this.Config.Color?.ToString());
 					// The range is 0–255. A stored value outside the range throws here, the catch
 					// shows an error, and the fields below are not loaded. The same applies to the
 					// X, Y and rotation ranges further down.
@@ -515,11 +516,8 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
 			{
 				if (this.cbColors.SelectedItem != null)
 				{
-					ColorItem colorItem = this.cbColors.SelectedItem as ColorItem;
-					if (colorItem != null)
-					{
-						this.TempConfig.Color = colorItem;
-					}
+					// A plain color name, listed after the color items, is stored as its color item.
+					this.TempConfig.Color = this.cbColors.SelectedItem as ColorItem ?? new ColorItem(Color.FromName(this.cbColors.SelectedItem.ToString()));
 				}
 			}
 			catch (Exception ex)
