@@ -40,14 +40,14 @@ namespace EVBERA.VaultPublisherConfiguration.ConfigControls
             {
                 InitializeComponent();
 
-                DisplayName = string.Format(Properties.Resources.PackAndGoRule, Config.Id);
-                CfgControlType = ConfigControlType.PackAndGo;
-                BaseControl = this; //assign control
-
                 if (Config == null)
                 {
                     Config = new PackAndGoConfiguration();
                 }
+
+                DisplayName = string.Format(Properties.Resources.PackAndGoRule, Config.Id);
+                CfgControlType = ConfigControlType.PackAndGo;
+                BaseControl = this; //assign control
 
                 // Edits go to this working copy, so Config keeps the saved state until a caller
                 // takes the result from GetValues.
