@@ -27,7 +27,7 @@ namespace EVBERA.VaultPublisherConfiguration.CentralConfig
         /// Controls the procedure for instantiating the Windows Forms component with respect to values and legibility.
         /// </summary>
         /// <param name="propertyItem">The memory map of the Vault property installed in the local computer</param>
-        /// <param name="readOnly">Value to indicate whether configured control is enabled, or not.</param>
+        /// <param name="readOnly">Value to indicate whether configured control is disabled, or not.</param>
         /// <param name="propInst">The instance of the Vault property corresponding to a VdfProperty of a given file</param>
         /// <returns>The control instanced from the type of the Vault property</returns>
         internal Control GetControl(PropertyItemSettingConfiguration propertyItem, PropInst propInst = null, bool readOnly = true)
@@ -53,7 +53,7 @@ namespace EVBERA.VaultPublisherConfiguration.CentralConfig
         /// Delivers the control component associated with a standard Vault property based on its type.
         /// </summary>
         /// <param name="propertyItem">The memory map of the Vault property installed in the local computer</param>
-        /// <param name="readOnly">Value to indicate whether configured control is enabled, or not.</param>
+        /// <param name="readOnly">Value to indicate whether configured control is disabled, or not.</param>
         /// <param name="propInst">The instance of the Vault property corresponding to a VdfProperty of a given file</param>
         /// <returns>The control instanced from the type of the Vault property</returns>
         private Control GetConrolByStandardProperty(PropertyItemSettingConfiguration propertyItem, PropInst propInst, bool readOnly)
@@ -68,19 +68,19 @@ namespace EVBERA.VaultPublisherConfiguration.CentralConfig
                         // The text, number and date builders fall back to a "no value" label when
                         // propInst or its value is null, so the result is not always an editable
                         // control.
-                        control = this.GetTextBoxControl(propInst, readOnly);
+                        control = this.GetTextBoxControl(propInst, !readOnly);
                         break;
                     case PropertyTypes.Number:
-                        control = this.GetNumericUpDownControl(propInst, readOnly);
+                        control = this.GetNumericUpDownControl(propInst, !readOnly);
                         break;
                     case PropertyTypes.Date:
-                        control = this.GetDateTimePickerControl(propInst, readOnly);
+                        control = this.GetDateTimePickerControl(propInst, !readOnly);
                         break;
                     case PropertyTypes.Boolean:
                         // The Boolean drop-down starts on True; its selection and enabled state are
                         // then set from propInst and readOnly.
                         control = this.GetBooleanComboBoxControl();
-                        control.Enabled = readOnly;
+                        control.Enabled = !readOnly;
                         if (propInst != null && propInst.Val != null && bool.TryParse(propInst.Val.ToString(), out bool boolValue) && !boolValue)
                         {
                             ((ComboBox)control).SelectedIndex = 1;
@@ -113,8 +113,6 @@ namespace EVBERA.VaultPublisherConfiguration.CentralConfig
             if (propInst != null && propInst.Val != null)
             {
                 value = propInst.Val.ToString();
-                // The parameter is named enable but receives readOnly from the caller, so its
-                // value goes straight into Enabled.
                 textBox = new TextBox
                 {
                     Dock = DockStyle.Fill,
