@@ -240,10 +240,11 @@ namespace Publisher4VLT.Tests
 			var config = new InventorRasterConfiguration();
 			var raster = (InventorRasterSpecificConfiguration)config.BaseSpecificConfig;
 			(raster.InventorPublishingApplication, raster.RasterPublicationMethod, raster.UpdateInventorDocumentType, raster.PublishingRange, raster.PublishFromPage, raster.PublishToPage)
-				= (InventorPublishingApplications.Inventor, RasterPublicationMethods.BitmapMethod, UpdateInventorDocumentTypes.DeferUpdate, InventorDrawingPublishRanges.SheetRange, 2, 3);
-			string drawing = Document("AB-300.idw", "Sheet=Front;42;29.7", "Sheet=Side;42;29.7", "Sheet=Top;42;29.7");
+				= (InventorPublishingApplications.Inventor, RasterPublicationMethods.BitmapMethod, UpdateInventorDocumentTypes.DeferUpdate, InventorDrawingPublishRanges.SheetRange, 2, 4);
+			string drawing = Document("AB-300.idw", "Sheet=Front;42;29.7", "Sheet=Notes;42;29.7;ExcludeFromPrinting", "Sheet=Side;42;29.7", "Sheet=Top;42;29.7");
 
-			List<string> outputs = Publish(config, drawing, null, "_2.png", "_3.png");
+			// the names of the printed sheets 3 and 4
+			List<string> outputs = Publish(config, drawing, null, "_3.png", "_4.png");
 
 			Assert.All(outputs, output => Assert.True(File.Exists(output), output));
 			Assert.NotEqual(File.ReadAllBytes(outputs[0]), File.ReadAllBytes(outputs[1]));

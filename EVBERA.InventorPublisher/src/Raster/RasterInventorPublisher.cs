@@ -131,25 +131,29 @@ namespace EVBERA.InventorPublisher.Raster
 			var ruleArgs = InvApp.TransientObjects.CreateNameValueMap();
 			// The end number is exclusive. For the current sheet the end is one past the start;
 			// for PageRange 2 to 4 the values are 1 and 4, which covers sheets 2 to 4.
+			var nameIndex = 0;
 			for (int i = startSheetNumber; i < endSheetNumber; i++)
 			{
+				// A sheet excluded from the count or from printing is left out, as the names are
+				// made for the printed sheets only.
+				if (drawing.Sheets[i + 1].ExcludeFromCount || drawing.Sheets[i + 1].ExcludeFromPrinting) { continue; }
 				// Each sheet is activated, because the bitmap shows the active sheet.
 				drawing.Sheets[i + 1].Activate();
 				if (SpecificConfiguration.UpdateInventorDocumentType == UpdateInventorDocumentTypes.UpdateDocuments)
 				{
 					drawing.Sheets[i + 1].Update();
 				}
-				// TempPublishingFullFileNames holds a name for each sheet of the range, the first
-				// sheet's first.
-				var fileName = GetTempFileName(PublishingRequest.TempPublishingFullFileNames[i - startSheetNumber]);
+				// TempPublishingFullFileNames holds a name for each printed sheet of the range,
+				// the first sheet's first.
+				var fileName = GetTempFileName(PublishingRequest.TempPublishingFullFileNames[nameIndex]);
 				CleanTempFile(fileName);
 				FolderLibrary.LocalFolderAvailable(fileName, true);
-				FolderLibrary.LocalFolderAvailable(PublishingRequest.TempPublishingFullFileNames[i - startSheetNumber], true);
+				FolderLibrary.LocalFolderAvailable(PublishingRequest.TempPublishingFullFileNames[nameIndex], true);
 				RunILogicRules(PublishingRequest, document, ruleArgs);
 				// The bitmap is first written to a "_TmpRaster" name, and PostProcessSettings then
 				// saves the resized result under the final temp name.
 				CreateDrawingRaster(drawing, fileName, 10);
-				PostProcessSettings(PublishingRequest.TempPublishingFullFileNames[i - startSheetNumber], fileName, true);
+				PostProcessSettings(PublishingRequest.TempPublishingFullFileNames[nameIndex++], fileName, true);
 			}
 		}
 		private void SetDrawingForExport(DrawingDocument drawing)

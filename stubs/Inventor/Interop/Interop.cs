@@ -66,6 +66,8 @@ namespace Inventor
 		string Name { get; }
 		double Width { get; }
 		double Height { get; }
+		bool ExcludeFromCount { get; }
+		bool ExcludeFromPrinting { get; }
 		void Activate();
 		void Update();
 	}
